@@ -1,0 +1,10 @@
+namespace DrasaBexunicationApi.Model
+{
+    public enum ImportAction
+    {
+        None,
+        Add,
+        Remove,
+        Update
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace DrasaBexunicationApi.Model
+{
+    public sealed class TimeInterval
+    {
+        public TimeSpan Start { get; set; }
+        public TimeSpan End { get; set; }
+    }
+}

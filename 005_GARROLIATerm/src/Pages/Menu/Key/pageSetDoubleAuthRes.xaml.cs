@@ -1,0 +1,203 @@
+using EVLELOR;
+using EVLELOR.DataContexts;
+using GARROLIA_Term.MainWindow;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace GARROLIA_Term.Pages.Menu.Key
+{
+    /// <summary>
+    /// Interaction logic for pageSetDoubleAuthRes.xaml
+    /// </summary>
+    public partial class pageSetDoubleAuthRes : Page
+    {
+        Common.AdvObservableCollection<P_WEB_RESOURCES_GETALLResult> KeyList;
+        List<P_WEB_RESOURCES_GETALLResult> TmpKeyList;
+
+        BackgroundWorker bwKeyTransfer;
+
+        private bool SettingsChanged = false;
+
+        #region Load function
+
+        public pageSetDoubleAuthRes()
+        {
+            InitializeComponent();
+
+            InitKeyTransfer();
+
+            KeyList = new Common.AdvObservableCollection<P_WEB_RESOURCES_GETALLResult>();
+        }
+
+        EVLELOR.Common.GetListParams ShowParams = new EVLELOR.Common.GetListParams();
+
+        private void InitKeyTransfer()
+        {
+            if (bwKeyTransfer != null) return;
+            bwKeyTransfer = new BackgroundWorker();
+            bwKeyTransfer.WorkerSupportsCancellation = true;
+            bwKeyTransfer.DoWork += (a, b) =>
+            {
+                SettingsChanged = false;
+                System.Threading.Thread.Sleep(10);
+                while (ShowParams.NeedRefresh)
+                {
+                    ShowParams.NeedRefresh = false;
+                    TmpKeyList = DAL.P_WEB_RESOURCES_GETALL(SearchStr: ShowParams.SearchStr.Trim(), PageSize: ShowParams.RowCnt, PageIndex: ShowParams.PageIndex,
+                        ResourceTypes: "2,3");
+                }
+            };
+            bwKeyTransfer.RunWorkerCompleted += (a, b) =>
+            {
+                if (TmpKeyList.Count > 0)
+                {
+                    pgrKeySelector.TotalRowCnt = TmpKeyList[0].TOTALROWCNT.Value;
+                    foreach (P_WEB_RESOURCES_GETALLResult o in TmpKeyList)
+                    {
+                        o.Selected = Convert.ToBoolean(o.DOUBLE_IDENT);
+                    }
+                }
+                else
+                {
+                    pgrKeySelector.TotalRowCnt = 0;
+                }
+                KeyList.RefreshList(TmpKeyList);
+                brdKeyRefresh.Visibility = Visibility.Collapsed;
+            };
+        }
+
+        private void Page_Loaded(object sender, RoutedEventArgs e)
+        {
+            pgrKeySelector.RowCnt = GS.ResourceListCnt;
+            pgrKeySelector.ActPage = 1;
+            pgrKeySelector.OnPagerChanged += new Controls.Pager.OnPagerChangedHandler(pgrKeySelector_OnPagerChanged);
+
+            pgrKeySelector.FilterAutoLogoutTime = GS.OperLogoutTime;
+
+            lbKeySelector.DataContext = KeyList;
+
+            LoadKeys();
+        }
+
+
+        private void Page_Unloaded(object sender, RoutedEventArgs e)
+        {
+        }
+
+        #endregion
+
+        #region Event
+
+        private void pgrKeySelector_OnPagerChanged(Controls.Pager sender, Controls.PagerArgs args)
+        {
+            Save();
+            LoadKeys();
+        }
+
+        private void KeyChecked(object sender, RoutedEventArgs e)
+        {
+            SettingsChanged = true;
+
+            P_WEB_RESOURCES_GETALLResult r = (P_WEB_RESOURCES_GETALLResult)((CheckBox)sender).DataContext;
+            r.Changed = true;
+        }
+
+        private void KeyCheckBox_Unchecked(object sender, RoutedEventArgs e)
+        {
+            SettingsChanged = true;
+
+            P_WEB_RESOURCES_GETALLResult r = (P_WEB_RESOURCES_GETALLResult)((CheckBox)sender).DataContext;
+            r.Changed = true;
+        }
+
+        #endregion
+
+        #region Methods
+
+        private void LoadKeys()
+        {
+            try
+            {
+                brdKeyRefresh.Visibility = Visibility.Visible;
+                ShowParams.RowCnt = pgrKeySelector.RowCnt;
+                ShowParams.PageIndex = pgrKeySelector.ActPage;
+                ShowParams.SearchStr = pgrKeySelector.Filter;
+
+                ShowParams.NeedRefresh = true;
+                if (!bwKeyTransfer.IsBusy) bwKeyTransfer.RunWorkerAsync();
+            }
+            catch (Exception ex)
+            {
+                frmMain.GetConfirmation(ex.Message, DialogType.tOk, MessageType.tError);
+            }
+        }
+
+        private void Save()
+        {
+            if (!SettingsChanged) return;
+
+            foreach (P_WEB_RESOURCES_GETALLResult key in KeyList)
+            {
+                if (key.Changed)
+                {
+                    GARROLIA_Resource r = GARROLIA_Resource.Get(key.GID, key.RID);
+                        r.DOUBLE_IDENT = Convert.ToInt32(key.Selected);
+                        r.Save(App.LoggedUser);
+                }
+            }
+        }
+
+        private void SelectAll()
+        {
+            SettingsChanged = true;
+            foreach (P_WEB_RESOURCES_GETALLResult key in KeyList)
+            {
+                key.Selected = true;
+                key.Changed = true;
+            }
+        }
+
+        private void UnSelectAll()
+        {
+            SettingsChanged = true;
+            foreach (P_WEB_RESOURCES_GETALLResult key in KeyList)
+            {
+                key.Selected = false;
+                key.Changed = true;
+            }
+        }
+
+
+        #endregion
+
+        #region Button Click
+
+        private void btnKeySelectSave_Click(object sender, RoutedEventArgs e)
+        {
+            Save();
+            frmMain.ChangeFrameSrc(GARROLIAFrame.KeyOptions);
+        }
+
+        private void btnBack_Click(object sender, RoutedEventArgs e)
+        {
+            frmMain.ChangeFrameSrc(GARROLIAFrame.KeyOptions);
+        }
+
+        private void btnKeySelectAll_Click(object sender, RoutedEventArgs e)
+        {
+            SelectAll();
+        }
+
+        private void btnKeySelectNone_Click(object sender, RoutedEventArgs e)
+        {
+            UnSelectAll();
+        }
+
+        #endregion
+
+    }
+}
