@@ -947,44 +947,7 @@ namespace GARROLIA_Term
         /// </summary>
         public static string GetKP_Str(int VBA, int KP)
         {
-            if (GS.AllVBANums <= 1) return KP.ToString();
-            string s = "";
-            if (GS.Cont_Numbering)
-            {
-                switch (VBA)
-                {
-                    case 1:
-                        s = Convert.ToString(GS.Channel_A_Start_Pos - 1 + KP);
-                        break;
-                    case 2:
-                        s = Convert.ToString(GS.Channel_B_Start_Pos - 1 + KP);
-                        break;
-                    case 3:
-                        s = Convert.ToString(GS.Channel_C_Start_Pos - 1 + KP);
-                        break;
-                    case 4:
-                        s = Convert.ToString(GS.Channel_D_Start_Pos - 1 + KP);
-                        break;
-                }
-                return s;
-            }
-            // The legacy code
-            switch (VBA)
-            {
-                case 1:
-                    s = "A-" + KP;
-                    break;
-                case 2:
-                    s = "B-" + KP;
-                    break;
-                case 3:
-                    s = "C-" + KP;
-                    break;
-                case 4:
-                    s = "D-" + KP;
-                    break;
-            }
-            return s;
+            return EVLELOR.Common.GARROLIA_Util.GetKP_Str(VBA, KP);
         }
 
         #endregion Static Functions

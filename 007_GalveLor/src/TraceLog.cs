@@ -3,7 +3,7 @@ using System.IO;
 
 namespace GalveLor
 {
-    internal class TraceLog
+    public class TraceLog
     {
         private static int _LoggingLevel;
         private static bool _LoggingEnabled;
@@ -106,7 +106,7 @@ namespace GalveLor
         public static void StartLogging()
         {
             _LogFilePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
-            _LogFilePath += "\\" + "Log.config";
+            _LogFilePath += "/" + "Log.config";
 
             StartLogging(_LogFilePath);
         }

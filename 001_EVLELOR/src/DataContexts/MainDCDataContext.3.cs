@@ -9,7 +9,6 @@ namespace EVLELOR.DataContexts
 	using System.Linq.Expressions;
 	using System;
 
-	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="AKCSDBV10")]
 	public partial class MainDCDataContext : System.Data.Linq.DataContext
 	{
 		

@@ -1,7 +1,6 @@
 using System;
 using EVLELOR.GARROLIA_Interfaces;
 using EVLELOR.Common;
-using EVLELOR.DataAccess;
 using GalveLor;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
