@@ -6,7 +6,7 @@ namespace EVLELOR
     /// An owner's password with its date. NeverExpire and ChangeNextLogin are kept as characters 0
     /// and 1 of the owner's OWN_MASK, which MASK gives back for saving.
     /// </summary>
-    public class GARROLIA_Password
+    public partial class GARROLIA_Password
     {
         public string Password = "";
         public DateTime? Date;

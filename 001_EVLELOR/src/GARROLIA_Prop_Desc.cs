@@ -4,7 +4,7 @@ namespace EVLELOR
     /// One property of an object overview: the name shown, its value, the value it has by default
     /// and whether the value is hidden (a password) in the admin-operation log.
     /// </summary>
-    public class GARROLIA_Prop_Desc
+    public partial class GARROLIA_Prop_Desc
     {
         public string DispName;
         public string Value;

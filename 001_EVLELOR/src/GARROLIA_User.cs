@@ -1233,7 +1233,7 @@ namespace EVLELOR
         }
         #endregion
 
-        public static List<P_WEB_OWNER_GETALLResult> GetList(int ROWCNT, int PAGEINDEX, String ORDER_COLUMN, String DIR, String SEARCH_STR, int? GID_CID, int? CID, String DEL_STAT)
+        public static List<P_WEB_OWNER_GETALLResult> GetList(int ROWCNT, int PAGEINDEX, String ORDER_COLUMN, String DIR, String SEARCH_STR, int? GID_CID = null, int? CID = null, String DEL_STAT = "A")
         {
             return DAL.P_WEB_OWNER_GETALL(ROWCNT, PAGEINDEX, ORDER_COLUMN, DIR, SEARCH_STR, GID_CID, CID, DEL_STAT);
         }

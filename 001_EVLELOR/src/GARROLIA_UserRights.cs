@@ -8,7 +8,7 @@ namespace EVLELOR
     /// The rights an access code has: the names of the right groups it belongs to, and the rights
     /// (resources of TYPE Right, RID = GARROLIA_UserRight) those groups hold.
     /// </summary>
-    public class GARROLIA_UserRights
+    public partial class GARROLIA_UserRights
     {
         public List<string> Groups = new List<string>();
         public HashSet<GARROLIA_UserRight> Rights = new HashSet<GARROLIA_UserRight>();

@@ -6,7 +6,7 @@ using EVLELOR.DataContexts;
 namespace EVLELOR
 {
     /// <summary>One entry of a vehicle's log: a vehicle taken (VLT_TAKEN) or returned (VLT_RETURN).</summary>
-    public class GARROLIA_Vehicle_Log
+    public partial class GARROLIA_Vehicle_Log
     {
         public P_TBL_VEHICLE_LOG_GETALL_PARAMSResult Row;
 

@@ -13,6 +13,12 @@ namespace EVLELOR
             get { return DAL.SYSGID; }
         }
 
+        /// <summary>
+        /// The passphrase of the encrypted columns (enc_passwd of the procedures), as StrUtil.Encrypt
+        /// gives it; the programs hand StrUtil.DecryptSafely(SP_EncStr) to DAL.SP_EncStr.
+        /// </summary>
+        public static string SP_EncStr = "GOgxLF4mHrMHzXpfmOd41g==";
+
         public static string DateFormatStr = "yyyy.MM.dd";
         public static string ShortDateTimeFormatStr = "yyyy.MM.dd HH:mm";
         public static string LongDateTimeFormatStr = "yyyy.MM.dd HH:mm:ss";

@@ -1076,7 +1076,9 @@ namespace EVLELOR
     public enum GARROLIA_TStruct_Action
     { 
         Enabled = 0, 
-        Disabled = 1 
+        Disabled = 1,
+        BEGEND_WEEKLY = 2,
+        END_WEEKLY = 3
     }
     
     public enum GARROLIA_TStruct_Day

@@ -44,6 +44,7 @@ namespace DRASABEX
 
         //function tuning
         public const int DEF_BOX_DOOR_TIMEOUT = 3; //open door for T seconds
+        public const byte LD_CMD = 0x18; //LED/relay output command (as DevKEY_K's 0x18), sent to the lamp address
         public const ushort CHN_LAMP_ADDR = 1000; //first bit <- change always
         public const ushort UV_LAMP_TIME_NORM = 120;
         public const ushort UV_LAMP_TIME_TEST = 1200;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GalveLor.TraceLog;
+using static GalveLor.TraceLog;
 
 namespace DRASABEX
 {

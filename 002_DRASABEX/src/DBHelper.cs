@@ -12,7 +12,7 @@ namespace DRASABEX
 {
   public class DBHelper
   {
-    private static string ConnectionString_Def = "Data Source=(local)\\SQLEXPRESS;Initial Catalog=AKCSDBV10;Integrated Security=True";
+    private static string ConnectionString_Def = Properties.Settings.Default.AKCSDBV10ConnectionString2;
     private static string ConnectionString = "";
 
     public class DBHelperException : System.Exception

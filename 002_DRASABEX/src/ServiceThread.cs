@@ -201,7 +201,7 @@ namespace DRASABEX
 
 
                 Global.DM = new DataModule();
-                String NewConnection = "Integrated Security = true; server=" + Global.DBServerAd + "; database=" + Global.DBDatabase;
+                String NewConnection = Properties.Settings.Default.AKCSDBV10ConnectionString2;
                 Global.DM.ConnectionString = NewConnection;
 
 

@@ -100,7 +100,7 @@ namespace GARROLIA_LENEL
 
         public bool DeleteMissingOwners
         {
-            get => _DeleteMissingOwners = true;
+            get => _DeleteMissingOwners;
             set => _DeleteMissingOwners = value;
         } 
 

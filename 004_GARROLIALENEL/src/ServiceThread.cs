@@ -3,7 +3,6 @@ using DorlaVan;
 using GalveLor;
 using GalveLor.License_Manager;
 using LanlezaTcpLib;
-using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 using System;
 using System.Diagnostics;

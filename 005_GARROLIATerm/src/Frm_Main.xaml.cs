@@ -1,5 +1,6 @@
 using GARROLIA;
 using GARROLIA.Hardware;
+using EVLELOR;
 using EVLELOR.BLL;
 using EVLELOR.Common;
 using EVLELOR.DataContexts;

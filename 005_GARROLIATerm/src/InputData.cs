@@ -53,6 +53,15 @@ namespace GARROLIA_Term
         /// </summary>
         public bool ShowDefValue;
 
+        /// <summary>
+        /// Input without a regular expression, which may be left empty.
+        /// </summary>
+        public InputData(string Message, string DefValue, string Value, string MinValue, string MaxValue,
+                    InputDataType DataType)
+            : this(Message, DefValue, Value, MinValue, MaxValue, DataType, "", false)
+        {
+        }
+
         public InputData(string Message, string DefValue, string Value, string MinValue, string MaxValue,
                     InputDataType DataType, string RegExpress, bool IsNotNull)
         {

@@ -90,11 +90,11 @@ namespace GARROLIA_Term
         {
             try
             {
-                P_TBL_PRG_PARAMS_GETResult ParamRow = DAL.P_TBL_PRG_PARAMS_GET( GS.SYSGID , null , "ACT_SYSCHARS" , null , null , null , null , null ).FirstOrDefault();
+                P_TBL_PRG_PARAMS_GETResult ParamRow = DAL.P_TBL_PRG_PARAMS_GETALL( GS.SYSGID , null , "ACT_SYSCHARS" , null , null , null , null , null ).FirstOrDefault();
                 if (ParamRow != null)
                 {
                     string AktLayoutName = GARROLIA_Layout.GetLayoutName(ParamRow.PROP2);
-                    var AktRow = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, null, "SYSCHARS", null, null, null, null, null).Find(s => s.PROP2.StartsWith(AktLayoutName));
+                    var AktRow = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, null, "SYSCHARS", null, null, null, null, null).Find(s => s.PROP2.StartsWith(AktLayoutName));
                     if (AktRow != null)
                     {
                         AktSysChars = AktRow.PROP2;

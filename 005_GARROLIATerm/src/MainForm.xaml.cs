@@ -25,6 +25,8 @@ using System.Windows.Media.Animation;
 using System.Reactive.Subjects;
 using System.Reactive;
 using GalveLor;
+using GARROLIA;
+using DropSafe;
 
 namespace GARROLIA_Term
 {
@@ -454,11 +456,11 @@ namespace GARROLIA_Term
                     string clSide = GetValueofParam(clParam).ToUpper();
                     if (clSide == "IN")
                     {
-                        EVLELOR.GS.VSSSide = EVLELOR.ValueStoreSystemSide.IN;
+                        EVLELOR.GS.VSSSide = EVLELOR.ValueStoreSystemSide.In;
                     }
                     if (clSide == "OUT")
                     {
-                        EVLELOR.GS.VSSSide = EVLELOR.ValueStoreSystemSide.OUT;
+                        EVLELOR.GS.VSSSide = EVLELOR.ValueStoreSystemSide.Out;
                     }
                 }
 
@@ -837,7 +839,7 @@ namespace GARROLIA_Term
                 }
 
                 // HOSTS entries are written only when the sync mode is not Single.
-                if (EVLELOR.GS.GetSyncMode() != EVLELOR.SyncMode.Single)
+                if (EVLELOR.GS.GetSyncMode() != EVLELOR.SyncMode.Off)
                 {
                     InitHOSTS();
                 }

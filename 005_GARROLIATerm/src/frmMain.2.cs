@@ -28,6 +28,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Xaml;
 using Task_Scheduler;
+using GARROLIA_Air;
 
 namespace GARROLIA_Term
 {
@@ -36,11 +37,6 @@ namespace GARROLIA_Term
     /// </summary>
     public partial class frmMain : Window
     {
-        /// <summary>
-        /// Holds the time of the most recent SetIP call, taken before the change is tried, so a
-        /// failed attempt still updates it.
-        /// </summary>
-        private static DateTime LastIPSetDate;
 
         /// <summary>
         /// Copies the PROP3 value of the ComPort program parameter into GS.AllVBANums, replacing
@@ -48,7 +44,7 @@ namespace GARROLIA_Term
         /// </summary>
         public static void GetAllVBANumsFromDB()
         {
-            GS.AllVBANums = DAL.GetParamPROP3FromDB(PRG_PARAMS_Enum.ComPort, 1);
+            GS.AllVBANums = DAL.GetParamPROP3FromDB(PRG_PARAMS_Enum.SYS_VBA, 1);
         }
 
         /// <summary>
@@ -309,14 +305,14 @@ namespace GARROLIA_Term
                 int valueIndex = 200 + (Index * 10);
 
                 //NICName
-                if (DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, valueIndex, "", "", null, null, null, null).FirstOrDefault() != null)
+                if (DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, valueIndex, "", "", null, null, null, null).FirstOrDefault() != null)
                 {
                     // The name row alone decides whether a record exists; for example, a record
                     // with a name but no IP row still returns true with an empty IPAddress.
                     Result = true;
 
                     //DHCPEnabled
-                    P_TBL_PRG_PARAMS_GETResult DHCPGetResult = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, valueIndex + 1, "", "", null, null, null, null).FirstOrDefault();
+                    P_TBL_PRG_PARAMS_GETResult DHCPGetResult = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, valueIndex + 1, "", "", null, null, null, null).FirstOrDefault();
                     if (DHCPGetResult != null)
                     {
                         // The DHCP flag is read from the numeric PROP3 field, while the text
@@ -324,25 +320,25 @@ namespace GARROLIA_Term
                         DHCPEnabled = Convert.ToBoolean(DHCPGetResult.PROP3);
                     }
                     //IPADDRESS
-                    P_TBL_PRG_PARAMS_GETResult IPGetResult = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, valueIndex + 2, "", "", null, null, null, null).FirstOrDefault();
+                    P_TBL_PRG_PARAMS_GETResult IPGetResult = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, valueIndex + 2, "", "", null, null, null, null).FirstOrDefault();
                     if (IPGetResult != null)
                     {
                         IPAddress = IPGetResult.PROP2;
                     }
                     //SubnetMask
-                    P_TBL_PRG_PARAMS_GETResult SMGetResult = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, valueIndex + 3, "", "", null, null, null, null).FirstOrDefault();
+                    P_TBL_PRG_PARAMS_GETResult SMGetResult = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, valueIndex + 3, "", "", null, null, null, null).FirstOrDefault();
                     if (SMGetResult != null)
                     {
                         SubnetMask = SMGetResult.PROP2;
                     }
                     //Gateway
-                    P_TBL_PRG_PARAMS_GETResult GatewayGetResult = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, valueIndex + 4, "", "", null, null, null, null).FirstOrDefault();
+                    P_TBL_PRG_PARAMS_GETResult GatewayGetResult = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, valueIndex + 4, "", "", null, null, null, null).FirstOrDefault();
                     if (GatewayGetResult != null)
                     {
                         Gateway = GatewayGetResult.PROP2;
                     }
                     //DNS
-                    P_TBL_PRG_PARAMS_GETResult DNSResult = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, valueIndex + 5, "", "", null, null, null, null).FirstOrDefault();
+                    P_TBL_PRG_PARAMS_GETResult DNSResult = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, valueIndex + 5, "", "", null, null, null, null).FirstOrDefault();
                     if (DNSResult != null)
                     {
                         DNSs = DNSResult.PROP2;
@@ -540,26 +536,26 @@ namespace GARROLIA_Term
                 }
                 // The registration name is looked up by machine name, and the subject joins the
                 // report title, that name and the current short date and time.
-                var regName = DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.RID_DB, System.Environment.MachineName);
+                var regName = DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.ALIAS, System.Environment.MachineName);
                 var subject = App.GlbStr.DailyReport + " - " + regName + " - " + CU.GetShortDateTimeStr(DateTime.Now);
                 var body = new StringBuilder();
                 // The report type is read again on every run, so a change in settings applies to
                 // the next report without rescheduling.
-                var reportType = (GARROLIA_DailyReport_Type)DAL.GetParamPROP3FromDB(PRG_PARAMS_Enum.DailyReportType, 1000);
+                var reportType = (GARROLIA_DailyReport_Type)DAL.GetParamPROP3FromDB(PRG_PARAMS_Enum.DAILY_REPORT_TYPE, 1000);
                 Int32? stateFilter = null;
                 // A value matching none of the three cases leaves stateFilter null, so every row
                 // is included, but the report-type line is left out of the body.
                 switch (reportType)
                 {
-                    case GARROLIA_DailyReport_Type.MissingKeysOnly:
+                    case GARROLIA_DailyReport_Type.Missing:
                         stateFilter = 0;
                         body.Append(App.GlbStr.ReportType + ": " + App.GlbStr.MissingKeys);
                         break;
-                    case GARROLIA_DailyReport_Type.ReturnedKeysOnly:
+                    case GARROLIA_DailyReport_Type.Returned:
                         stateFilter = 1;
                         body.Append(App.GlbStr.ReportType + ": " + App.GlbStr.ReturnedKeys);
                         break;
-                    case GARROLIA_DailyReport_Type.MissingAndReturnedKeys:
+                    case GARROLIA_DailyReport_Type.All:
                         stateFilter = null;
                         body.Append(App.GlbStr.ReportType + ": " + App.GlbStr.All);
                         break;

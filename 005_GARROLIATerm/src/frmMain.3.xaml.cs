@@ -21,24 +21,6 @@ namespace GARROLIA_Term
 {
     public partial class frmMain : Window
     {
-        public static frmMain MainWindow;
-
-        [DllImport("user32.dll")]
-        static extern int GetSystemMetrics(SystemMetric smIndex);
-
-        public static string HeaderSeparator = " - ";
-
-        public static List<GARROLIA_CardReader> CardReaderList = new List<GARROLIA_CardReader>();
-        public static Breathalyzer_EBS010 AlcSensor;
-
-        private static UsbCamera _camera;
-        public static UsbCamera Camera
-        {
-            get { return _camera; }
-        }
-
-        private static string LBR = Environment.NewLine;
-
         #region Static Functions
 
         public static string GetPageHeader(GARROLIAFrame FrameName)
@@ -299,7 +281,7 @@ namespace GARROLIA_Term
         {
             int returnValue = 0;
 
-            if (GS.WeightUnit == WeightUnitType.tGram)
+            if (GS.WeightUnit == WeightUnitType.Gram)
             {
                 string k1str = MinValue.ToString().Length.ToString();
                 string k2str = MaxValue.ToString().Length.ToString();
@@ -711,13 +693,13 @@ namespace GARROLIA_Term
                 EVLELOR.DataContexts.P_TBL_PRG_PARAMS_GETResult PRMRow;
 
                 SyGID = GS.SYSGID;
-                PRMRow = EVLELOR.DAL.P_TBL_PRG_PARAMS_GET(SyGID, null, "DEF_RELE", null, null, null, null, null).FirstOrDefault();
+                PRMRow = EVLELOR.DAL.P_TBL_PRG_PARAMS_GETALL(SyGID, null, "DEF_RELE", null, null, null, null, null).FirstOrDefault();
                 if (PRMRow != null)
                     if (DataIsNotNull(PRMRow.PROP3))
                         GS.DEF_RELE = (int)PRMRow.PROP3;
 
                 SyGID = GS.SYSGID;
-                PRMRow = EVLELOR.DAL.P_TBL_PRG_PARAMS_GET(SyGID, null, "DEF_ZLED", null, null, null, null, null).FirstOrDefault();
+                PRMRow = EVLELOR.DAL.P_TBL_PRG_PARAMS_GETALL(SyGID, null, "DEF_ZLED", null, null, null, null, null).FirstOrDefault();
                 if (PRMRow != null)
                     if (DataIsNotNull(PRMRow.PROP3))
                         GS.DEF_ZLED = (int)PRMRow.PROP3;

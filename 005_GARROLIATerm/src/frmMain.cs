@@ -23,7 +23,7 @@ using EVLELOR;
 using EVLELOR.GARROLIA_Classes;
 using EVLELOR.DataContexts;
 using DropSafe;
-using GalveLor.TraceLog;
+using static GalveLor.TraceLog;
 
 namespace GARROLIA_Term
 {
@@ -645,7 +645,7 @@ namespace GARROLIA_Term
 			// The flag is set before the busy check, so it is still set when a run is already in
 			// progress. The IsBusy check matters because starting a busy BackgroundWorker throws
 			// InvalidOperationException.
-			this.HasNewDBEvent = true;
+			HasNewDBEvent = true;
 			if (!this.bwDB_Event.IsBusy)
 			{
 				this.bwDB_Event.RunWorkerAsync();
@@ -661,7 +661,7 @@ namespace GARROLIA_Term
 			if (App.LoggedUser != null && App.LoggedUser.IsLoggedIn)
 			{
 				P_WEB_LOG_BIN_GETALLResult p_WEB_LOG_BIN_GETALLResult = GARROLIA_Log.GetLast();
-				if (p_WEB_LOG_BIN_GETALLResult != null && p_WEB_LOG_BIN_GETALLResult.LOG_TYP == GARROLIA_LOG_Type.KeyReturn.ToString() && p_WEB_LOG_BIN_GETALLResult.GID == GS.SYSGID)
+				if (p_WEB_LOG_BIN_GETALLResult != null && p_WEB_LOG_BIN_GETALLResult.LOG_TYP == GARROLIA_LOG_Type.KEYEVNT_1.ToString() && p_WEB_LOG_BIN_GETALLResult.GID == GS.SYSGID)
 				{
 					this.dataContext.OnKeyReturnDbEventCommand(p_WEB_LOG_BIN_GETALLResult);
 				}

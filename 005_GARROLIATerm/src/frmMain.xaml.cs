@@ -101,7 +101,7 @@ namespace GARROLIA_Term
                 SND_Volume = DAL.P_VAR_I_GET("SND_VOLUME", 32200);
                 VFB_Volume = DAL.P_VAR_I_GET("VFB_VOLUME", 32200);
 
-                P_TBL_PRG_PARAMS_GETResult auto_backup_time = DAL.GetPrgParam_By_PAR_NUM((int)PRG_PARAMS_Enum.AUTOBACKUP_SERVER_TIME);
+                P_TBL_PRG_PARAMS_GETResult auto_backup_time = DAL.GetPrgParam_By_PAR_NUM((int)PRG_PARAMS_Enum.TASK_AUTO_BACKUP);
                 if (auto_backup_time != null)
                 {
                     string auto_backup_time_settings = auto_backup_time.PROP2;
@@ -111,7 +111,7 @@ namespace GARROLIA_Term
                 }
 
 
-                P_TBL_PRG_PARAMS_GETResult auto_reboot_time = DAL.GetPrgParam_By_PAR_NUM((int)PRG_PARAMS_Enum.AUTOREBOOT_TIME);
+                P_TBL_PRG_PARAMS_GETResult auto_reboot_time = DAL.GetPrgParam_By_PAR_NUM((int)PRG_PARAMS_Enum.TASK_AUTO_REBOOT);
                 if (auto_reboot_time != null)
                 {
                     string auto_reboot_time_settings = auto_reboot_time.PROP2;
@@ -120,7 +120,7 @@ namespace GARROLIA_Term
                     SetAutoReboot(auto_reboot_time_settings, prop3_auto_reboot_enabled, prop4_auto_reboot_retension);
                 }
 
-                P_TBL_PRG_PARAMS_GETResult daily_report_time = DAL.GetPrgParam(PRG_PARAMS_Enum.DAILY_REPORT_TIME);
+                P_TBL_PRG_PARAMS_GETResult daily_report_time = DAL.GetPrgParam(PRG_PARAMS_Enum.TASK_DAILY_REPORT);
                 if (daily_report_time != null)
                 {
                     string daily_report_time_settings = daily_report_time.PROP2;
@@ -130,7 +130,7 @@ namespace GARROLIA_Term
                 }
 
 
-                P_TBL_PRG_PARAMS_GETResult GDPR_time = DAL.GetPrgParam(PRG_PARAMS_Enum.GDPR_TIME);
+                P_TBL_PRG_PARAMS_GETResult GDPR_time = DAL.GetPrgParam(PRG_PARAMS_Enum.TASK_GDPR);
                 if (GDPR_time != null)
                 {
                     string GDPR_time_settings = GDPR_time.PROP2;
@@ -148,7 +148,7 @@ namespace GARROLIA_Term
                     int prop3_log_photo_delete_enabled = 0;
                     int prop4_log_photo_delete_retension = 30;
 
-                    P_TBL_PRG_PARAMS_GETResult log_photo_delete_time = DAL.GetPrgParam(PRG_PARAMS_Enum.KP_SURVEILLANCE_DELETE_DAYS);
+                    P_TBL_PRG_PARAMS_GETResult log_photo_delete_time = DAL.GetPrgParam(PRG_PARAMS_Enum.TASK_LOG_PHOTO_DELETE);
                     if (log_photo_delete_time != null)
                     {
                         log_photo_delete_days = log_photo_delete_time.PROP2;
@@ -161,11 +161,11 @@ namespace GARROLIA_Term
                 // Each colour is read as a name from PROP2, with a named default when the
                 // parameter is absent. If the stored text is not a valid WPF colour, the field
                 // keeps its current value.
-                clrKeyIsInCabinet = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.KEYCLR_ISINCABINET, "Beige"), clrKeyIsInCabinet);
-                clrKeyIsPickedUp = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.KEYCLR_ISPICKEDUP, "Black"), clrKeyIsPickedUp);
-                clrKeyIsInOtherCabinet = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.KEYCLR_ISINOTHERCABINET, "Navy"), clrKeyIsInOtherCabinet);
-                clrKeyInDropSafe = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.KEYCLR_ISINDROP, "Navy"), clrKeyInDropSafe);
-                clrKeyStateIsUnknown = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.KEYCLRSTSUNKNWN, "Black"), clrKeyStateIsUnknown);
+                clrKeyIsInCabinet = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.CLR_KEYISINCABINET, "Beige"), clrKeyIsInCabinet);
+                clrKeyIsPickedUp = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.CLR_KEYISPICKEDUP, "Black"), clrKeyIsPickedUp);
+                clrKeyIsInOtherCabinet = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.CLR_KEYISINOTHERCABINET, "Navy"), clrKeyIsInOtherCabinet);
+                clrKeyInDropSafe = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.CLR_KEYINDROPSAFE, "Navy"), clrKeyInDropSafe);
+                clrKeyStateIsUnknown = GetColorFromStr(DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.CLR_KEYSTATEISUNKNOWN, "Black"), clrKeyStateIsUnknown);
 
                 // The device ID is computed from the system GID padded to five digits (GID 42
                 // becomes "00042"). ExtractLicenceInfo later uses it to decode the licence and
@@ -228,25 +228,25 @@ namespace GARROLIA_Term
             if (GS.Channel_A_Start_Pos == 0)
             {
                 GS.Channel_A_Start_Pos = 1;
-                DAL.SetPrgParam((int)PRG_PARAMS_Enum.CAN_A_START_POS, "CFG_CAN_A_START_POS", "", GS.Channel_A_Start_Pos, 0, 0);
+                DAL.SetPrgParam((int)PRG_PARAMS_Enum.CFG_CAN_A_START_POS, "CFG_CAN_A_START_POS", "", GS.Channel_A_Start_Pos, 0, 0);
             }
 
             if (GS.AllVBANums >= 2 && GS.Channel_B_Start_Pos == 0 && GS.Channel_B_KP_Cnt > 0)
             {
                 GS.Channel_B_Start_Pos = GS.Channel_A_KP_Cnt + 1;
-                DAL.SetPrgParam((int)PRG_PARAMS_Enum.CAN_B_START_POS, "CFG_CAN_B_START_POS", "", GS.Channel_B_Start_Pos, 0, 0);
+                DAL.SetPrgParam((int)PRG_PARAMS_Enum.CFG_CAN_B_START_POS, "CFG_CAN_B_START_POS", "", GS.Channel_B_Start_Pos, 0, 0);
             }
 
             if (GS.AllVBANums >= 3 && GS.Channel_C_Start_Pos == 0 && GS.Channel_C_KP_Cnt > 0)
             {
                 GS.Channel_C_Start_Pos = GS.Channel_A_KP_Cnt + GS.Channel_B_KP_Cnt + 1;
-                DAL.SetPrgParam((int)PRG_PARAMS_Enum.CAN_C_START_POS, "CFG_CAN_C_START_POS", "", GS.Channel_C_Start_Pos, 0, 0);
+                DAL.SetPrgParam((int)PRG_PARAMS_Enum.CFG_CAN_C_START_POS, "CFG_CAN_C_START_POS", "", GS.Channel_C_Start_Pos, 0, 0);
             }
 
             if (GS.AllVBANums >= 4 && GS.Channel_D_Start_Pos == 0 && GS.Channel_D_KP_Cnt > 0)
             {
                 GS.Channel_D_Start_Pos = GS.Channel_A_KP_Cnt + GS.Channel_B_KP_Cnt + GS.Channel_C_KP_Cnt + 1;
-                DAL.SetPrgParam((int)PRG_PARAMS_Enum.CAN_D_START_POS, "CFG_CAN_D_START_POS", "", GS.Channel_D_Start_Pos, 0, 0);
+                DAL.SetPrgParam((int)PRG_PARAMS_Enum.CFG_CAN_D_START_POS, "CFG_CAN_D_START_POS", "", GS.Channel_D_Start_Pos, 0, 0);
             }
         }
 
@@ -327,8 +327,8 @@ namespace GARROLIA_Term
                     expirationDate = License_Tools.ConvertLicenseDateToDateTime(DecodedServerLicArray.vParam2);
                     maxOwner = DecodedServerLicArray.vParam3;
                     maxKey = DecodedServerLicArray.vParam4;
-                    License.vParam5 = DecodedServerLicArray.vParam5;
-                    License.vParam6 = DecodedServerLicArray.vParam6;
+                    License.vParam5 = (ushort)DecodedServerLicArray.vParam5;
+                    License.vParam6 = (ushort)DecodedServerLicArray.vParam6;
                 }
 
 
@@ -828,7 +828,7 @@ namespace GARROLIA_Term
                 // reader stays uninitialised.
                 m_Image = Marshal.AllocHGlobal(262144);
                 //Connect to the device at 115200 baudrate.
-                UF_InitCommPort(ComPort, (uint)BaudRateList.i115200, 0);
+                UF_InitCommPort(ComPort, (int)BaudRateList.i115200, 0);
 
                 UF_SetProtocol(0, (uint)FPProtocolList.Lanleza);
 

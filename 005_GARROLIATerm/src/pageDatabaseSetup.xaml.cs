@@ -9,7 +9,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using EVLELOR;
 using EVLELOR.DataContexts;
-using GalveLor.TraceLog;
+using static GalveLor.TraceLog;
 using Task_Scheduler;
 
 namespace GARROLIA_Term

@@ -3,7 +3,7 @@ using EVLELOR.Common;
 using EVLELOR.DataContexts;
 using DRASABEX.Config;
 using GARROLIA_Term.Common;
-using GalveLor.TraceLog;
+using static GalveLor.TraceLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using EVLELOR.DataContexts;
 
 namespace EVLELOR.GARROLIA_Classes
 {
@@ -12,6 +14,14 @@ namespace EVLELOR.GARROLIA_Classes
         {
             string path = GS.GetLogPhotosPath() + GID + "_" + LOG_NUM + ".jpg";
             return File.Exists(path) ? path : "";
+        }
+
+        /// <summary>
+        /// The newest log entry (highest LOG_NUM); an empty entry (LOG_NUM 0, no LOG_TYP) while the log is empty.
+        /// </summary>
+        public static P_WEB_LOG_BIN_GETALLResult GetLast()
+        {
+            return DAL.P_WEB_LOG_BIN_GETALL(1, 1, "LOG_NUM", "DESC", null, null).FirstOrDefault() ?? new P_WEB_LOG_BIN_GETALLResult();
         }
     }
 }

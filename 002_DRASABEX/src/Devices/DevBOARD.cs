@@ -469,7 +469,7 @@ namespace DRASABEX.Devices
                                 int AD_Value = Convert.ToInt32(ST.Split(',')[1]);
                                 if (TARGET_CHN > 0 && TARGET_CHN <= CHNList.LastKeyChn)
                                 {
-                                    if (AD_Value >= 0 || AD_Value <= 65535)
+                                    if (AD_Value >= 0 && AD_Value <= 65535)
                                     {
                                         if (DevBOARDs.ByVBACHN(VBA, TARGET_CHN).GetBitState(4, 21) != null)
                                         {
@@ -498,7 +498,7 @@ namespace DRASABEX.Devices
                                 int AD_Value = Convert.ToInt32(ST.Split(',')[1]);
                                 if (TARGET_CHN > 0 && TARGET_CHN <= CHNList.LastKeyChn)
                                 {
-                                    if (AD_Value >= 0 || AD_Value <= 65535)
+                                    if (AD_Value >= 0 && AD_Value <= 65535)
                                     {
                                         if (DevBOARDs.ByVBACHN(VBA, TARGET_CHN).GetBitState(4, 22) != null)
                                         {
@@ -526,7 +526,7 @@ namespace DRASABEX.Devices
                                 int PARAM_CHN = Convert.ToInt32(ST.Split(',')[0]);
                                 int PARAM_VALUE = Convert.ToInt32(ST.Split(',')[1]);
                                 {
-                                    if (PARAM_VALUE >= 0 || PARAM_VALUE <= 65535)
+                                    if (PARAM_VALUE >= 0 && PARAM_VALUE <= 65535)
                                     {
                                         CHNList.SetParameter(PARAM_CHN, PARAM_VALUE, true);
                                         executed = true;

@@ -628,7 +628,7 @@ namespace DRASABEX.Devices
                             case 0x07:
                                 shWeight = Rec.DATAToSW;
                                 Rec.DATAToWWWW(ref usP1, ref usP2, ref usP3, ref usP4);
-                                if (usP2 >= 0 || usP2 < 60)
+                                if (usP2 >= 0 && usP2 < 60)
                                 {
                                     SetStateData(3, 29, 1, usP2);
                                 }
@@ -702,8 +702,8 @@ namespace DRASABEX.Devices
 
                                     if (_zLED != _DE)
                                     {
-                                        Devices.DevKEY_K.DevBOARDs.ByVBACHN(VBA, CHN).Output_StateData(4, 1, 0, 0);
-                                        Devices.DevKEY_K.DevBOARDs.ByVBACHN(VBA, CHN).Output_StateData(4, 2, 2, 0);
+                                        DevBOARDs.ByVBACHN(VBA, CHN).Output_StateData(4, 1, 0, 0);
+                                        DevBOARDs.ByVBACHN(VBA, CHN).Output_StateData(4, 2, 2, 0);
                                     }
                                 }
                             }
@@ -734,7 +734,7 @@ namespace DRASABEX.Devices
                             {
                                 Log.InfoFormat("Receiving: New RFID Key with FIX ERROR - ADDR={0}   Res={1}", ToStrAddr(3, 8), _res.RESULT);
                             }
-                            int _DID2 = DevKEY_K.DevBOARDs.ByVBA((int)_res.VBA).DID;
+                            int _DID2 = DevBOARDs.ByVBA((int)_res.VBA).DID;
                             if (DID != _DID2)
                             {
                                 ReceiveNewState(1, 6, 1, System.Convert.ToInt64(Rec.DATAToRFIDCode));

@@ -5,6 +5,7 @@ namespace DrasaBexunicationApi.Model
         None,
         Add,
         Remove,
-        Update
+        Update,
+        Default = None
     }
 }

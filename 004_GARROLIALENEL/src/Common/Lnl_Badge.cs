@@ -4,12 +4,8 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using GalveLor;
 
-using GalveLor.TraceLog;
-using GalveLor.XMLMessageLib;
-using EVLELOR.Database;
 using GARROLIA_LENEL.Config;
 
-using EVLELOR.WMI;
 
 using GARROLIA_LENEL.Common;
 

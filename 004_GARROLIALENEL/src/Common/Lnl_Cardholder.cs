@@ -5,13 +5,9 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 
 using GalveLor;
-using GalveLor.XMLMessageLib;
-using GalveLor.TraceLog;
 
-using EVLELOR.Database;
 using GARROLIA_LENEL.Config;
 
-using EVLELOR.WMI;
 using GARROLIA_LENEL.Common;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.IO;
-using GalveLor.TraceLog;
 
 
 namespace GARROLIA_LENEL.Config

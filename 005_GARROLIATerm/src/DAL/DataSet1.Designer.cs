@@ -1,4 +1,4 @@
-namespace GARROLIA_Term.DAL {
+namespace GARROLIA_Term.XML {
     
     
     /// <remarks/>

@@ -1,5 +1,5 @@
 using EVLELOR.DTOs;
-using frmInputItemSelect;
+using static GARROLIA_Term.frmInputItemSelect;
 
 namespace GARROLIA_Term.ViewModels
 {

@@ -30,7 +30,7 @@ namespace GARROLIA_Term.ViewModels
         public void OnKeyReturnDbEventCommand(P_WEB_LOG_BIN_GETALLResult logBinResult)
         {
             var logDto = mapper.Map<P_WEB_LOG_BIN_GETALLResult, LogDescriptionDTO>(logBinResult);
-            logDto.LogType = GARROLIA_LOG_Type.Return;
+            logDto.LogType = GARROLIA_LOG_Type.KEYEVNT_1;
             domainService.KeyReturn(logDto);
         }
     }

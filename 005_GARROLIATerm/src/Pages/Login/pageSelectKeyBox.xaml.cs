@@ -2,7 +2,7 @@ using EVLELOR;
 using EVLELOR.Common;
 using GARROLIA_Term.Controls;
 using GARROLIA_Term.ViewModels.Pages.Login;
-using GalveLor.TraceLog;
+using static GalveLor.TraceLog;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

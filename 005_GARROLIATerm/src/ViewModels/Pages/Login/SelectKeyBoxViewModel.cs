@@ -32,7 +32,7 @@ namespace GARROLIA_Term.ViewModels.Pages.Login
             });
 
             logList.ForEach(log => {
-                log.LogType = GARROLIA_LOG_Type.Release;
+                log.LogType = GARROLIA_LOG_Type.KEYEVNT_0;
             });
 
             domainService.KeyPickUp(logList);

@@ -1,0 +1,95 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
+
+namespace EVLELOR
+{
+    /// <summary>
+    /// A backup of the product's database: SQL Server writes a .bak of it (BACKUP DATABASE ... TO DISK) into the
+    /// backup folder (Backup below the program), which is then packed into the zip file named at construction and
+    /// removed. OnStatusChanged tells each step; with RebootAfterBackup the machine restarts when the backup is done.
+    /// </summary>
+    public class GARROLIA_Backup
+    {
+        public enum BackupType { Manual, Auto }
+
+        public delegate void OnStatusChangedHandler(string Status, bool Finished, bool Success);
+
+        public event OnStatusChangedHandler OnStatusChanged;
+
+        public string Operation { get; private set; }
+        public string FileName { get; private set; }
+        public bool RebootAfterBackup { get; set; }
+        public string LastError { get; private set; } = "";
+
+        public static string BackupDir
+        {
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Backup"); }
+        }
+
+        public GARROLIA_Backup(string Operation, string FileName)
+        {
+            this.Operation = Operation;
+            this.FileName = FileName;
+        }
+
+        /// <summary>Runs the backup, on a thread of its own when Async, else before returning.</summary>
+        public void StartBackup(BackupType Type, bool Async)
+        {
+            if (Async)
+                new Thread(() => RunBackup(Type)) { IsBackground = true, Name = "Backup" }.Start();
+            else
+                RunBackup(Type);
+        }
+
+        private void Status(string text, bool finished, bool success)
+        {
+            OnStatusChangedHandler h = OnStatusChanged;
+            if (h != null) h(text, finished, success);
+        }
+
+        private void RunBackup(BackupType Type)
+        {
+            try
+            {
+                Directory.CreateDirectory(BackupDir);
+                string zipPath = Path.Combine(BackupDir, FileName);
+                string bakPath = Path.ChangeExtension(zipPath, ".bak");
+
+                Status("Backup started (" + Type + ")", false, false);
+                using (SqlConnection conn = new SqlConnection(DAL.ConnectionString))
+                using (SqlCommand cmd = new SqlCommand("DECLARE @db sysname = DB_NAME(); BACKUP DATABASE @db TO DISK = @path WITH INIT", conn))
+                {
+                    cmd.CommandTimeout = 3600;
+                    cmd.Parameters.AddWithValue("@path", bakPath);
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
+                }
+
+                Status("Compressing", false, false);
+                if (File.Exists(zipPath)) File.Delete(zipPath);
+                using (ZipArchive zip = ZipFile.Open(zipPath, ZipArchiveMode.Create))
+                {
+                    zip.CreateEntryFromFile(bakPath, Path.GetFileName(bakPath));
+                }
+                File.Delete(bakPath);
+
+                DAL.P_VAR_S_SET("LAST_BACKUP", FileName);
+                Status("Backup done: " + zipPath, true, true);
+
+                if (RebootAfterBackup)
+                {
+                    bool windows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+                    System.Diagnostics.Process.Start(windows ? "shutdown" : "/sbin/shutdown", windows ? "/r /t 0" : "-r now");
+                }
+            }
+            catch (Exception ex)
+            {
+                LastError = ex.Message;
+                Status(ex.Message, true, false);
+            }
+        }
+    }
+}

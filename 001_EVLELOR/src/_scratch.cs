@@ -1,1 +1,0 @@
-namespace EVLELOR.DataContexts { public class P_WEB_KEYRIGHTS_OWNERS_GETALLResult {} public class P_WEB_LOG_BIN_EXPORTResult {} public class P_WEB_VEHICLE_LOG_GETALLResult {} public class P_TBL_L_TREST_OWNER_RIGHTS_GET_BY_TIDResult {} }

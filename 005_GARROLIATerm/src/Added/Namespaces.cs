@@ -1,0 +1,14 @@
+/*
+ * Namespaces the terminal's files import (using) from the product's own parts, of which they use no type. They are
+ * declared here so the imports resolve; types go in them when code calls for one.
+ */
+namespace GalveLor.DTO { }
+namespace GalveLor.Recover { }
+namespace GalveLor.RemoteSession { }
+namespace GalveLor.RemoteSession.TSPipe { }
+namespace GARROLIA_Term.Pages.Login { }
+namespace GARROLIA_Term.Pages.Access_code { }
+namespace EVLELOR.BLL { }
+namespace EVLELOR.GARROLIAApp_Package { }
+namespace EVLELOR.Models { }
+namespace EVLELOR.Models.Rooms { }
