@@ -5,7 +5,7 @@ using EVLELOR.DataContexts;
 
 namespace EVLELOR
 {
-	public class GARROLIA_Booking
+	public partial class GARROLIA_Booking
 	{
 		public int GID { get; set; }
 		public int BID { get; set; }

@@ -23,7 +23,9 @@ namespace EVLELOR
         Off = 0,
         Master = 1,
         Slave = 2,
-        Unknown = 3
+        Unknown = 3,
+        /// <summary>Named only by the vehicle log page (it hides its cabinet column then); GS.GetSyncMode never returns it.</summary>
+        Window = 4
     }
 
     public enum AOL_Operation_Type

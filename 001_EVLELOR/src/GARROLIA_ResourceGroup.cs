@@ -79,7 +79,7 @@ namespace EVLELOR
         }
 
         /// <summary>Saves name, type and description (a new group gets its RGID here) and the EXTImport id when there is one.</summary>
-        public void SaveProperties(GARROLIA_User user)
+        public bool SaveProperties(GARROLIA_User user)
         {
             int NEW_RGID = DAL.P_TBL_RESOURCE_GRP_ADDMOD(GID, RGID, GID_TID, TID, TYPE, GROUP_NAME, GROUP_DESC, MASK, user.GID, user.OID, DEL_STAT);
             if (RGID <= 0)
@@ -90,6 +90,7 @@ namespace EVLELOR
             {
                 DAL.P_TBL_EXTID_ADDMOD("GROUP", EXT_ID, GID, RGID, user.GID, user.OID, "A");
             }
+            return RGID > 0;
         }
 
         public void Delete(GARROLIA_User user)
@@ -116,13 +117,14 @@ namespace EVLELOR
             GARROLIA_Link.Set(Resources, GID_RID, RID, DelStat);
         }
 
-        public void SaveResources(GARROLIA_User user)
+        public bool SaveResources(GARROLIA_User user)
         {
             foreach (GARROLIA_Link l in Resources.Where(l => l.Changed))
             {
                 DAL.P_TBL_L_RESOURCE_GRP_ADDMOD(GID, RGID, l.GID, l.ID, user.GID, user.OID, l.DEL_STAT);
                 l.Changed = false;
             }
+            return true;
         }
     }
 

@@ -16,7 +16,9 @@ namespace EVLELOR
         public static GARROLIA_UserRights Load(int GID_CID, int CID)
         {
             GARROLIA_UserRights ur = new GARROLIA_UserRights();
-            foreach (var grp in DAL.P_TRM_RESOURCE_GRP_GETALL_FOR_AC(GID_CID, CID, (int)GARROLIA_Resource_Type.Right))
+            // right groups are TYPE 1 (seeded) or 3 (made on the terminal's right group pages)
+            foreach (var grp in DAL.P_TRM_RESOURCE_GRP_GETALL_FOR_AC(GID_CID, CID, (int)GARROLIA_Resource_Type.Right)
+                         .Concat(DAL.P_TRM_RESOURCE_GRP_GETALL_FOR_AC(GID_CID, CID, GARROLIA_AccessCode.RightGroupType)))
             {
                 if (grp.DEL_STAT != "A" || grp.GID == null || grp.RGID == null) continue;
                 ur.Groups.Add(grp.GROUP_NAME);

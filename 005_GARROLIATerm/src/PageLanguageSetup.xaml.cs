@@ -141,7 +141,7 @@ namespace GARROLIA_Term
             if (GS.AdminOperLog)
             {
                 String Msg = "Language: " + Langs[AktLanguageID] + " - Keyb. layout: " + KeybLayout.Name + " - Login lang.: " + sLoginLangs;
-                GARROLIA_AOL.Add(GARROLIA_Object_Type.GARROLIA, null, null, null, AOL_Operation_Type.tChange, Msg, App.LoggedUser);
+                GARROLIA_AOL.Add(GARROLIA_Object_Type.LanguageSetting, null, null, null, AOL_Operation_Type.Modify, Msg, App.LoggedUser);
             }
 
             // Form újraolvasása

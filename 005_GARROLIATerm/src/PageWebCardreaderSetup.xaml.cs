@@ -91,7 +91,7 @@ namespace GARROLIA_Term
                 s.Append("Card code converion:" + tbWCR_CardCodeConversion.Text + " - ");
                 s.Append("Card code byte order:" + tbWCR_CardCodeByteOrder.Text + " - ");
                 s.Append("Trim left zeros:" + CU.BoolToStr(cbxWCR_TrimLeftZeros.IsChecked.Value) + " - ");
-                EVLELOR.GARROLIA_AOL.Add(EVLELOR.GARROLIA_Object_Type.Config, null, null, "", EVLELOR.AOL_Operation_Type.Modify, s.ToString(), App.LoggedUser);
+                EVLELOR.GARROLIA_AOL.Add(EVLELOR.GARROLIA_Object_Type.WebCardReaderSetting, null, null, "", EVLELOR.AOL_Operation_Type.Modify, s.ToString(), App.LoggedUser);
             }
         }
 

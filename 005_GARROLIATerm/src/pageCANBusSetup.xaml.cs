@@ -40,7 +40,7 @@ namespace GARROLIA_Term
         private void LoadCabinetConfig()
         {
             int CANChannelNum = GetCANChannelNum();
-            cbxCont_Numbering.IsChecked = Convert.ToBoolean(DAL.GetParamPROP3FromDB(PRG_PARAMS_Enum.CHANNEL_CONT_NUMBERING, 0));
+            cbxCont_Numbering.IsChecked = Convert.ToBoolean(DAL.GetParamPROP3FromDB(PRG_PARAMS_Enum.CONT_NUMBERING, 0));
 
             ShowCabinetconfig(CANChannelNum);
         }
@@ -144,7 +144,7 @@ namespace GARROLIA_Term
         private int GetCANChannelNum()
         {
             P_TBL_PRG_PARAMS_GETResult Params;
-            Params = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, (int)PRG_PARAMS_Enum.ALLOWED_VBA_NUM).FirstOrDefault();
+            Params = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, (int)PRG_PARAMS_Enum.SYS_VBA).FirstOrDefault();
             if (Params == null) return 1;
             else return Params.PROP3.Value;
         }
@@ -177,7 +177,7 @@ namespace GARROLIA_Term
                 Value = Convert.ToInt32(Data.Value);
                 if (Value < 1) Value = 1;
                 if (Value > 4) Value = 4;
-                DAL.P_TBL_PRG_PARAMS_ADDMOD(GS.SYSGID, (int)PRG_PARAMS_Enum.ALLOWED_VBA_NUM, "SYS_VBA", "", Value, 0, 0, DateTime.Now);
+                DAL.P_TBL_PRG_PARAMS_ADDMOD(GS.SYSGID, (int)PRG_PARAMS_Enum.SYS_VBA, "SYS_VBA", "", Value, 0, 0, DateTime.Now);
                 GS.AllVBANums = Value;
 
                 ShowCabinetconfig(Value);
@@ -444,18 +444,18 @@ namespace GARROLIA_Term
                 GS.Channel_C_KP_Cnt = Convert.ToInt32(tb3BlockKeyNumber.Text);
                 GS.Channel_D_KP_Cnt = Convert.ToInt32(tb4BlockKeyNumber.Text);
 
-                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CHANNEL_CONT_NUMBERING, Convert.ToInt32(cbxCont_Numbering.IsChecked.Value));
+                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CONT_NUMBERING, Convert.ToInt32(cbxCont_Numbering.IsChecked.Value));
 
-                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CHANNEL_A_START_POS, Convert.ToInt32(tb1BlockStartNum.Text));
+                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CFG_CAN_A_START_POS, Convert.ToInt32(tb1BlockStartNum.Text));
                 GS.Channel_A_Start_Pos = Convert.ToInt32(tb1BlockStartNum.Text);
 
-                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CHANNEL_B_START_POS, Convert.ToInt32(tb2BlockStartNum.Text));
+                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CFG_CAN_B_START_POS, Convert.ToInt32(tb2BlockStartNum.Text));
                 GS.Channel_B_Start_Pos = Convert.ToInt32(tb2BlockStartNum.Text);
 
-                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CHANNEL_C_START_POS, Convert.ToInt32(tb3BlockStartNum.Text));
+                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CFG_CAN_C_START_POS, Convert.ToInt32(tb3BlockStartNum.Text));
                 GS.Channel_C_Start_Pos = Convert.ToInt32(tb3BlockStartNum.Text);
 
-                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CHANNEL_D_START_POS, Convert.ToInt32(tb4BlockStartNum.Text));
+                DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.CFG_CAN_D_START_POS, Convert.ToInt32(tb4BlockStartNum.Text));
                 GS.Channel_D_Start_Pos = Convert.ToInt32(tb4BlockStartNum.Text);
 
                 frmMain.RestartService("DRASABEXService");
@@ -485,7 +485,7 @@ namespace GARROLIA_Term
                     }
                     Log.Append("Continuos numbering: " + GS.Cont_Numbering.BoolToStr());
 
-                    GARROLIA_AOL.Add(GARROLIA_Object_Type.tBlock_Settings, isOp: AOL_Operation_Type.tModification, Details: Log.ToString(), User: App.LoggedUser);
+                    GARROLIA_AOL.Add(GARROLIA_Object_Type.BlockSetting, isOp: AOL_Operation_Type.Modify, Details: Log.ToString(), User: App.LoggedUser);
                 }
                 #endregion
             }

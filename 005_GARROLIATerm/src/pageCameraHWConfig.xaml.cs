@@ -1,5 +1,5 @@
 using GARROLIA.Hardware.DirectShow;
-using GARROLIA.Hardware.UsbCamera.PropertyItems;
+using Property = GARROLIA.Hardware.UsbCamera.PropertyItems.Property;
 using EVLELOR;
 using System;
 using System.Collections.Generic;

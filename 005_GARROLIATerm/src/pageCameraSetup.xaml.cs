@@ -75,6 +75,11 @@ namespace GARROLIA_Term
             } 
         }
 
+        private void btnHWConfig_Click(object sender, RoutedEventArgs e)
+        {
+            frmMain.ChangeFrameSrc(GARROLIAFrame.CameraHWConfig);
+        }
+
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
             frmMain.ChangeFrameSrc(GARROLIAFrame.HardwareMenu);

@@ -83,7 +83,7 @@ namespace GARROLIA_Term
                     {
                         App.LoggedUser.LoggedAC.CODE = _Card;
                         App.LoggedUser.LoggedAC.Temporary = false;
-                        App.LoggedUser.LoggedAC.CODE_TYPE = (int)GARROLIA_AC_Type.tFP;
+                        App.LoggedUser.LoggedAC.CODE_TYPE = (int)GARROLIA_AC_Type.Card;
                         App.LoggedUser.LoggedAC.Save(App.LoggedUser);
                         frmMain.GetConfirmation(App.GlbStr.Accodechanged + LBR + App.GlbStr.Pleaseloginagain, DialogType.tOk, MessageType.tInfo);
                         App.Logout();
@@ -103,7 +103,7 @@ namespace GARROLIA_Term
             bool R = true;
             try
             {
-                R = GARROLIA_AccessCode.GetByCode(Card, GARROLIA_AC_Type.tFP) != null;
+                R = GARROLIA_AccessCode.GetByCode(Card, GARROLIA_AC_Type.Card) != null;
             }
             catch (Exception e)
             {

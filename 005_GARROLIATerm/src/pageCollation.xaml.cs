@@ -1,4 +1,5 @@
 using EVLELOR;
+using GARROLIA;
 using GalveLor;
 using System;
 using System.Collections.Generic;

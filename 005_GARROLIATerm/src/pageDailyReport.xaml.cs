@@ -85,8 +85,8 @@ namespace GARROLIA_Term
 
         private void LoadReportSettings()
         {
-            P_TBL_PRG_PARAMS_GETResult ParamGet = DAL.GetPrgParam(PRG_PARAMS_Enum.L000007_DAILY_REPORT);
-            ReportType = (GARROLIA_DailyReport_Type)DAL.GetParamPROP3FromDB(PRG_PARAMS_Enum.L000008_DAILY_REPORT_TYPE, 1000);
+            P_TBL_PRG_PARAMS_GETResult ParamGet = DAL.GetPrgParam(PRG_PARAMS_Enum.TASK_DAILY_REPORT);
+            ReportType = (GARROLIA_DailyReport_Type)DAL.GetParamPROP3FromDB(PRG_PARAMS_Enum.DAILY_REPORT_TYPE, 1000);
             ShowActReportType();
             if (ParamGet != null)
             {
@@ -111,10 +111,10 @@ namespace GARROLIA_Term
         {
             switch (ReportType)
             {
-                case GARROLIA_DailyReport_Type.MissingKeys:
+                case GARROLIA_DailyReport_Type.Missing:
                     tbReportType.Text = App.GlbStr.MissingKeys;
                     break;
-                case GARROLIA_DailyReport_Type.ReturnedKeys:
+                case GARROLIA_DailyReport_Type.Returned:
                     tbReportType.Text = App.GlbStr.ReturnedKeys;
                     break;
                 case GARROLIA_DailyReport_Type.All:
@@ -137,8 +137,8 @@ namespace GARROLIA_Term
             Int32 ActHour = Convert.ToInt32(tbHour.Text);
             Int32 ActMinute = Convert.ToInt32(tbMinute.Text);
 
-            DAL.SetPrgParam(PRG_PARAMS_Enum.L000007_DAILY_REPORT, ActDays, ActHour, ActMinute, 0);
-            DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.L000008_DAILY_REPORT_TYPE, (Int32)ReportType);
+            DAL.SetPrgParam(PRG_PARAMS_Enum.TASK_DAILY_REPORT, ActDays, ActHour, ActMinute, 0);
+            DAL.SetPrgParamPROP3(PRG_PARAMS_Enum.DAILY_REPORT_TYPE, (Int32)ReportType);
 
             frmMain.SetDailyReport(ActDays, ActHour, ActMinute);
 
@@ -156,7 +156,7 @@ namespace GARROLIA_Term
 
                 sb.Append(" - Hour: " + ActHour.ToString() + " - Minute: " + ActMinute.ToString() + " - Report type: " + ReportType.ToString());
 
-                GARROLIA_AOL.Add(GARROLIA_Object_Type.X_SystemSettings, (int?)null, (int?)null, (string)null, AOL_Operation_Type.Modify, sb.ToString(), App.LoggedUser);
+                GARROLIA_AOL.Add(GARROLIA_Object_Type.DailyReportSetting, (int?)null, (int?)null, (string)null, AOL_Operation_Type.Modify, sb.ToString(), App.LoggedUser);
             }
         }
 
@@ -261,8 +261,8 @@ namespace GARROLIA_Term
         {
             List<GARROLIA_SelectOption> Options = new List<GARROLIA_SelectOption>();
             Options.Add(new GARROLIA_SelectOption(App.GlbStr.All, (Int32)GARROLIA_DailyReport_Type.All));
-            Options.Add(new GARROLIA_SelectOption(App.GlbStr.ReturnedKeys, (Int32)GARROLIA_DailyReport_Type.ReturnedKeys));
-            Options.Add(new GARROLIA_SelectOption(App.GlbStr.MissingKeys, (Int32)GARROLIA_DailyReport_Type.MissingKeys));
+            Options.Add(new GARROLIA_SelectOption(App.GlbStr.ReturnedKeys, (Int32)GARROLIA_DailyReport_Type.Returned));
+            Options.Add(new GARROLIA_SelectOption(App.GlbStr.MissingKeys, (Int32)GARROLIA_DailyReport_Type.Missing));
 
             foreach (GARROLIA_SelectOption Ao in Options)
             {

@@ -254,8 +254,8 @@ namespace GARROLIA_Term
                     sb.Append("Saturday,");
                 if ((bool)cbxSunday.IsChecked)
                     sb.Append("Sunday,");
-                sb.Append(" - Hour: " + hour.ToString() + " - Minute: " + minute.ToString() + " - Reboot:" + CU.BoolToStr(cbxRebootAfterBackup.IsChecked.Value, CU.BoolToStrType.YesNo));
-                GARROLIA_AOL.Add(GARROLIA_Object_Type.tDBBackupCenter, null, null, null, AOL_Operation_Type.tSettingSave, sb.ToString(), App.LoggedUser);
+                sb.Append(" - Hour: " + hour.ToString() + " - Minute: " + minute.ToString() + " - Reboot:" + CU.BoolToStr(cbxRebootAfterBackup.IsChecked.Value, CU.BoolToStrType.YES_NO));
+                GARROLIA_AOL.Add(GARROLIA_Object_Type.AutoBackupSetting, null, null, null, AOL_Operation_Type.Modify, sb.ToString(), App.LoggedUser);
             }
         }
 

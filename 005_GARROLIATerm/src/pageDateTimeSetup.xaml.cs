@@ -182,7 +182,7 @@ namespace GARROLIA_Term
 
         private void SaveDatePanel()
         {
-            DAL.SetPrgParamPROP2(PRG_PARAMS_Enum.tpNTP_SERVER, tbNTPServer.Text);
+            DAL.SetPrgParamPROP2(PRG_PARAMS_Enum.NTP_SERVER, tbNTPServer.Text);
             GS.NTP_Server = tbNTPServer.Text;
             try
             {

@@ -174,7 +174,7 @@ namespace GARROLIA_Term
 
         private void LoadGDPRTaskSettings()
         {
-            var oPrgParam = DAL.GetPrgParam(PRG_PARAMS_Enum.GDPR_SCHEDULE);
+            var oPrgParam = DAL.GetPrgParam(PRG_PARAMS_Enum.TASK_GDPR);
             if (oPrgParam != null)
             {
                 string DayStr = oPrgParam.PROP2;
@@ -209,7 +209,7 @@ namespace GARROLIA_Term
             int Hour = Convert.ToInt32(tbHour.Text);
             int Minute = Convert.ToInt32(tbMinute.Text);
 
-            DAL.SetPrgParam(PRG_PARAMS_Enum.GDPR_SCHEDULE, DayStr, Hour, Minute, 0);
+            DAL.SetPrgParam(PRG_PARAMS_Enum.TASK_GDPR, DayStr, Hour, Minute, 0);
             frmMain.SetGDPRTask(DayStr, Hour, Minute);
 
             if (GS.AdminOperLog)
@@ -226,7 +226,7 @@ namespace GARROLIA_Term
 
                 SB.Append(" - Hour: " + Hour.ToString() + " - Minute: " + Minute.ToString());
 
-                GARROLIA_AOL.Add(GARROLIA_Object_Type.MainSetup, null, null, null, AOL_Operation_Type.Egyeb, SB.ToString(), App.LoggedUser);
+                GARROLIA_AOL.Add(GARROLIA_Object_Type.GDPR_Setting, null, null, null, AOL_Operation_Type.Modify, SB.ToString(), App.LoggedUser);
             }
         }
 

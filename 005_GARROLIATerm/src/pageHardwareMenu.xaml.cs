@@ -70,7 +70,8 @@ namespace GARROLIA_Term
 
         private void btnAlcSensor_Click(object sender, RoutedEventArgs e) { frmMain.ChangeFrameSrc(GARROLIAFrame.AlcSensorSetup); }
 
-        private void btnBack_Click(object sender, RoutedEventArgs e) { frmMain.ChangeFrameSrc(GARROLIAFrame.SystemMenu); }     
+        private void btnBack_Click(object sender, RoutedEventArgs e) { frmMain.ChangeFrameSrc(GARROLIAFrame.SystemMenu); }
+        private void btnInputOutput_Click(object sender, RoutedEventArgs e) { frmMain.ChangeFrameSrc(GARROLIAFrame.InputOutputSetup); }     
         
         private void btnCamera_Click(object sender, RoutedEventArgs e) 
         { 

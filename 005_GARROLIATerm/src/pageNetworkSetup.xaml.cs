@@ -1,4 +1,5 @@
 using System;
+using GARROLIA_Air;
 using System.Windows.Controls;
 
 namespace GARROLIA_Term
@@ -196,7 +197,7 @@ namespace GARROLIA_Term
         {
           bool bDHCP = (bool)cbxDHCP.IsChecked;
           string strCommandLine = "Name: " + nicRecord.LogicalName + ", Device name: " + nicRecord.PhysicalName + ", FriendlyName: " + nicRecord.FriendlyName
-            + ", DHCP: " + CU.BoolToStr(bDHCP,CU.BoolToStrType.tONOFF);
+            + ", DHCP: " + CU.BoolToStr(bDHCP,CU.BoolToStrType.ON_OFF);
           if (!bDHCP)
           {
             strCommandLine = strCommandLine + ", IP: " + tbIP.Text + ", SubnetMask: " + tbSubnetMask.Text + ", Gateway: " + tbGateway.Text + ", DNSs:" + dnsStr;

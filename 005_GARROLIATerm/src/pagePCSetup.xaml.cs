@@ -23,7 +23,7 @@ namespace GARROLIA_Term
     private void Page_Loaded(object sender, RoutedEventArgs e)
     {
       lblPageHeader.Content = frmMain.GetPageHeader(GARROLIAFrame.PCSetup);
-      tbAliasName.Text = GetParamPROP2FromDB(PRG_PARAMS_Enum.ApplicationName, Environment.MachineName);
+      tbAliasName.Text = GetParamPROP2FromDB(PRG_PARAMS_Enum.ALIAS, Environment.MachineName);
       VolumeControl.GetWaveOutVolume();
       int vol = VolumeControl.GetVolume();
 
@@ -106,7 +106,7 @@ namespace GARROLIA_Term
 
     private void btnSave_Click(object sender, RoutedEventArgs e)
     {
-      SetPrgParamPROP2(PRG_PARAMS_Enum.ApplicationName, tbAliasName.Text);
+      SetPrgParamPROP2(PRG_PARAMS_Enum.ALIAS, tbAliasName.Text);
       pnlSave.Visibility = Visibility.Collapsed;
       pnlMenu.Visibility = Visibility.Visible;
     }
@@ -115,7 +115,7 @@ namespace GARROLIA_Term
     {
       if (EVLELOR.GS.AdminOperLog)
       {
-        GARROLIA_AOL.Add(EVLELOR.GARROLIA_Object_Type.General, null, null, "", AOL_Operation_Type.Modify, "Alias name: " + tbAliasName.Text, App.LoggedUser);
+        GARROLIA_AOL.Add(EVLELOR.GARROLIA_Object_Type.GeneralSetting, null, null, "", AOL_Operation_Type.Modify, "Alias name: " + tbAliasName.Text, App.LoggedUser);
       }
     }
   } // pagePCSetup class

@@ -101,7 +101,7 @@ namespace GARROLIA_Term
                         return;
                     }
 
-                    if (GS.ActSyncMode != SyncMode.Disabled && GARROLIA_Util.IsFactoryRightGroup(ActGrp.GROUP_NAME))
+                    if (GS.ActSyncMode != SyncMode.Off && GARROLIA_Util.IsFactoryRightGroup(ActGrp.GROUP_NAME))
                     {
                         ActGrp.GROUP_DESC = ActGrp.GROUP_DESC + " (" + GARROLIA_Util.GetAliasName(ActGrp.GID, false) + ")";
                     }
@@ -691,7 +691,7 @@ namespace GARROLIA_Term
                     SetRightInConfig(GARROLIA_UserRight.R_Keys_VIEW, true); break;
                 case GARROLIA_UserRight.R_TRest_EDIT:
                     SetRightInConfig(GARROLIA_UserRight.R_TRest_VIEW, true); break;
-                case GARROLIA_UserRight.R_Web_Booking:
+                case GARROLIA_UserRight.R_Booking:
                     SetRightInConfig(GARROLIA_UserRight.R_Web_Login, true); break;
 
                 //Beállítások  - Info: Beállítások listája
@@ -714,7 +714,7 @@ namespace GARROLIA_Term
             switch (right)
             {
                 case GARROLIA_UserRight.R_Web_Login:
-                    SetRightInConfig(GARROLIA_UserRight.R_Web_Booking, false); break;
+                    SetRightInConfig(GARROLIA_UserRight.R_Booking, false); break;
                 case GARROLIA_UserRight.R_Owners_VIEW:
                     SetRightInConfig(GARROLIA_UserRight.R_Owners_EDIT, false);
                     SetRightInConfig(GARROLIA_UserRight.R_Owners_ADD, false);

@@ -106,6 +106,16 @@ namespace GARROLIA_Term
             frmMain.ChangeFrameSrc(GARROLIAFrame.SendCommands);
         }
 
+        private void btnVoiceFeedBack_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            frmMain.ChangeFrameSrc(GARROLIAFrame.VoiceFeedBack);
+        }
+
+        private void btnLenel_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            frmMain.ChangeFrameSrc(GARROLIAFrame.Lenel);
+        }
+
         private void btnBack_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             frmMain.ChangeFrameSrc(GARROLIAFrame.MainMenu);

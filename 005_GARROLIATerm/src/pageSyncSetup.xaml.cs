@@ -81,6 +81,11 @@ namespace GARROLIA_Term
             }
         }
 
+        private void btnSyncUser_Click(object sender, RoutedEventArgs e)
+        {
+            frmMain.ChangeFrameSrc(GARROLIAFrame.SyncUserSetup);
+        }
+
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
             GS.ActSyncMode = GS.GetSyncMode();
@@ -138,7 +143,7 @@ namespace GARROLIA_Term
 
                 if (GS.AdminOperLog)
                 {
-                    GARROLIA_AOL.Add(GARROLIA_Object_Type.ot_Sync, null, null, null, AOL_Operation_Type.ot_Modify, "Set sync. mode: Server", App.LoggedUser);
+                    GARROLIA_AOL.Add(GARROLIA_Object_Type.SyncSetting, null, null, null, AOL_Operation_Type.Modify, "Set sync. mode: Server", App.LoggedUser);
                 }
             }
         }
@@ -161,7 +166,7 @@ namespace GARROLIA_Term
 
                 if (GS.AdminOperLog)
                 {
-                    GARROLIA_AOL.Add(GARROLIA_Object_Type.ot_Sync, null, null, null, AOL_Operation_Type.ot_Modify, "Set sync. mode: Client", App.LoggedUser);
+                    GARROLIA_AOL.Add(GARROLIA_Object_Type.SyncSetting, null, null, null, AOL_Operation_Type.Modify, "Set sync. mode: Client", App.LoggedUser);
                 }
             }
         }
@@ -176,7 +181,7 @@ namespace GARROLIA_Term
 
                 if (GS.AdminOperLog)
                 {
-                    GARROLIA_AOL.Add(GARROLIA_Object_Type.ot_Sync, null, null, null, AOL_Operation_Type.ot_Modify, "Set sync. mode: Off", App.LoggedUser);
+                    GARROLIA_AOL.Add(GARROLIA_Object_Type.SyncSetting, null, null, null, AOL_Operation_Type.Modify, "Set sync. mode: Off", App.LoggedUser);
                 }
             }
         }
@@ -207,7 +212,7 @@ namespace GARROLIA_Term
                     DAL.P_SYNC_SLAVE_ADD(InputData.Value.Trim().ToUpper(), "SLAVE");
                     if (GS.AdminOperLog)
                     {
-                        GARROLIA_AOL.Add(GARROLIA_Object_Type.ot_Sync, null, null, null, AOL_Operation_Type.ot_Modify, "Add cabinet: " + InputData.Value.Trim(), App.LoggedUser);
+                        GARROLIA_AOL.Add(GARROLIA_Object_Type.SyncSetting, null, null, null, AOL_Operation_Type.Modify, "Add cabinet: " + InputData.Value.Trim(), App.LoggedUser);
                     }
                 }
             }
@@ -226,7 +231,7 @@ namespace GARROLIA_Term
                     Slave.ResyncAllData();
                     if (GS.AdminOperLog)
                     {
-                        GARROLIA_AOL.Add(GARROLIA_Object_Type.ot_Sync, null, null, null, AOL_Operation_Type.ot_Modify, "Resync cabinet: " + Slave.Name, App.LoggedUser);
+                        GARROLIA_AOL.Add(GARROLIA_Object_Type.SyncSetting, null, null, null, AOL_Operation_Type.Modify, "Resync cabinet: " + Slave.Name, App.LoggedUser);
                     }
                 }
             }
@@ -307,7 +312,7 @@ namespace GARROLIA_Term
 
                     if (GS.AdminOperLog)
                     {
-                        GARROLIA_AOL.Add(GARROLIA_Object_Type.ot_Sync, null, null, null, AOL_Operation_Type.ot_Modify, "Delete cabinet: " + Slave.Name, App.LoggedUser);
+                        GARROLIA_AOL.Add(GARROLIA_Object_Type.SyncSetting, null, null, null, AOL_Operation_Type.Modify, "Delete cabinet: " + Slave.Name, App.LoggedUser);
                     }
                     LoadSyncMachines();
                 }

@@ -422,7 +422,7 @@ namespace GARROLIA_Term
         private void LoadCabinetConfig()
         {
             int CANChannelNum = GetCANChannelNum();
-            cbxCont_Numbering.IsChecked = Convert.ToBoolean(EVLELOR.DAL.GetParamPROP3FromDB(EVLELOR.PRG_PARAMS_Enum.Cont_Numbering, 0));
+            cbxCont_Numbering.IsChecked = Convert.ToBoolean(EVLELOR.DAL.GetParamPROP3FromDB(EVLELOR.PRG_PARAMS_Enum.CONT_NUMBERING, 0));
             ShowCabinetconfig(CANChannelNum);
         }
 
@@ -1196,8 +1196,8 @@ namespace GARROLIA_Term
         private void SaveDatePanel()
         {
             // ALIAS nevének mentése
-            EVLELOR.DAL.SetPrgParamPROP2(EVLELOR.PRG_PARAMS_Enum.AliasName, tbAliasName.Text);
-            EVLELOR.DAL.SetPrgParamPROP2(EVLELOR.PRG_PARAMS_Enum.NTPServer, tbNTPServer.Text);
+            EVLELOR.DAL.SetPrgParamPROP2(EVLELOR.PRG_PARAMS_Enum.ALIAS, tbAliasName.Text);
+            EVLELOR.DAL.SetPrgParamPROP2(EVLELOR.PRG_PARAMS_Enum.NTP_SERVER, tbNTPServer.Text);
             GS.NTP_Server = tbNTPServer.Text;
 
             try
@@ -1215,20 +1215,20 @@ namespace GARROLIA_Term
                 App.Error(Ex.Message);
             }
 
-            if (GS.AdminOperLog) { GARROLIA_AOL.Add(GARROLIA_Object_Type.sAlias, null, null, "", AOL_Operation_Type.tAdd, "Alias name: " + tbAliasName.Text, App.LoggedUser); }
+            if (GS.AdminOperLog) { GARROLIA_AOL.Add(GARROLIA_Object_Type.PrgParameter, null, null, "", AOL_Operation_Type.Create, "Alias name: " + tbAliasName.Text, App.LoggedUser); }
         }
 
         private void LoadCardReaderPanel()
         {
             LoadCOMMConfig();
-            cbxWebCardReaderEnabled.IsChecked = Convert.ToBoolean(EVLELOR.DAL.GetParamPROP3FromDB(EVLELOR.PRG_PARAMS_Enum.WebCardReaderEnabled, 0));
+            cbxWebCardReaderEnabled.IsChecked = Convert.ToBoolean(EVLELOR.DAL.GetParamPROP3FromDB(EVLELOR.PRG_PARAMS_Enum.WEB_CARDREADER_ENABLED, 0));
         }
 
         private void SaveCardReaderPanel()
         {
             SaveCOMMConfig();
 
-            EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.WebCardReaderEnabled, Convert.ToInt32(cbxWebCardReaderEnabled.IsChecked.Value));
+            EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.WEB_CARDREADER_ENABLED, Convert.ToInt32(cbxWebCardReaderEnabled.IsChecked.Value));
 
             if (GS.AdminOperLog)
             {
@@ -1267,14 +1267,14 @@ namespace GARROLIA_Term
                     sb.Append("FCID SHR:" + tbCR_CardCodeFCIDSHR.Text + " - ");
 
                     // Lock User Web Card Reader Enabled
-                    sb.Append("Enable web cardreader:" + CU.BoolToStr(cbxWebCardReaderEnabled.IsChecked.Value, CU.BoolToStrType.tActInact) + " - ");
+                    sb.Append("Enable web cardreader:" + CU.BoolToStr(cbxWebCardReaderEnabled.IsChecked.Value, CU.BoolToStrType.ENABLED_DISABLED) + " - ");
                 }
                 else
                 {
                     // Readertype
                     sb.Append("Cardreader type:" + tbActReader.Text + " (" + ActReaderType.ToString() + ")");
                 }
-                GARROLIA_AOL.Add(GARROLIA_Object_Type.sSystemSetup_CardReader, null, null, "", AOL_Operation_Type.tAdd, sb.ToString(), App.LoggedUser);
+                GARROLIA_AOL.Add(GARROLIA_Object_Type.CardreaderSetting, null, null, "", AOL_Operation_Type.Create, sb.ToString(), App.LoggedUser);
             }
         }
 
@@ -1297,14 +1297,14 @@ namespace GARROLIA_Term
                 GS.Channel_D_KP_Cnt = Convert.ToInt32(tb4BlockKeyNumber.Text);
 
 
-                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.Cont_Numbering, Convert.ToInt32(cbxCont_Numbering.IsChecked.Value));
-                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.Start_Pos_A, Convert.ToInt32(tb1BlockStartNum.Text));
+                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.CONT_NUMBERING, Convert.ToInt32(cbxCont_Numbering.IsChecked.Value));
+                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.CFG_CAN_A_START_POS, Convert.ToInt32(tb1BlockStartNum.Text));
                 GS.Channel_A_Start_Pos = Convert.ToInt32(tb1BlockStartNum.Text);
-                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.Start_Pos_B, Convert.ToInt32(tb2BlockStartNum.Text));
+                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.CFG_CAN_B_START_POS, Convert.ToInt32(tb2BlockStartNum.Text));
                 GS.Channel_B_Start_Pos = Convert.ToInt32(tb2BlockStartNum.Text);
-                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.Start_Pos_C, Convert.ToInt32(tb3BlockStartNum.Text));
+                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.CFG_CAN_C_START_POS, Convert.ToInt32(tb3BlockStartNum.Text));
                 GS.Channel_C_Start_Pos = Convert.ToInt32(tb3BlockStartNum.Text);
-                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.Start_Pos_D, Convert.ToInt32(tb4BlockStartNum.Text));
+                EVLELOR.DAL.SetPrgParamPROP3(EVLELOR.PRG_PARAMS_Enum.CFG_CAN_D_START_POS, Convert.ToInt32(tb4BlockStartNum.Text));
                 GS.Channel_D_Start_Pos = Convert.ToInt32(tb4BlockStartNum.Text);
 
 
@@ -1349,9 +1349,9 @@ namespace GARROLIA_Term
                         }
                     }
 
-                    sb.Append("Continuos numbering: " + CU.BoolToStr(GS.Cont_Numbering, CU.BoolToStrType.tActInact));
+                    sb.Append("Continuos numbering: " + CU.BoolToStr(GS.Cont_Numbering, CU.BoolToStrType.ENABLED_DISABLED));
 
-                    GARROLIA_AOL.Add(GARROLIA_Object_Type.sSystemSetup_BHConfig, null, null, "", AOL_Operation_Type.tAdd, sb.ToString(), App.LoggedUser);
+                    GARROLIA_AOL.Add(GARROLIA_Object_Type.BlockSetting, null, null, "", AOL_Operation_Type.Create, sb.ToString(), App.LoggedUser);
                 }
             }
             return Ok;

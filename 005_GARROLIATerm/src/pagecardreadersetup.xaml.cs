@@ -365,7 +365,7 @@ namespace GARROLIA_Term
                     Description.Append("Cardreader type:" + this.tbActReader.Text + " (" + ActReaderType.ToString() + ")");
                 }
 
-                GARROLIA_AOL.Add(GARROLIA_Object_Type.tCardReaderSetup, null, null, "", AOL_Operation_Type.tEdit, Description.ToString(), App.LoggedUser);
+                GARROLIA_AOL.Add(GARROLIA_Object_Type.CardreaderSetting, null, null, "", AOL_Operation_Type.Modify, Description.ToString(), App.LoggedUser);
             }
         }
 

@@ -84,7 +84,6 @@ namespace GARROLIA_Term
         {
             GS.LoadFleetConfig();
             cbxUserCanCreatePPlace.IsChecked = GS.FLT_UserCanCreatePPlace;
-            GS.SaveFleetConfig(App.LoggedUser);
         }
 
         /// <summary>
@@ -96,7 +95,7 @@ namespace GARROLIA_Term
             {
                 GARROLIA_Obj_Overview old = GS.GetFleetOverview();
                 GS.FLT_UserCanCreatePPlace = cbxUserCanCreatePPlace.IsChecked.Value;
-                GS.SaveBookingConfig(App.LoggedUser);
+                GS.SaveFleetConfig(App.LoggedUser);
                 GARROLIA_Obj_Overview upd = GS.GetFleetOverview();
                 if (GS.AdminOperLog) { GARROLIA_AOL.Add(old, upd, App.LoggedUser); }
             }

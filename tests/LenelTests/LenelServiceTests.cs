@@ -61,7 +61,7 @@ namespace LenelTests
             Assert.DoesNotContain(GARROLIA_ResourceGroup.GetList("2", "", "A"), g => g.GROUP_NAME == "Office test" || g.GROUP_NAME == "Loxtop test panel 7");
 
             group.LoadMemberCards("A");
-            Assert.Single(group.MemberACs.Values, r => r.OID == owner.OID);
+            Assert.Single(group.MemberACs, r => r.OID == owner.OID);
             group.LoadResources(2);
             Assert.Equal(new[] { 9101, 9102 }, group.Resources.Where(r => r.DEL_STAT == "A" && r.ID > 9100).Select(r => r.ID).OrderBy(r => r));
         }

@@ -71,5 +71,63 @@ namespace TerminalTests
         {
             Assert.Equal(SyncMode.Off, GS.GetSyncMode());
         }
+        [Fact]
+        public void SettingGroupSavedIsLoadedBackWithItsPasswordEncrypted()
+        {
+            GS.LoadSMTPConfig();
+            string server = GS.SMTP_Server, psw = GS.SMTP_Password;
+            int port = GS.SMTP_Port;
+            try
+            {
+                GS.SMTP_Server = "smtp.example";
+                GS.SMTP_Port = 2525;
+                GS.SMTP_Password = "s3cret";
+                GS.SaveSMTPConfig(null);
+
+                GS.SMTP_Server = "";
+                GS.SMTP_Port = 0;
+                GS.SMTP_Password = "";
+                GS.LoadSMTPConfig();
+                Assert.Equal("smtp.example", GS.SMTP_Server);
+                Assert.Equal(2525, GS.SMTP_Port);
+                Assert.Equal("s3cret", GS.SMTP_Password);
+
+                string stored = DAL.GetPrgParam(PRG_PARAMS_Enum.SMTP_PASSWORD).PROP2;
+                Assert.NotEqual("s3cret", stored);
+                Assert.Equal("s3cret", StrUtil.DecryptSafely(stored));
+
+                var pw = GS.GetSMTPOverview().Props.Single(p => p.DispName == "SMTP_Password");
+                Assert.True(pw.HideValue);
+            }
+            finally
+            {
+                GS.SMTP_Server = server;
+                GS.SMTP_Port = port;
+                GS.SMTP_Password = psw;
+                GS.SaveSMTPConfig(null);
+            }
+        }
+
+        [Fact]
+        public void OverviewsOfTwoSavesShowTheChange()
+        {
+            GS.LoadAlertConfig();
+            int before = GS.KeyPickup_Alert_Time;
+            try
+            {
+                var a = GS.GetAlertOverview();
+                GS.KeyPickup_Alert_Time = before + 7;
+                GS.SaveAlertConfig(null);
+                GS.LoadAlertConfig();
+                var b = GS.GetAlertOverview();
+                Assert.Equal(before + 7, GS.KeyPickup_Alert_Time);
+                Assert.Contains("KeyPickup_Alert_Time: " + before + " -> " + (before + 7), GARROLIA_AOL.GetDiffFromOViews(a, b));
+            }
+            finally
+            {
+                GS.KeyPickup_Alert_Time = before;
+                GS.SaveAlertConfig(null);
+            }
+        }
     }
 }

@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace EVLELOR.Common
 {
-    public static class GARROLIA_Util
+    public static partial class GARROLIA_Util
     {
         /// <summary>
         /// The alias name of a cabinet (PROP2 of its P_INFO_ALIAS row); the GID itself where no
@@ -90,5 +90,7 @@ namespace EVLELOR.Common
         public DateTime? DATE_END;
         public string TYPE;
         public string DelStat = "A";
+        /// <summary>The name of the key the list is filtered by (GID_RID/RID), as the booking page shows it.</summary>
+        public string SearchStr = "";
     }
 }

@@ -149,9 +149,9 @@ namespace EVLELOR
         /// <summary>Reads the sync user's name (SYNC_USER_NAME) and password (SYNC_USER_PASSWORD, stored encrypted) again.</summary>
         public static void LoadSyncUserConfig()
         {
-            SyncUserName = DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.SYNC_USER_NAME, SyncUserName);
-            string psw = DAL.GetParamPROP2FromDB(PRG_PARAMS_Enum.SYNC_USER_PASSWORD, "");
-            SyncUserPassword = psw == "" ? "" : StrUtil.DecryptSafely(psw);
+            Dictionary<int, P_TBL_PRG_PARAMS_GETResult> p = LoadParams();
+            SyncUserName = Str(p, PRG_PARAMS_Enum.SYNC_USER_NAME, SyncUserName);
+            SyncUserPassword = Secret(p, PRG_PARAMS_Enum.SYNC_USER_PASSWORD, SyncUserPassword);
         }
 
         #endregion
@@ -280,8 +280,7 @@ namespace EVLELOR
         /// <summary>Reads this system's PRG_PARAMS rows into the settings; a missing row keeps the value it has.</summary>
         public static void InitFromDB()
         {
-            Dictionary<int, P_TBL_PRG_PARAMS_GETResult> p = DAL.P_TBL_PRG_PARAMS_GETALL(SYSGID, null, null, null, null, null, null, null)
-                .GroupBy(r => r.PAR_NUM).ToDictionary(g => g.Key, g => g.First());
+            Dictionary<int, P_TBL_PRG_PARAMS_GETResult> p = LoadParams();
 
             AktLanguage = Str(p, PRG_PARAMS_Enum.SYS_LNG, AktLanguage);
             AktLocalization = Str(p, PRG_PARAMS_Enum.LOCALIZATION, AktLocalization);
@@ -347,7 +346,7 @@ namespace EVLELOR
             Alc_Sensor_Enabled = Bool(p, PRG_PARAMS_Enum.ALC_SENSOR_ENABLED, Alc_Sensor_Enabled);
             Alc_Sensor_COM_Port = Str(p, PRG_PARAMS_Enum.ALC_SENSOR_COM_PORT, Alc_Sensor_COM_Port);
             // The alcohol limit is kept in thousandths (PROP3 250 = 0.25).
-            Alc_Limit = Int(p, PRG_PARAMS_Enum.ALC_LIMIT, (int)Math.Round(Alc_Limit * 1000)) / 1000.0;
+            Alc_Limit = Milli(p, PRG_PARAMS_Enum.ALC_LIMIT, Alc_Limit);
             Alc_Sensor_TimeOut = Int(p, PRG_PARAMS_Enum.ALC_SENSOR_TIMEOUT, Alc_Sensor_TimeOut);
             Camera_Enabled = Bool(p, PRG_PARAMS_Enum.CAMERA_ENABLED, Camera_Enabled);
             Camera_Resolution = Str(p, PRG_PARAMS_Enum.CAMERA_RESOLUTION, Camera_Resolution);
@@ -415,7 +414,7 @@ namespace EVLELOR
             KeyPickup_Alert_Enabled = Bool(p, PRG_PARAMS_Enum.KEYPICKUP_ALERT_ENABLED, KeyPickup_Alert_Enabled);
             KeyPickup_Alert_Time = Int(p, PRG_PARAMS_Enum.KEYPICKUP_ALERT_TIME, KeyPickup_Alert_Time);
             LNL_Username = Str(p, PRG_PARAMS_Enum.LNL_USERNAME, LNL_Username);
-            LNL_Password = Str(p, PRG_PARAMS_Enum.LNL_PASSWORD, LNL_Password);
+            LNL_Password = Secret(p, PRG_PARAMS_Enum.LNL_PASSWORD, LNL_Password);
             LNL_Authority = Str(p, PRG_PARAMS_Enum.LNL_AUTHORITY, LNL_Authority);
             LNL_Server = Str(p, PRG_PARAMS_Enum.LNL_SERVER, LNL_Server);
             LNL_Delete_Missing_Owners = Bool(p, PRG_PARAMS_Enum.LNL_DEL_MIS_OWNERS, LNL_Delete_Missing_Owners);
@@ -472,8 +471,7 @@ namespace EVLELOR
         /// <summary>Reads the e-mail settings (SMTP_* rows and the alarm address) again.</summary>
         public static void LoadSMTPConfig()
         {
-            LoadSMTPConfig(DAL.P_TBL_PRG_PARAMS_GETALL(SYSGID, null, null, null, null, null, null, null)
-                .GroupBy(r => r.PAR_NUM).ToDictionary(g => g.Key, g => g.First()));
+            LoadSMTPConfig(LoadParams());
         }
 
         private static void LoadSMTPConfig(Dictionary<int, P_TBL_PRG_PARAMS_GETResult> p)
@@ -483,9 +481,9 @@ namespace EVLELOR
             SMTP_UseSSL = Bool(p, PRG_PARAMS_Enum.SMTP_USE_SSL, SMTP_UseSSL);
             SMTP_Timeout = Int(p, PRG_PARAMS_Enum.SMTP_TIMEOUT, SMTP_Timeout);
             SMTP_Sender_Account = Str(p, PRG_PARAMS_Enum.SMTP_SENDER_ACCOUNT, SMTP_Sender_Account);
-            SMTP_Sender_Psw = Str(p, PRG_PARAMS_Enum.SMTP_SENDER_PSW, SMTP_Sender_Psw);
+            SMTP_Sender_Psw = Secret(p, PRG_PARAMS_Enum.SMTP_SENDER_PSW, SMTP_Sender_Psw);
             SMTP_Username = Str(p, PRG_PARAMS_Enum.SMTP_USERNAME, SMTP_Username);
-            SMTP_Password = Str(p, PRG_PARAMS_Enum.SMTP_PASSWORD, SMTP_Password);
+            SMTP_Password = Secret(p, PRG_PARAMS_Enum.SMTP_PASSWORD, SMTP_Password);
             SMTP_SkipCertError = Bool(p, PRG_PARAMS_Enum.SMTP_SKIP_CERT_ERROR, SMTP_SkipCertError);
             Mail_Alarm_Email_Address = Str(p, PRG_PARAMS_Enum.MAIL_ALARM_EMAIL_ADDRESS, Mail_Alarm_Email_Address);
         }

@@ -12,3 +12,6 @@ namespace EVLELOR.BLL { }
 namespace EVLELOR.GARROLIAApp_Package { }
 namespace EVLELOR.Models { }
 namespace EVLELOR.Models.Rooms { }
+namespace GARROLIA_Term.MainWindow { }
+namespace GARROLIA_Term.Pages.Menu.AccessControl { }
+namespace EVLELOR.Db { }

@@ -138,7 +138,7 @@ namespace GARROLIA_Term.Pages.Login
                 }
                 else
                 {
-                    Startlogin(Code, GARROLIA_AC_Type.tAccessCode);
+                    Startlogin(Code, GARROLIA_AC_Type.Code);
                 }
             }
         }
@@ -154,7 +154,7 @@ namespace GARROLIA_Term.Pages.Login
                     if (App.SecondUser.LoggedAC.Temporary)
                     {
                         frmMain.GetConfirmation(App.GlbStr.Havetocngaccode, DialogType.tOk, MessageType.tInfo);
-                        frmMain.ChangeFrameSrc(GARROLIAFrame.ChangeTempAccess_code);
+                        OperatorLogout(); // ChangeTempAccess_code changes the logged-in (first) user's code, not this one's
                     }
                     else if (App.SecondUser.LoggedAC.HasPINCode)
                     {
@@ -177,13 +177,13 @@ namespace GARROLIA_Term.Pages.Login
             {
                 ShowInfo(App.GlbStr.Accessdenied, 3);
 
-                if (CodeType == GARROLIA_AC_Type.tAccessCode)
+                if (CodeType == GARROLIA_AC_Type.Code)
                 {
                     DAL.P_TBL_LOG_ADD("WRONG_AC_CODE", 0, 0, 0, 0);
                     frmMain.WrongLoginCnt += 1;
                 }
 
-                if (CodeType == GARROLIA_AC_Type.tKey)
+                if (CodeType == GARROLIA_AC_Type.Card)
                 {
                     DAL.P_TBL_LOG_ADD("UNKNOWN_CARD", 0, 0, 0, 0);
                 }
@@ -402,7 +402,7 @@ namespace GARROLIA_Term.Pages.Login
 
                 if ((lastReadCard != "") && (App.SecondUser == null))
                 {
-                    Startlogin(lastReadCard, GARROLIA_AC_Type.tKey);
+                    Startlogin(lastReadCard, GARROLIA_AC_Type.Card);
                 }
                 return;
             }

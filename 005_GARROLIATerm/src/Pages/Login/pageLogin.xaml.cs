@@ -222,7 +222,7 @@ namespace GARROLIA_Term.Pages.Login
                 }
                 else
                 {
-                    this.Startlogin(ACTempStr, GARROLIA_AC_Type.tManual);
+                    this.Startlogin(ACTempStr, GARROLIA_AC_Type.Code);
                 }
             }
         }
@@ -241,7 +241,7 @@ namespace GARROLIA_Term.Pages.Login
                 GARROLIA_Util.LoadAliases();
                 GS.LoadLoginConfig();
 
-                if (CodeType == GARROLIA_AC_Type.tCard && GS.ValueStorage_Enabled && GS.ValueStorage_Accept_Unknown_Card && GARROLIA_AccessCode.GetByCode(Code, CodeType) == null)
+                if (CodeType == GARROLIA_AC_Type.Card && GS.ValueStorage_Enabled && GS.ValueStorage_Accept_Unknown_Card && GARROLIA_AccessCode.GetByCode(Code, CodeType) == null)
                 {
                     GARROLIA_User CU = GARROLIA_User.GetUser(GS.SYSGID, (int)SysUsers.SU_SYSTEM);
 
@@ -264,7 +264,7 @@ namespace GARROLIA_Term.Pages.Login
 
                     if (App.LoggedUser.CanLogin)
                     {
-                        if (CodeType == GARROLIA_AC_Type.tManual)
+                        if (CodeType == GARROLIA_AC_Type.Code)
                         {
                             frmMain.WrongLoginCnt = 0;
                             ClearWrongLoginCnt = 0;
@@ -283,7 +283,7 @@ namespace GARROLIA_Term.Pages.Login
                         //********************************************************************
                         // AC expiration check
                         //********************************************************************          
-                        if (GS.Access_Code_Exp_Days > 0 && App.LoggedUser.LoggedAC.CODE_TYPE == (int)GARROLIA_AC_Type.tManual)
+                        if (GS.Access_Code_Exp_Days > 0 && App.LoggedUser.LoggedAC.CODE_TYPE == (int)GARROLIA_AC_Type.Code)
                         {
                             int RemDays = App.LoggedUser.LoggedAC.GetExpirationDays();
                             if (RemDays > 0 && RemDays < GS.Access_Code_Exp_Alert_Timing && frmMain.GetConfirmation(App.GlbStr.ACExpSoonChanNow + LBR + App.GlbStr.DaysLeft + ": " + RemDays.ToString() + LBR + LBR + App.GlbStr.WantToChangeNow, DialogType.tYesNo, MessageType.tInfo, (GS.OperLogoutTime - 2)) == MyDialogResult.tYes)
@@ -321,7 +321,7 @@ namespace GARROLIA_Term.Pages.Login
                     return;
                 }
 
-                if (CodeType == GARROLIA_AC_Type.tManual)
+                if (CodeType == GARROLIA_AC_Type.Code)
                 {
                     string LoginSys = DAL.FSYS_GET_PASSKEY();
 
@@ -348,7 +348,7 @@ namespace GARROLIA_Term.Pages.Login
 
                 this.ShowInfo(App.GlbStr.Accessdenied, 3);
 
-                if (CodeType == GARROLIA_AC_Type.tManual)
+                if (CodeType == GARROLIA_AC_Type.Code)
                 {
                     DAL.P_TBL_LOG_ADD("WRONG_AC_CODE", 0, 0, 0, 0);
                     frmMain.WrongLoginCnt++;
@@ -358,7 +358,7 @@ namespace GARROLIA_Term.Pages.Login
                     }
                     ClearWrongLoginCnt = GS.ResetWrongLoginCntSec;
                 }
-                else if (CodeType == GARROLIA_AC_Type.tCard)
+                else if (CodeType == GARROLIA_AC_Type.Card)
                 {
                     string Content = "";
                     if (GS.Log_Unknown_CardID)
@@ -833,7 +833,7 @@ namespace GARROLIA_Term.Pages.Login
             {
                 if (App.LoggedUser == null)
                 {
-                    this.Startlogin(CardID, GARROLIA_AC_Type.tCard);
+                    this.Startlogin(CardID, GARROLIA_AC_Type.Card);
                 }
             }
             catch (Exception ce)
@@ -954,7 +954,7 @@ namespace GARROLIA_Term.Pages.Login
                     P_TBL_ACCESS_CODE_GETResult a = EVLELOR.DAL.P_TBL_ACCESS_CODE_GET(GS.SYSGID, (int)SysACCodes.SA_SYSTEM);
                     if (a != null && a.CODE == "1234")
                     {
-                        this.Startlogin("1234", GARROLIA_AC_Type.tManual);
+                        this.Startlogin("1234", GARROLIA_AC_Type.Code);
                     }
                 }
             }

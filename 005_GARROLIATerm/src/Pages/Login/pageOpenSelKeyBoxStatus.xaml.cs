@@ -194,7 +194,7 @@ namespace GARROLIA_Term.Pages.Login
                         App.LoggedUser.OID);                                            //APP_OID);
 
                 string DestinationKP = frmMain.GetKP_Str(ActRes.A_VBA, ActRes.A_CHN);
-                if (ActRes.TYPE == GARROLIA_Resource_Type.rKey)
+                if (ActRes.TYPE == GARROLIA_Resource_Type.Key)
                 {
                     if (ActRes.AssignedToVehicle)
                     {

@@ -339,7 +339,7 @@ namespace GARROLIA_Term.Pages.User
         {
             try
             {
-                GARROLIA_User aktu = GARROLIA_User.GetUserByAccessCode(CardID, GARROLIA_AC_Type.Card_TEMP);
+                GARROLIA_User aktu = GARROLIA_User.GetUserByAccessCode(CardID, GARROLIA_AC_Type.Card);
                 if (aktu != null)
                 {
                     if (!this.SetFocusOwner(aktu.GID, aktu.OID))

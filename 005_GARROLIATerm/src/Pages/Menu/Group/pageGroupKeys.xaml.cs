@@ -141,11 +141,11 @@ namespace GARROLIA_Term.Pages.Menu.Group
         {
             if (App.ActResourceGroup.Resources.Count < KeyList.Count)
             {
-                foreach (GARROLIA_Resource_Marker RM in App.ActResourceGroup.Resources)
+                foreach (GARROLIA_Link RM in App.ActResourceGroup.Resources)
                 {
-                    if (RM.DelStat == "A")
+                    if (RM.DEL_STAT == "A")
                     {
-                        var SKey = KeyList.FirstOrDefault(r => r.GID == RM.GID && r.RID == RM.RID);
+                        var SKey = KeyList.FirstOrDefault(r => r.GID == RM.GID && r.RID == RM.ID);
                         if (SKey != null)
                         {
                             SKey.Selected = true;

@@ -16,7 +16,7 @@ public partial class pageRightGroupEdit
 
         btnSetResources.IsEnabled = !EVLELOR.Common.GARROLIA_Util.IsFactoryRightGroup(App.ActResourceGroup.GROUP_NAME);
 
-        if (App.ActResourceGroup.HasRight(EVLELOR.GARROLIA_UserRight.R_RiGroups_OWNER))
+        if (App.ActResourceGroup.HasRight(EVLELOR.GARROLIA_UserRight.R_Sel_Owners_EDT))
         {
             this.btnSelectOwners.Visibility = Visibility.Visible;
         }

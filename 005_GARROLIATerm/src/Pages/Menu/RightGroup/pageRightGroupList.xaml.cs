@@ -63,7 +63,7 @@ public partial class pageRightGroupList
                     return;
                 }
 
-                if (GS.ActSyncMode != SyncMode.None)
+                if (GS.ActSyncMode != SyncMode.Off)
                 {
                     if (EVLELOR.Common.GARROLIA_Util.IsFactoryRightGroup(ActGrp.GROUP_NAME))
                     {

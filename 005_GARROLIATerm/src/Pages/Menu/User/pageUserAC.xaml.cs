@@ -52,7 +52,19 @@ namespace GARROLIA_Term.Pages.Menu.User {
         }
 
         private void btnSetNameActAC_Click(object sender, RoutedEventArgs e) {
-            
+            GARROLIA_AccessCode AC = GetSelectedAC();
+            if(AC == null) {
+                frmMain.GetConfirmation(App.GlbStr.Noaccodeselected, DialogType.tOk, MessageType.tWarning);
+                return;
+            }
+            InputData id = new InputData(App.GlbStr.Enternewname, AC.CODENAME, AC.CODENAME, "1", "", InputDataType.tString, "", true);
+            frmMain.GetData(ref id);
+            if(id.Value != "" && id.Value != AC.CODENAME) {
+                AC.CODENAME = id.Value;
+                AC.Save(App.LoggedUser);
+                ShowACs();
+                SelectAC_ByID(AC.GID, AC.CID);
+            }
         }
 
         private void btnEdit_Click(object sender, RoutedEventArgs e) {

@@ -54,7 +54,7 @@ namespace GARROLIA_Term.Pages.Menu.User {
         }
         private void FillAC_Type_list() {
             AC_Type_List = new List<GARROLIA_SelectOption>();
-            AC_Type_List.Add(new GARROLIA_SelectOption { Selected = false, Name = App.GlbStr.AccessCode, Value = (int)GARROLIA_AC_Type.AccessCode });
+            AC_Type_List.Add(new GARROLIA_SelectOption { Selected = false, Name = App.GlbStr.AccessCode, Value = (int)GARROLIA_AC_Type.Code });
             AC_Type_List.Add(new GARROLIA_SelectOption { Selected = false, Name = App.GlbStr.Card, Value = (int)GARROLIA_AC_Type.Card });
             foreach(GARROLIA_SelectOption so in AC_Type_List) { // mark the actual state
                 if(so.Value == App.EditAC.CODE_TYPE) {
@@ -93,7 +93,7 @@ namespace GARROLIA_Term.Pages.Menu.User {
                 cbxNeverExpire.IsChecked = App.EditAC.NeverExpire;
                 if(App.EditAC.CID < 0 && App.EditAC.CODENAME == "") {
                     App.EditAC.CODENAME = App.EditUser.FULLNAME + " code";
-                    int i = App.EditUser.AccessCodes.Count(a => a.CODE_TYPE == (int)GARROLIA_AC_Type.AccessCode);
+                    int i = App.EditUser.AccessCodes.Count(a => a.CODE_TYPE == (int)GARROLIA_AC_Type.Code);
                     if(i > 0) {
                         i++;
                         App.EditAC.CODENAME = App.EditAC.CODENAME + " " + i.ToString();
@@ -122,7 +122,7 @@ namespace GARROLIA_Term.Pages.Menu.User {
         private bool Save() {
             bool Result = false;
             try {
-                if(App.EditAC.CODE_TYPE == (int)GARROLIA_AC_Type.AccessCode) { App.EditAC.PINCODE = ""; }
+                if(App.EditAC.CODE_TYPE == (int)GARROLIA_AC_Type.Code) { App.EditAC.PINCODE = ""; }
                 bool FWasNewAC = App.EditAC.IsNew;
                 if(App.EditAC.IsValid(GS.AktLanguage)) {
                     App.EditAC.Save(App.LoggedUser);
@@ -154,7 +154,7 @@ namespace GARROLIA_Term.Pages.Menu.User {
         }
 
         private void tbCode_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e) {
-            if(App.EditAC.CODE_TYPE == (int)GARROLIA_AC_Type.AccessCode) {
+            if(App.EditAC.CODE_TYPE == (int)GARROLIA_AC_Type.Code) {
                 String new_ac = frmMain.GetNewValidAccessCode();
                 if(new_ac != "") {
                     App.EditAC.CODE = new_ac;
