@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 using System.Net;
 using EVLELOR;
 
-public static class CU
+public static partial class CU
 {
   public static string GetDeveloper()
   {

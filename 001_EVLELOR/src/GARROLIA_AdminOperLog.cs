@@ -6,7 +6,7 @@ using EVLELOR.DataContexts;
 
 namespace EVLELOR
 {
-	public static class GARROLIA_AOL
+	public static partial class GARROLIA_AOL
 	{
 		private static string SepStr = ", ";
 		private static string _ORIGIN_TYPE = "";

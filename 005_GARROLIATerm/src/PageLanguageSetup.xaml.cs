@@ -85,7 +85,7 @@ namespace GARROLIA_Term
             Layouts = new List<GARROLIA_Layout>();
             LayoutNames = new List<String>();
 
-            var Res = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, null, "SYSCHARS", null, null, null, null, null);
+            var Res = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, null, "SYSCHARS", null, null, null, null, null);
 
             if (Res.Count > 0)
             {
@@ -100,7 +100,7 @@ namespace GARROLIA_Term
                 Layouts.Add(new GARROLIA_Layout(2009, "English", "English-(Q,W,E,R,T,Y,U,I,O,P,A,S,D,F,G,H,J,K,L,Z,X,C,V,B,N,M)-(q,w,e,r,t,y,u,i,o,p,a,s,d,f,g,h,j,k,l,z,x,c,v,b,n,m)"));
             }
 
-            var res2 = DAL.P_TBL_PRG_PARAMS_GET(GS.SYSGID, 2000, null, null, null, null, null, null).FirstOrDefault();
+            var res2 = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, 2000, null, null, null, null, null, null).FirstOrDefault();
             if (res2 != null)
             {
                 DAL.P_TBL_PRG_PARAMS_ADDMOD(GS.SYSGID, 2000, res2.PROP1, GARROLIA_Layout.GetLayoutName(res2.PROP2), res2.PROP3, res2.PROP4, res2.PROP5, DateTime.Now);

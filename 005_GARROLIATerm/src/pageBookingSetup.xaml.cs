@@ -118,8 +118,8 @@ namespace GARROLIA_Term
             Debug.WriteLine("pageBookingSetup- TbBookingAlertTime_PreviewMouseLeftButtonDown");
 
             //Minimum 0, Maximum 1 week(10080 minutes), Interval of 5 minute
-            int iAns = frmMain.GetTimeInMinute(App.GlbStr.BookingAlertTimi, ref Booking_Alert_Time, 0, 7 * 24 * 60, 5);
-            if (iAns == 0)
+            MyDialogResult iAns = frmMain.GetTimeInMinute(App.GlbStr.BookingAlertTimi, ref Booking_Alert_Time, 0, 7 * 24 * 60, 5);
+            if (iAns == MyDialogResult.tOk)
             {
                 tbBookingAlertTime.Text = frmMain.MinutesToTimeStr(Booking_Alert_Time);
                 ShowSaveMenu();
@@ -131,8 +131,8 @@ namespace GARROLIA_Term
             Debug.WriteLine("pageBookingSetup- TbBooking_Del_Timer_If_NotPickedUp_PreviewMouseLeftButtonDown");
 
             //Minimum 0, Maximum 1 week(10080 minutes), Interval of 1 minute
-            int iAns = frmMain.GetTimeInMinute(App.GlbStr.BookingTrNtPkdUp, ref Booking_Del_Timer_If_NotPickedUp, 0, 7 * 24 * 60, 1);
-            if (iAns == 0)
+            MyDialogResult iAns = frmMain.GetTimeInMinute(App.GlbStr.BookingTrNtPkdUp, ref Booking_Del_Timer_If_NotPickedUp, 0, 7 * 24 * 60, 1);
+            if (iAns == MyDialogResult.tOk)
             {
                 tbBookingDelTimerIfNotPickedUp.Text = frmMain.MinutesToTimeStr(Booking_Del_Timer_If_NotPickedUp);
                 ShowSaveMenu();

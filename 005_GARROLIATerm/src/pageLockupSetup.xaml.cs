@@ -120,8 +120,8 @@ namespace GARROLIA_Term
 
         private void tbLockUpDefTime_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            int TmpI = frmMain.GetTimeInMinute(App.GlbStr.LockUpDefTime, ref Lockup_Def_Time, Lockup_Min_Time, Lockup_Max_Time, GS.Lockup_Time_Step);
-            if (TmpI == 0)
+            MyDialogResult TmpI = frmMain.GetTimeInMinute(App.GlbStr.LockUpDefTime, ref Lockup_Def_Time, Lockup_Min_Time, Lockup_Max_Time, GS.Lockup_Time_Step);
+            if (TmpI == MyDialogResult.tOk)
             {
                 tbLockUpDefTime.Text = frmMain.MinutesToTimeStr(Lockup_Def_Time);
                 ShowSaveMenu();
@@ -130,8 +130,8 @@ namespace GARROLIA_Term
 
         private void tbLockUpMinTime_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            int TmpI = frmMain.GetTimeInMinute(App.GlbStr.LockUpMinTime, ref Lockup_Min_Time, 0, Lockup_Max_Time, GS.Lockup_Time_Step);
-            if (TmpI == 0)
+            MyDialogResult TmpI = frmMain.GetTimeInMinute(App.GlbStr.LockUpMinTime, ref Lockup_Min_Time, 0, Lockup_Max_Time, GS.Lockup_Time_Step);
+            if (TmpI == MyDialogResult.tOk)
             {
                 tbLockUpMinTime.Text = frmMain.MinutesToTimeStr(Lockup_Min_Time);
                 ShowSaveMenu();
@@ -140,8 +140,8 @@ namespace GARROLIA_Term
 
         private void tbLockUpMaxTime_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            int TmpI = frmMain.GetTimeInMinute(App.GlbStr.LockUpMaxTime, ref Lockup_Max_Time, Lockup_Min_Time, 60 * 8760, GS.Lockup_Time_Step);
-            if (TmpI == 0)
+            MyDialogResult TmpI = frmMain.GetTimeInMinute(App.GlbStr.LockUpMaxTime, ref Lockup_Max_Time, Lockup_Min_Time, 60 * 8760, GS.Lockup_Time_Step);
+            if (TmpI == MyDialogResult.tOk)
             {
                 tbLockUpMaxTime.Text = frmMain.MinutesToTimeStr(Lockup_Max_Time);
                 ShowSaveMenu();

@@ -1,4 +1,5 @@
 using EVLELOR;
+using GalveLor;
 using System;
 using System.Windows;
 using System.Windows.Controls;

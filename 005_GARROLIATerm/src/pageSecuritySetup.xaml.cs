@@ -269,7 +269,7 @@ namespace GARROLIA_Term
 
         private void tbWebBlockTime_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (frmMain.GetTimeInMinute(App.GlbStr.WebBlockTimeOut, ref WebBlockTime, 5, 60 * 48, GS.Lockup_Time_Step) == 0)
+            if (frmMain.GetTimeInMinute(App.GlbStr.WebBlockTimeOut, ref WebBlockTime, 5, 60 * 48, GS.Lockup_Time_Step) == MyDialogResult.tOk)
             {
                 tbWebBlockTime.Text = frmMain.MinutesToTimeStr(WebBlockTime);
                 ShowSaveMenu();

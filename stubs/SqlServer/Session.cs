@@ -314,6 +314,23 @@ namespace KeyCab.SqlServerStandIn
                         return;   // T-SQL session option: accepted, nothing to do on MariaDB
                 }
                 if (w0.Is("USE") || w0.Is("PRINT")) return;
+                if ((w0.Is("ENABLE") || w0.Is("DISABLE")) && w1 == "TRIGGER" && sig.Count > 2)
+                {
+                    // ENABLE / DISABLE TRIGGER [schema.]name ON table: MariaDB cannot switch a trigger; the schema keeps
+                    // the state of such triggers (001_EVLELOR/Database/51_procs_term10.sql) and their bodies read it.
+                    int on = sig.FindIndex(2, x => x.Is("ON"));
+                    string trg = TSql.SplitName(TSql.Join(sig.Skip(2).Take((on < 0 ? sig.Count : on) - 2))).name;
+                    string tbl = on < 0 ? "" : TSql.SplitName(TSql.Join(sig.Skip(on + 1))).name;
+                    using (var cmd = Command("CALL P_SYS_SET_TRIGGER_ENABLED(@trg_name, @trg_table, @trg_enabled)", null))
+                    {
+                        cmd.Parameters.AddWithValue("@trg_name", trg);
+                        cmd.Parameters.AddWithValue("@trg_table", tbl);
+                        cmd.Parameters.AddWithValue("@trg_enabled", w0.Is("ENABLE") ? 1 : 0);
+                        cmd.ExecuteNonQuery();
+                    }
+                    Pending(inProc ? Tok.DoneInProc : Tok.Done, 0, 0xC3, 0);
+                    return;
+                }
                 if (w0.Is("DECLARE"))
                 {
                     // DECLARE @x type [= value], ... -> SET @x = value (user variables)
