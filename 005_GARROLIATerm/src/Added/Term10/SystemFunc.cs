@@ -4,17 +4,18 @@ using System.Runtime.InteropServices;
 
 namespace GARROLIA_Term.Common
 {
+    /// <summary>The Windows SYSTEMTIME structure (kernel32 GetSystemTime / SetLocalTime).</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct SystemTime
+    {
+        public ushort Year, Month, DayOfWeek, Day, Hour, Minute, Second, Millisecond;
+    }
+
     /// <summary>Operating-system functions of the date/time setup: setting the machine's clock.</summary>
     public static class SystemFunc
     {
-        [StructLayout(LayoutKind.Sequential)]
-        private struct SYSTEMTIME
-        {
-            public ushort wYear, wMonth, wDayOfWeek, wDay, wHour, wMinute, wSecond, wMilliseconds;
-        }
-
         [DllImport("kernel32.dll", SetLastError = true)]
-        private static extern bool SetLocalTime(ref SYSTEMTIME st);
+        private static extern bool SetLocalTime(ref SystemTime st);
 
         /// <summary>Sets the machine's local date and time; false if the system refused it.</summary>
         public static bool SetSystemDateTime(DateTime NewDate)
@@ -23,10 +24,10 @@ namespace GARROLIA_Term.Common
             {
                 if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                 {
-                    SYSTEMTIME st = new SYSTEMTIME
+                    SystemTime st = new SystemTime
                     {
-                        wYear = (ushort)NewDate.Year, wMonth = (ushort)NewDate.Month, wDayOfWeek = (ushort)NewDate.DayOfWeek, wDay = (ushort)NewDate.Day,
-                        wHour = (ushort)NewDate.Hour, wMinute = (ushort)NewDate.Minute, wSecond = (ushort)NewDate.Second, wMilliseconds = (ushort)NewDate.Millisecond
+                        Year = (ushort)NewDate.Year, Month = (ushort)NewDate.Month, DayOfWeek = (ushort)NewDate.DayOfWeek, Day = (ushort)NewDate.Day,
+                        Hour = (ushort)NewDate.Hour, Minute = (ushort)NewDate.Minute, Second = (ushort)NewDate.Second, Millisecond = (ushort)NewDate.Millisecond
                     };
                     return SetLocalTime(ref st);
                 }
