@@ -11,6 +11,11 @@ namespace EVLELOR.Common
         /// </summary>
         public static string GetAliasName(int GID, bool AddGID)
         {
+            string cached;
+            if (Aliases.TryGetValue(GID, out cached))
+            {
+                return AddGID ? cached + " (" + GID + ")" : cached;
+            }
             var alias = DAL.P_INFO_ALIAS(GID).FirstOrDefault();
             if (alias == null || String.IsNullOrEmpty(alias.PROP2))
             {

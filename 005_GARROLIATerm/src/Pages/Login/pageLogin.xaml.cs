@@ -816,7 +816,7 @@ namespace GARROLIA_Term.Pages.Login
                 return;
             }
 
-            if (DAL.P_TBL_RESOURCE_GET_BY_L_CODE(CardID, (int)GARROLIA_ObjectType.tResource, "A") != null)
+            if (DAL.P_TBL_RESOURCE_GET_BY_L_CODE(CardID, (int)GARROLIA_Resource_Type.Key, "A") != null)
             {
                 P_TBL_ALLDEVSTS_GETResult al = DAL.P_TBL_ALLDEVSTS_GET(GS.SYSGID, null, null, (int)GARROLIA_ZoneType.tZone, 11, CardID);
                 if (al != null)
@@ -872,12 +872,13 @@ namespace GARROLIA_Term.Pages.Login
         {
             this.lblMachineName.Content = Environment.MachineName ?? "";
 
-            App.Debug("ShowNameVersion - GetPrgParam_By_PAR_NUM", 8);
-            P_TBL_PRG_PARAMS_GETResult t = DAL.GetPrgParam_By_PAR_NUM((int)GARROLIA_Param_Nums.PN_SYSTEM_VERSION);
+            App.Debug("ShowNameVersion - GetPrgVarByName STARTUP_COMM", 8);
+            // The cabinet service (002) stores its program version in PRG_VARS STARTUP_COMM at each start.
+            P_TBL_PRG_VARS_GETResult t = DAL.GetPrgVarByName("STARTUP_COMM");
 
-            if (t != null)
+            if (t != null && !String.IsNullOrEmpty(t.VALS))
             {
-                this.lblSystemVersion.Content = "V" + t.PROP2.ToString();
+                this.lblSystemVersion.Content = "V" + t.VALS;
             }
             else
             {
