@@ -73,7 +73,7 @@ namespace EVLELOR
         public void LoadAll(bool LicenceExpired)
         {
             LoadAll();
-            GARROLIA_OwnerResState.LoadOwnerResState();
+            LoadStatusKeysBoxes();
             ResourceGroups = DAL.P_TRM_RESOURCE_GRP_GETALL_FOR_AC(GID, CID, KeyGroupType).Select(r => new GARROLIA_ResourceGroup(r)).ToList();
             if (LicenceExpired)
             {

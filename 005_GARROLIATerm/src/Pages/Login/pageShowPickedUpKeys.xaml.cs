@@ -98,7 +98,7 @@ namespace GARROLIA_Term.Pages.Login
         private void CheckBoxesWKeys()
         {
             BoxWKeys= App.LoggedUser.LoggedAC.KeyBoxList.FindAll(
-                r => r.INSIDE_KEY > 0 && r.InStock == GARROLIA_InStock.LEER);
+                r => r.INSIDE_KEY > 0 && r.InStock == GARROLIA_InStock.Yes);
         }
 
         private void btnOpenBox_Click(object sender, RoutedEventArgs e)
