@@ -16,14 +16,14 @@ namespace EVLELOR
         public int RID;
         public int? GID_TID;
         public int? TID;
-        public int TYPE;
+        public GARROLIA_Resource_Type TYPE;
         public string NAME = "";
         public string DESCRIPTION = "";
         public string MASK = "";
         public string L_CODE = "";
         public int? L_BID;
-        public int? L_VBA;
-        public int? L_CHN;
+        public int L_VBA;
+        public int L_CHN;
         public int? L_DCT;
         public int? L_BIT;
         public int WEIGHT_VALID;
@@ -60,7 +60,7 @@ namespace EVLELOR
                 object v = p.GetValue(Row, null);
                 if (v != null || Nullable.GetUnderlyingType(f.FieldType) != null)
                 {
-                    f.SetValue(this, v);
+                    f.SetValue(this, v != null && f.FieldType.IsEnum ? Enum.ToObject(f.FieldType, v) : v);
                 }
             }
         }
@@ -114,7 +114,7 @@ namespace EVLELOR
 
         public int Save(GARROLIA_User user)
         {
-            int NEW_RID = DAL.P_TBL_RESOURCE_ADDMOD(GID, RID, GID_TID, TID, TYPE, NAME, DESCRIPTION, MASK, L_CODE, L_BID, L_VBA, L_CHN, L_DCT, L_BIT,
+            int NEW_RID = DAL.P_TBL_RESOURCE_ADDMOD(GID, RID, GID_TID, TID, (int)TYPE, NAME, DESCRIPTION, MASK, L_CODE, L_BID, L_VBA, L_CHN, L_DCT, L_BIT,
                 WEIGHT_VALID, WEIGHT_DIFF_LIMIT, VALUE_STORAGE, DOUBLE_IDENT, INSIDE_KEY, SCALE, USB_CHARGER, user.GID, user.OID, DEL_STAT);
             if (RID <= 0)
             {

@@ -973,7 +973,8 @@ namespace EVLELOR
         BoxSimRFID, 
         BoxSimRFIDwScale, 
         BoxInsideKey, 
-        BoxInsideKeywScale 
+        BoxInsideKeywScale,
+        GARROLIA_Box_VALSTOR_SCL
     }
     
     public enum GARROLIA_DailyReport_Type 

@@ -267,7 +267,7 @@ namespace GARROLIA_Term
                     //When operator selects All or single key; all keys which has been picked up by the other operators should not be selected.
                     //Only available keys could be selected by operator.
 
-                    if (r.Status == 0 && r.InStock == GARROLIA_InStock.InBox)
+                    if (r.Status == 0 && r.InStock == GARROLIA_InStock.Yes)
                     {
                         if(!r.Selected)
                         {
@@ -276,7 +276,7 @@ namespace GARROLIA_Term
                         }
                            
                     }
-                    if (r.Status > 0 && r.InStock == GARROLIA_InStock.Deposited)
+                    if (r.Status > 0 && r.InStock == GARROLIA_InStock.KeyInBox)
                     {
                         avCnt--;
                     }
@@ -378,7 +378,7 @@ namespace GARROLIA_Term
 
         private int GetNonCompleteResCnt()
         {
-            return App.LoggedUser.LoggedAC.KeyBoxList.Count((GARROLIA_Resource r) => r.Status == 0 || r.InStock == GARROLIA_InStock.Deposited );
+            return App.LoggedUser.LoggedAC.KeyBoxList.Count((GARROLIA_Resource r) => r.Status == 0 || r.InStock == GARROLIA_InStock.KeyInBox );
         }
 
         public void OpenSelectedResources()
@@ -428,7 +428,7 @@ namespace GARROLIA_Term
                             App.LoggedUser.GID,
                             App.LoggedUser.OID);
                             string KP_str = frmMain.GetKP_Str(r.A_VBA, r.A_CHN);
-                            if (r.TYPE == GARROLIA_Resource_Type.KeyCell)
+                            if (r.TYPE == GARROLIA_Resource_Type.Key)
                             {
                                 //KeyC23 (key6) is opened at keyplace (1421).
                                 this.OpenResStatusList.Add(App.GlbStr.Key + ": " + r.NAME + " " + App.GlbStr.In_ + " " + App.GlbStr.Keyplace + " " + KP_str + ".");

@@ -513,7 +513,7 @@ namespace GARROLIA_Term
                     return;
                 }
 
-                GARROLIA_Resource actRes = new GARROLIA_Resource(GS.SYSGID, -1) { TYPE = (int)GARROLIA_Resource_Type.Key, NAME = inData.Value, L_CODE = actChannel.RFID };
+                GARROLIA_Resource actRes = new GARROLIA_Resource(GS.SYSGID, -1) { TYPE = GARROLIA_Resource_Type.Key, NAME = inData.Value, L_CODE = actChannel.RFID };
                 actRes.Save(App.LoggedUser);
 
                 LoadAllDevSts("FULL");

@@ -225,6 +225,103 @@ namespace LibraryTests
             Assert.DoesNotContain(GARROLIA_Resource.GetList(p).Resources, r => r.RID == rid);
         }
 
+        /// <summary>A key group with the key whose member is the code (pageGroupKeys, pageGroupMembers).</summary>
+        static GARROLIA_ResourceGroup KeyGroupOf(int key, GARROLIA_User owner, GARROLIA_AccessCode ac)
+        {
+            var g = NewGroup(GARROLIA_AccessCode.KeyGroupType);
+            g.LoadResources(null, "A");
+            g.SetResource(DAL.SYSGID, key, "A");
+            g.SaveResources(Admin);
+            g.LoadMemberCards("A");
+            g.SetMemberAC(owner.GID, owner.OID, ac.GID, ac.CID, "A");
+            g.SaveMemberACs(Admin);
+            return g;
+        }
+
+        static void SetPoint(int vba, int chn, int dct, int bit, int state, string data)
+        {
+            using (var dc = new MainDCDataContext(DAL.ConnectionString))
+                dc.P_TBL_ALLDEVSTS_ADDMOD(DAL.SYSGID, vba, chn, dct, bit, state, data, 1, 1, "A");
+        }
+
+        [Fact]
+        public void PickupListFollowsTheChosenKeyGroupAndSelectsOnlyKeysInTheCabinet()
+        {
+            var owner = NewOwnerWithCode(GARROLIA_AC_Type.Card, Unique("S"), out var ac);
+            int inKey = NewKey(Unique("In")), outKey = NewKey(Unique("Out"));
+            KeyGroupOf(inKey, owner, ac);
+            var g2 = KeyGroupOf(outKey, owner, ac);
+            using (var dc = new MainDCDataContext(DAL.ConnectionString))
+            {
+                dc.P_TBL_OWNER_RES_STATE_ADDMOD(DAL.SYSGID, inKey, 0, 0, (int)GARROLIA_InStock.Yes, DateTime.Now);
+                dc.P_TBL_OWNER_RES_STATE_ADDMOD(DAL.SYSGID, outKey, owner.GID, owner.OID, (int)GARROLIA_InStock.No, DateTime.Now);
+            }
+
+            var user = new GARROLIA_User();
+            Assert.True(user.Login(ac.CODE, GARROLIA_AC_Type.Card));
+            user.LoggedAC.LoadAll(false);
+            user.LoggedAC.SetSelectedResourceGroup(0, 0); // pageSelectResGroup's "All"
+            Assert.Equal(2, user.LoggedAC.KeyBoxList.Count);
+            user.LoggedAC.SelectAllKeyBox(true);
+            Assert.Equal(1, user.LoggedAC.GetSelectedKeyCnt());
+            Assert.Equal(inKey, user.LoggedAC.GetSelectedResourceList().Single().RID);
+            Assert.False(user.LoggedAC.IsDoubleIdentResourceSelected());
+
+            user.LoggedAC.SetSelectedResourceGroup(g2.GID, g2.RGID);
+            Assert.Equal(outKey, user.LoggedAC.KeyBoxList.Single().RID);
+            Assert.Equal(GARROLIA_InStock.No, user.LoggedAC.KeyBoxList[0].InStock);
+        }
+
+        [Fact]
+        public void FreeValueStorageBoxIsOfferedUntilItIsLeasedToACode()
+        {
+            var owner = NewOwnerWithCode(GARROLIA_AC_Type.Card, Unique("V"), out var ac);
+            int box = DAL.P_TBL_RESOURCE_ADDMOD(DAL.SYSGID, 0, 0, 0, (int)GARROLIA_Resource_Type.Box, Unique("VS"), "", "", "", 0, 2, 2, 0, 0, 0, 0, 1, 0, 0, 1, 0, 1, 1, "A");
+            var user = new GARROLIA_User();
+            Assert.True(user.Login(ac.CODE, GARROLIA_AC_Type.Card));
+            user.LoggedAC.LoadFreeValueStorageBoxes();
+            Assert.Contains(user.LoggedAC.KeyBoxList, r => r.RID == box && r.IsValueStorage);
+
+            // pageOpenValueStorageBox closes the filled box: it is leased to the code
+            DAL.P_TRM_RESOURCE_SAVE_FOR_AC(owner.GID, owner.OID, ac.GID, ac.CID, DAL.SYSGID, box, 1, 1, "A");
+            user.LoggedAC.LoadFreeValueStorageBoxes();
+            Assert.DoesNotContain(user.LoggedAC.KeyBoxList, r => r.RID == box);
+            user.LoggedAC.LoadAll(false);
+            Assert.NotNull(user.LoggedAC.GetResource(DAL.SYSGID, box));
+
+            // emptied: free again
+            DAL.P_TRM_RESOURCE_SAVE_FOR_AC(owner.GID, owner.OID, ac.GID, ac.CID, DAL.SYSGID, box, 1, 1, "T");
+            user.LoggedAC.LoadFreeValueStorageBoxes();
+            Assert.Contains(user.LoggedAC.KeyBoxList, r => r.RID == box);
+        }
+
+        [Fact]
+        public void KeyPlaceBoxTypeAndDoorAreReadFromTheDeviceStates()
+        {
+            int vba = new Random().Next(200, 900);
+            string rfid = Unique("RF");
+            var owner = NewOwnerWithCode(GARROLIA_AC_Type.Card, Unique("P"), out var ac);
+            int key = DAL.P_TBL_RESOURCE_ADDMOD(DAL.SYSGID, 0, 0, 0, (int)GARROLIA_Resource_Type.Key, Unique("K"), "", "", rfid, 0, vba, 1, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1, 1, "A");
+            KeyGroupOf(key, owner, ac);
+            // the key's RFID is read at channel 5 of the board, not at its own place (channel 1)
+            SetPoint(vba, 1, 3, 4, 1, null);
+            SetPoint(vba, 5, 3, 20, 0, rfid);
+
+            var user = new GARROLIA_User();
+            Assert.True(user.Login(ac.CODE, GARROLIA_AC_Type.Card));
+            user.LoggedAC.LoadAll(false);
+            var res = user.LoggedAC.GetResource(DAL.SYSGID, key);
+            Assert.Equal(new[] { vba, 5 }, new[] { res.A_VBA, res.A_CHN });
+            Assert.Same(res, user.LoggedAC.GetResourceByRFID(rfid));
+
+            SetPoint(vba, 1, 1, 20, 0, "0972");
+            res.CheckBoxType();
+            Assert.Equal(GARROLIA_Box_Type.BoxInsideKeywScale, res.BoxType);
+            Assert.False(res.CheckBoxDoorOpen());
+            SetPoint(vba, 1, 3, 4, 0, null);
+            Assert.True(res.CheckBoxDoorOpen());
+        }
+
         [Fact]
         public void FactoryRightGroupsAreTheSeededOnes()
         {

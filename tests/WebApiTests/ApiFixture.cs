@@ -39,7 +39,7 @@ namespace WebApiTests
         public GARROLIA_Resource NewKey(string name)
         {
             var admin = Admin;
-            var key = new GARROLIA_Resource { GID = DAL.SYSGID, RID = -1, TYPE = (int)GARROLIA_Resource_Type.Key, NAME = name };
+            var key = new GARROLIA_Resource { GID = DAL.SYSGID, RID = -1, TYPE = GARROLIA_Resource_Type.Key, NAME = name };
             key.Save(admin);
             return key;
         }

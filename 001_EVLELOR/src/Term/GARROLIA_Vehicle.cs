@@ -1,3 +1,4 @@
+using System.Linq;
 using EVLELOR.DataContexts;
 
 namespace EVLELOR
@@ -17,6 +18,13 @@ namespace EVLELOR
         {
             P_TBL_VEHICLE_GETResult row = DAL.P_TBL_VEHICLE_GET(GID, VID);
             return row == null ? null : new GARROLIA_Vehicle(row);
+        }
+
+        /// <summary>The vehicle whose key is the resource GID/RID; null if there is none.</summary>
+        public static GARROLIA_Vehicle GetByKey(int GID, int RID)
+        {
+            var v = DAL.P_TBL_VEHICLE_GETALL_PARAMS(null, null, GID, RID, null, null, null, null, null, null, null, null, null, null, null, null, null, "A").FirstOrDefault();
+            return v == null ? null : Get(v.GID, v.VID);
         }
     }
 }

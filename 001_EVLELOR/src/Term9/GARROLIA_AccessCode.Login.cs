@@ -84,7 +84,7 @@ namespace EVLELOR
         /// <summary>Drops the boxes of other systems (GID not this terminal's) from KeyBoxList: they cannot be opened here.</summary>
         public void RemoveForeignBoxes()
         {
-            KeyBoxList.RemoveAll(r => r.TYPE == (int)GARROLIA_Resource_Type.Box && r.GID != DAL.SYSGID);
+            KeyBoxList.RemoveAll(r => r.TYPE == GARROLIA_Resource_Type.Box && r.GID != DAL.SYSGID);
         }
     }
 }

@@ -133,8 +133,8 @@ namespace GARROLIA_Term.Adapters
                     .ForMember(d => d.R_GID, o => o.MapFrom(s => s.GID))
                     .ForMember(d => d.RID, o => o.MapFrom(s => s.RID))
                     .ForMember(d => d.R_NAME, o => o.MapFrom(s => s.NAME))
-                    .ForMember(d => d.VBA, o => o.MapFrom(s => s.L_VBA ?? 0))
-                    .ForMember(d => d.CHN, o => o.MapFrom(s => s.L_CHN ?? 0))
+                    .ForMember(d => d.VBA, o => o.MapFrom(s => s.L_VBA))
+                    .ForMember(d => d.CHN, o => o.MapFrom(s => s.L_CHN))
                     .ForAllOtherMembers(o => o.Ignore());
             });
             mapper = config.CreateMapper();

@@ -311,7 +311,7 @@ namespace GARROLIA_Term.Pages.Login
             string prm = "USERLOGIN:" + App.SecondUser.GID.ToString() + "," + App.SecondUser.OID.ToString();
 
             Debug("USERLOGIN - P_TRM_CMD_ADD");
-            DAL.P_TRM_CMD_ADD((int)TO_COMMAND.CMD_USER_LOGIN, 0, 0, 0,
+            DAL.P_TRM_CMD_ADD((int)GARROLIA_TC_Type.tcmdSETVARIABLE, 0, 0, 0,
                 0, 0, prm, null, null, GS.SYSGID, 0);
 
             DAL.P_TRM_USER_LOGIN(App.SecondUser.GID, App.SecondUser.OID, App.SecondUser.LoggedAC.GID, App.SecondUser.LoggedAC.CID, 

@@ -332,7 +332,7 @@ namespace GARROLIA_Term.Pages.Login
 
                 switch (res.InStock)
                 {
-                    case GARROLIA_InStock.In_Cabinet:
+                    case GARROLIA_InStock.No:
                         chkbox.IsChecked = false;
                         //show pickedup by
                         try
@@ -371,7 +371,7 @@ namespace GARROLIA_Term.Pages.Login
                         }
                       
                         break;
-                    case GARROLIA_InStock.In_Hands:
+                    case GARROLIA_InStock.Yes:
                         
                         // check booking request
                         if (GS.Booking_Enabled && GS.Key_Pickup_Only_With_Booking)
@@ -514,15 +514,15 @@ namespace GARROLIA_Term.Pages.Login
                         }
 
                         break;
-                    case GARROLIA_InStock.In_224_Cabinet:
+                    case GARROLIA_InStock.OtherCabinet:
                         chkbox.IsChecked = false;
                         ShowKeyState(App.GlbStr.Key + ": " + res.NAME + " " + App.GlbStr.In_ + " " + App.GlbStr.Cabinet + ": " + GARROLIA_Util.GetAliasName(res.A_GID, false));
                         break;
-                    case GARROLIA_InStock.In_DropSafe:
+                    case GARROLIA_InStock.DropSafe:
                         chkbox.IsChecked = false;
                         ShowKeyState(App.GlbStr.KeyInDropsafe + LBR + App.GlbStr.Key + ": " + res.NAME);
                         break;
-                    case GARROLIA_InStock.In_Box:
+                    case GARROLIA_InStock.KeyInBox:
                         chkbox.IsChecked = false;
 
                         GARROLIA_Resource BoxKey = App.LoggedUser.LoggedAC.GetResourceByRFID(res.A_DATA);

@@ -65,7 +65,7 @@ namespace GARROLIA_Term.Pages.Menu.Key
                     int rid = sb.RID;
                     int? _OID = null;
 
-                    foreach (P_TRM_OWNERS_GETALL_FOR_RESOURCESResult o in DAL.P_TRM_OWNERS_GETALL_FOR_RESOURCES(gid, rid, _OID))
+                    foreach (P_TRM_OWNERS_GETALL_FOR_RESOURCESResult o in DAL.P_TRM_OWNERS_GETALL_FOR_RESOURCES(gid, rid, _OID, "A", null))
                     {
                         _OID = o.GID_OID;
                         if ((_OID != null) && (!(o.OID == null)))
