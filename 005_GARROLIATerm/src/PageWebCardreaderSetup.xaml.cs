@@ -40,7 +40,7 @@ namespace GARROLIA_Term
         private void tbWCR_CardCodeByteOrder_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             string current = tbWCR_CardCodeByteOrder.Text;
-            string selected = frmMain.SelectItem(App.GlbStr.CR_CardCodeOrder, GARROLIA_CardReader.GetByteOrderTypesList(), current, ItemSelectionMode.One);
+            string selected = frmMain.SelectItem(App.GlbStr.CR_CardCodeOrder, EVLELOR.GARROLIA_CardReader.GetByteOrderTypesList(), current, ItemSelectionMode.One);
             if (selected != current)
             {
                 tbWCR_CardCodeByteOrder.Text = selected;
@@ -73,7 +73,7 @@ namespace GARROLIA_Term
             EVLELOR.GS.LoadWEBCardReaderConfig();
             cbxWebCardReaderEnabled.IsChecked = EVLELOR.GS.Web_CR_Enabled;
             cbxWCR_TrimLeftZeros.IsChecked = EVLELOR.GS.Web_CR_TrimLeftZeros;
-            tbWCR_CardCodeByteOrder.Text = GARROLIA_CardReader.GetByteOrderTypeName(EVLELOR.GS.Web_CR_ByteOrder);
+            tbWCR_CardCodeByteOrder.Text = EVLELOR.GARROLIA_CardReader.GetByteOrderTypeName(EVLELOR.GS.Web_CR_ByteOrder);
             tbWCR_CardCodeConversion.Text = GetConversionName(EVLELOR.GS.Web_CR_Conversion);
         }
 
@@ -81,7 +81,7 @@ namespace GARROLIA_Term
         {
             EVLELOR.GS.Web_CR_Enabled = cbxWebCardReaderEnabled.IsChecked.Value;
             EVLELOR.GS.Web_CR_TrimLeftZeros = cbxWCR_TrimLeftZeros.IsChecked.Value;
-            EVLELOR.GS.Web_CR_ByteOrder = GARROLIA_CardReader.GetByteOrderType(tbWCR_CardCodeByteOrder.Text);
+            EVLELOR.GS.Web_CR_ByteOrder = EVLELOR.GARROLIA_CardReader.GetByteOrderType(tbWCR_CardCodeByteOrder.Text);
             EVLELOR.GS.Web_CR_Conversion = GetConversionType(tbWCR_CardCodeConversion.Text);
             EVLELOR.GS.SaveWEBCardReaderConfig(App.LoggedUser);
             if (EVLELOR.GS.AdminOperLog)

@@ -9,6 +9,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using EVLELOR;
 using EVLELOR.DataContexts;
+using GalveLor;
 using static GalveLor.TraceLog;
 using Task_Scheduler;
 
@@ -86,7 +87,7 @@ namespace GARROLIA_Term
             try
             {
                 backup.OnStatusChanged += new GARROLIA_Backup.OnStatusChangedHandler(backup_OnStatusChanged);
-                backup.StartBackup(GARROLIA_Backup.BackupType.Manual, true);
+                backup.StartBackup(GARROLIA_Backup.BackupType.Manual, false);
             }
             catch (Exception Ex)
             {
@@ -101,7 +102,7 @@ namespace GARROLIA_Term
             btnBack.IsEnabled = true;
         }
 
-        void backup_OnStatusChanged(string Message)
+        void backup_OnStatusChanged(string Message, bool Finished, bool Success)
         {
             tbBackupStatus.Text = Message;
             tbBackupStatus.Dispatcher.Invoke(DispatcherPriority.Render, EmptyDelegate);

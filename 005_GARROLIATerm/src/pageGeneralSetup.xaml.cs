@@ -154,9 +154,7 @@ namespace GARROLIA_Term
             {
                 DAL.P_TRM_CHECK_BOXES_TYPE();
 
-                EVLELOR.Common.GetResourceListParams paramObj = new EVLELOR.Common.GetResourceListParams();
-                paramObj.SetParams(int.MaxValue, 1, null, "A", "3", null, null, null, null, null, null, null, 1, null);
-                GARROLIA_ResourceList lst = GARROLIA_Resource.GetList(paramObj);
+                GARROLIA_ResourceList lst = GARROLIA_Resource.GetList(null, null, int.MaxValue, 1, RES_TYPES: "3", SCALE: 1);
 
                 if (cbxValueStorageEnabled.IsChecked.Value == true)
                 {

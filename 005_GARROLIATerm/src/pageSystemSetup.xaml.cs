@@ -3,6 +3,7 @@ using EVLELOR.Common;
 using EVLELOR.DataContexts;
 using DRASABEX.Config;
 using GARROLIA_Term.Common;
+using GalveLor;
 using static GalveLor.TraceLog;
 using System;
 using System.Collections.Generic;
@@ -500,7 +501,7 @@ namespace GARROLIA_Term
 
         private bool IsMultiChannelCabinet()
         {
-            P_TBL_ALLDEVSTS_GETResult devSts = DAL.P_TBL_ALLDEVSTS_GET(DAL.SYSGID, 0, 0, 1, (int)LockIdentifierType.Raw).FirstOrDefault();
+            P_TBL_ALLDEVSTS_GETResult devSts = DAL.P_TBL_ALLDEVSTS_GET(DAL.SYSGID, 0, 0, 1, 101).FirstOrDefault();
             if (devSts != null)
             {
                 if (devSts.DATA.StartsWith("07") || devSts.DATA.StartsWith("04"))
@@ -1881,9 +1882,7 @@ namespace GARROLIA_Term
             try
             {
                 DAL.P_TRM_CHECK_BOXES_TYPE();
-                var prms = new GetResourceListParams();
-                prms.SetParams(Int32.MaxValue, 1, null, "A", "3", null, null, null, null, null, null, null, (int)RecStatus.tClear, null);
-                GARROLIA_ResourceList rlist = GARROLIA_Resource.GetList(prms);
+                GARROLIA_ResourceList rlist = GARROLIA_Resource.GetList(null, null, Int32.MaxValue, 1, RES_TYPES: "3", SCALE: 1);
                 if (cbxValueStorageEnabled.IsChecked.Value)
                 {
                     if (rlist.TotalRowCnt > 0)

@@ -23,6 +23,8 @@ namespace EVLELOR
         public string FileName { get; private set; }
         public bool RebootAfterBackup { get; set; }
         public string LastError { get; private set; } = "";
+        /// <summary>The last status told (OnStatusChanged): after a backup, its result.</summary>
+        public string BackupStatus { get; private set; } = "";
 
         public static string BackupDir
         {
@@ -46,6 +48,7 @@ namespace EVLELOR
 
         private void Status(string text, bool finished, bool success)
         {
+            BackupStatus = text;
             OnStatusChangedHandler h = OnStatusChanged;
             if (h != null) h(text, finished, success);
         }

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using EVLELOR.DataContexts;
+
+namespace EVLELOR
+{
+    /// <summary>The data-layer calls of the terminal's database and sync setup pages (issue 11).</summary>
+    public static partial class DAL
+    {
+        /// <summary>Active and deleted row counts of the main tables.</summary>
+        public static List<P_INFO_COUNTSResult> P_INFO_COUNTS()
+        {
+            using (MainDCDataContext context = new MainDCDataContext(ConnectionString))
+            {
+                return context.P_INFO_COUNTS().ToList();
+            }
+        }
+
+        /// <summary>Registers a machine for synchronization: 1 added, 0 already known (host type updated).</summary>
+        public static int P_SYNC_SLAVE_ADD(string TERMINAL_NAME, string HOST_TYPE)
+        {
+            using (MainDCDataContext context = new MainDCDataContext(ConnectionString))
+            {
+                return context.P_SYNC_SLAVE_ADD(TERMINAL_NAME, HOST_TYPE);
+            }
+        }
+
+        /// <summary>Sets SYNC_STAT (and LOG_BIN, null keeps it) of a sync machine; returns the number of machines triggered.</summary>
+        public static int P_SYNC_TRIGGER_MACHINE(string TERMINAL_NAME, int? SYNC_STAT, int? LOG_BIN)
+        {
+            using (MainDCDataContext context = new MainDCDataContext(ConnectionString))
+            {
+                return context.P_SYNC_TRIGGER_MACHINE(TERMINAL_NAME, SYNC_STAT, LOG_BIN);
+            }
+        }
+
+        /// <summary>Saves a sync machine (PAR_NUM &lt;= 0: new); returns its PAR_NUM, -1 without a name.</summary>
+        public static int P_SYNC_SLAVE_ADDMOD(int PAR_NUM, string TERMINAL_NAME, string IP, int SYNC_SUSPEND, int LM_OPER_GID, int LM_OPER_ID)
+        {
+            return CallProc("dbo.P_SYNC_SLAVE_ADDMOD", "@p_par_num", PAR_NUM, "@p_terminal_name", TERMINAL_NAME, "@p_ip", IP,
+                "@p_sync_suspend", SYNC_SUSPEND, "@p_lm_oper_gid", LM_OPER_GID, "@p_lm_oper_id", LM_OPER_ID);
+        }
+
+        /// <summary>Removes a sync machine and its waiting changes; returns the number of machines removed.</summary>
+        public static int P_SYNC_SLAVE_DELETE(string TERMINAL_NAME)
+        {
+            return CallProc("dbo.P_SYNC_SLAVE_DELETE", "@p_terminal_name", TERMINAL_NAME);
+        }
+
+        /// <summary>Calls the procedure with the parameters (name, value, name, value, ...; null is sent as NULL) and returns its return value.</summary>
+        private static int CallProc(string Procedure, params object[] NamesAndValues)
+        {
+            using (SqlConnection conn = new SqlConnection(ConnectionString))
+            using (SqlCommand cmd = new SqlCommand(Procedure, conn))
+            {
+                cmd.CommandType = CommandType.StoredProcedure;
+                for (int i = 0; i < NamesAndValues.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)NamesAndValues[i], NamesAndValues[i + 1] ?? DBNull.Value);
+                SqlParameter ret = cmd.Parameters.Add("@RETURN_VALUE", SqlDbType.Int);
+                ret.Direction = ParameterDirection.ReturnValue;
+                conn.Open();
+                cmd.ExecuteNonQuery();
+                return (int)ret.Value;
+            }
+        }
+    }
+}

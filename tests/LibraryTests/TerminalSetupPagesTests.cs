@@ -1,0 +1,64 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using EVLELOR;
+using Xunit;
+
+namespace LibraryTests
+{
+    /// <summary>The sync and database setup pages' rules, through EVLELOR against the database on 127.0.0.1:1433 (see DatabaseTests).</summary>
+    public class TerminalSetupPagesTests
+    {
+        static TerminalSetupPagesTests()
+        {
+            DAL.ConnectionString = "Data Source=127.0.0.1,1433;Initial Catalog=AKCSDBV10;User ID=sa;Password=keycab";
+            DAL.SP_EncStr = StrUtil.DecryptSafely(GS.SP_EncStr);
+            Admin = GARROLIA_User.GetUser(1, 1);
+        }
+
+        static readonly GARROLIA_User Admin;
+
+        [Fact]
+        public void SyncMachineIsSavedReadBackResyncedAndDeleted()
+        {
+            string name = "SYNC" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+            var sm = new GARROLIA_SyncMachine { Name = name, IP = "10.0.0.7", SyncSuspend = true };
+            Assert.True(sm.Save(Admin));
+            Assert.True(sm.ParNum > 0);
+
+            var read = GARROLIA_SyncMachine.GetSyncMachines().Single(m => m.Name == name);
+            Assert.Equal(sm.ParNum, read.ParNum);
+            Assert.Equal("10.0.0.7", read.IP);
+            Assert.True(read.SyncSuspend);
+            Assert.Equal("SLAVE", read.HostType);
+
+            read.SyncSuspend = false;
+            Assert.True(read.Save(Admin));
+            Assert.False(GARROLIA_SyncMachine.GetSyncMachines().Single(m => m.Name == name).SyncSuspend);
+
+            read.ResyncAllData();
+            using (var conn = new SqlConnection(DAL.ConnectionString))
+            using (var cmd = new SqlCommand("SELECT SYNC_STAT FROM dbo.SYNC_SLAVE WHERE TERMINAL_NAME = @name", conn))
+            {
+                cmd.Parameters.AddWithValue("@name", name);
+                conn.Open();
+                Assert.Equal(1, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+
+            read.Delete();
+            Assert.DoesNotContain(GARROLIA_SyncMachine.GetSyncMachines(), m => m.Name == name);
+        }
+
+        [Fact]
+        public void BackupStatusIsTheLastStatusTold()
+        {
+            var backup = new GARROLIA_Backup("BACKUP", "LibraryTests_Backup_.zip");
+            string last = null;
+            bool finished = false;
+            backup.OnStatusChanged += (status, fin, ok) => { last = status; finished = fin; };
+            backup.StartBackup(GARROLIA_Backup.BackupType.Manual, false);
+            Assert.True(finished);
+            Assert.Equal(last, backup.BackupStatus);
+        }
+    }
+}
