@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.IO.Compression;
-using System.Threading;
 
 namespace EVLELOR
 {
@@ -23,6 +22,8 @@ namespace EVLELOR
         public string FileName { get; private set; }
         public bool RebootAfterBackup { get; set; }
         public string LastError { get; private set; } = "";
+        /// <summary>The last status told (OnStatusChanged): after a backup, its result.</summary>
+        public string BackupStatus { get; private set; } = "";
 
         public static string BackupDir
         {
@@ -35,22 +36,23 @@ namespace EVLELOR
             this.FileName = FileName;
         }
 
-        /// <summary>Runs the backup, on a thread of its own when Async, else before returning.</summary>
-        public void StartBackup(BackupType Type, bool Async)
+        /// <summary>
+        /// Runs the backup before returning (the manual backup page reads its result, the automatic one runs on a worker);
+        /// with Compress the .bak is packed into the zip file, else it is kept as it is.
+        /// </summary>
+        public void StartBackup(BackupType Type, bool Compress)
         {
-            if (Async)
-                new Thread(() => RunBackup(Type)) { IsBackground = true, Name = "Backup" }.Start();
-            else
-                RunBackup(Type);
+            RunBackup(Type, Compress);
         }
 
         private void Status(string text, bool finished, bool success)
         {
+            BackupStatus = text;
             OnStatusChangedHandler h = OnStatusChanged;
             if (h != null) h(text, finished, success);
         }
 
-        private void RunBackup(BackupType Type)
+        private void RunBackup(BackupType Type, bool Compress)
         {
             try
             {
@@ -68,16 +70,19 @@ namespace EVLELOR
                     cmd.ExecuteNonQuery();
                 }
 
-                Status("Compressing", false, false);
-                if (File.Exists(zipPath)) File.Delete(zipPath);
-                using (ZipArchive zip = ZipFile.Open(zipPath, ZipArchiveMode.Create))
+                if (Compress)
                 {
-                    zip.CreateEntryFromFile(bakPath, Path.GetFileName(bakPath));
+                    Status("Compressing", false, false);
+                    if (File.Exists(zipPath)) File.Delete(zipPath);
+                    using (ZipArchive zip = ZipFile.Open(zipPath, ZipArchiveMode.Create))
+                    {
+                        zip.CreateEntryFromFile(bakPath, Path.GetFileName(bakPath));
+                    }
+                    File.Delete(bakPath);
                 }
-                File.Delete(bakPath);
 
-                DAL.P_VAR_S_SET("LAST_BACKUP", FileName);
-                Status("Backup done: " + zipPath, true, true);
+                DAL.P_VAR_S_SET("LAST_BACKUP", Path.GetFileName(Compress ? zipPath : bakPath));
+                Status("Backup done: " + (Compress ? zipPath : bakPath), true, true);
 
                 if (RebootAfterBackup)
                 {
