@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.SqlClient;
 using System.Linq;
 using EVLELOR.DataContexts;
 
@@ -40,30 +37,18 @@ namespace EVLELOR
         /// <summary>Saves a sync machine (PAR_NUM &lt;= 0: new); returns its PAR_NUM, -1 without a name.</summary>
         public static int P_SYNC_SLAVE_ADDMOD(int PAR_NUM, string TERMINAL_NAME, string IP, int SYNC_SUSPEND, int LM_OPER_GID, int LM_OPER_ID)
         {
-            return CallProc("dbo.P_SYNC_SLAVE_ADDMOD", "@p_par_num", PAR_NUM, "@p_terminal_name", TERMINAL_NAME, "@p_ip", IP,
-                "@p_sync_suspend", SYNC_SUSPEND, "@p_lm_oper_gid", LM_OPER_GID, "@p_lm_oper_id", LM_OPER_ID);
+            using (MainDCDataContext context = new MainDCDataContext(ConnectionString))
+            {
+                return context.P_SYNC_SLAVE_ADDMOD(PAR_NUM, TERMINAL_NAME, IP, SYNC_SUSPEND, LM_OPER_GID, LM_OPER_ID);
+            }
         }
 
         /// <summary>Removes a sync machine and its waiting changes; returns the number of machines removed.</summary>
         public static int P_SYNC_SLAVE_DELETE(string TERMINAL_NAME)
         {
-            return CallProc("dbo.P_SYNC_SLAVE_DELETE", "@p_terminal_name", TERMINAL_NAME);
-        }
-
-        /// <summary>Calls the procedure with the parameters (name, value, name, value, ...; null is sent as NULL) and returns its return value.</summary>
-        private static int CallProc(string Procedure, params object[] NamesAndValues)
-        {
-            using (SqlConnection conn = new SqlConnection(ConnectionString))
-            using (SqlCommand cmd = new SqlCommand(Procedure, conn))
+            using (MainDCDataContext context = new MainDCDataContext(ConnectionString))
             {
-                cmd.CommandType = CommandType.StoredProcedure;
-                for (int i = 0; i < NamesAndValues.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)NamesAndValues[i], NamesAndValues[i + 1] ?? DBNull.Value);
-                SqlParameter ret = cmd.Parameters.Add("@RETURN_VALUE", SqlDbType.Int);
-                ret.Direction = ParameterDirection.ReturnValue;
-                conn.Open();
-                cmd.ExecuteNonQuery();
-                return (int)ret.Value;
+                return context.P_SYNC_SLAVE_DELETE(TERMINAL_NAME);
             }
         }
     }
