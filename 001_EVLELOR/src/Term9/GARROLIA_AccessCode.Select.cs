@@ -10,10 +10,15 @@ namespace EVLELOR
         /// <summary>Ticks the keys and boxes (only those that can be picked up when OnlyAvailable), at most MaxCnt in all.</summary>
         public void SelectAllKeyBox(bool OnlyAvailable, int MaxCnt = int.MaxValue)
         {
+            int cnt = GetSelectedResourceCnt();
             foreach (GARROLIA_Resource res in KeyBoxList)
             {
-                if (GetSelectedResourceCnt() >= MaxCnt) break;
-                if (!OnlyAvailable || res.CanPickUp) res.Selected = true;
+                if (cnt >= MaxCnt) break;
+                if (!res.Selected && (!OnlyAvailable || res.CanPickUp))
+                {
+                    res.Selected = true;
+                    cnt++;
+                }
             }
         }
 
