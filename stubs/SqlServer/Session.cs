@@ -224,6 +224,7 @@ namespace KeyCab.SqlServerStandIn
         void SendError(Exception e, bool inProc)
         {
             int number = 50000; byte state = 1; string msg = e.Message;
+            if (e is SqlServerError se) number = se.Number;
             if (e is MySqlException me)
             {
                 number = MapErrorNumber(me.Number);
@@ -347,6 +348,12 @@ namespace KeyCab.SqlServerStandIn
                     return;
                 }
                 if (w0.Is("SAVE") && (w1 == "TRAN" || w1 == "TRANSACTION")) { Exec("SAVEPOINT `" + sig[2].Name + "`"); return; }
+                if (w0.Is("BACKUP") && w1 == "DATABASE")
+                {
+                    Backup.Run(_cfg, sig, expr => { using (var cmd = Command("SELECT " + expr, rpcParams)) return Convert.ToString(cmd.ExecuteScalar(), CultureInfo.InvariantCulture); });
+                    Pending(inProc ? Tok.DoneInProc : Tok.Done, 0, 0, 0);
+                    return;
+                }
                 if (w0.Is("EXEC") || w0.Is("EXECUTE"))
                 {
                     var call = TSql.ParseExec(st);
@@ -378,6 +385,7 @@ namespace KeyCab.SqlServerStandIn
             var cmd = _db.CreateCommand();
             cmd.CommandText = sql;
             cmd.CommandTimeout = 0;
+            if (sql.Contains(TSql.DbNameVar)) cmd.Parameters.AddWithValue(TSql.DbNameVar, _database);
             if (rpcParams != null)
                 foreach (var p in rpcParams)
                     if (!string.IsNullOrEmpty(p.Name) && sql.IndexOf(p.Name, StringComparison.OrdinalIgnoreCase) >= 0)

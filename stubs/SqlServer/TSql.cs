@@ -207,6 +207,8 @@ namespace KeyCab.SqlServerStandIn
             ["SCOPE_IDENTITY"] = "LAST_INSERT_ID", ["NEWID"] = "UUID", ["LEN"] = "CHAR_LENGTH",
         };
 
+        public const string DbNameVar = "@__kc_db_name";
+
         static readonly HashSet<string> TableHints = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         { "NOLOCK", "READUNCOMMITTED", "UPDLOCK", "ROWLOCK", "HOLDLOCK", "PAGLOCK", "TABLOCK", "TABLOCKX", "READPAST", "XLOCK", "READCOMMITTED", "SERIALIZABLE", "REPEATABLEREAD", "NOWAIT" };
 
@@ -255,6 +257,12 @@ namespace KeyCab.SqlServerStandIn
                     if (call && Functions.TryGetValue(k.Text, out var f)) t[i] = new Token(TK.Word, f);
                     else if (call && (k.Is("CONVERT") || k.Is("TRY_CONVERT"))) RewriteConvert(t, i, j, hints);
                     else if (call && k.Is("CAST")) RewriteCastType(t, j, hints);
+                    else if (call && k.Is("DB_NAME") && MatchParen(t, j) == NextSig(t, j))
+                    {
+                        // DB_NAME() -> the database the client logged into, bound by the session
+                        t.RemoveRange(i, MatchParen(t, j) - i + 1);
+                        t.Insert(i, new Token(TK.Var, DbNameVar));
+                    }
                     else if (call && (k.Is("COUNT") || k.Is("COUNT_BIG")))
                     {
                         // T-SQL COUNT is int, COUNT_BIG bigint; MariaDB's COUNT is BIGINT

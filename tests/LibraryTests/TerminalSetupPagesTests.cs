@@ -1,5 +1,7 @@
 using System;
 using System.Data.SqlClient;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using EVLELOR;
 using Xunit;
@@ -47,6 +49,37 @@ namespace LibraryTests
 
             read.Delete();
             Assert.DoesNotContain(GARROLIA_SyncMachine.GetSyncMachines(), m => m.Name == name);
+        }
+
+        [Fact]
+        public void ManualBackupLeavesTheZippedDatabaseAndReportsAnUnwritableFolder()
+        {
+            string name = "AKCSDBV10_Backup_" + Guid.NewGuid().ToString("N").Substring(0, 8) + "_.zip";
+            var backup = new GARROLIA_Backup("BACKUP", name);
+            backup.StartBackup(GARROLIA_Backup.BackupType.Manual, true);
+            Assert.StartsWith("Backup done", backup.BackupStatus);
+
+            string zipPath = Path.Combine(GARROLIA_Backup.BackupDir, name);
+            using (ZipArchive zip = ZipFile.OpenRead(zipPath))
+            using (var reader = new StreamReader(zip.Entries.Single(e => e.Name == Path.ChangeExtension(name, ".bak")).Open()))
+            {
+                string dump = reader.ReadToEnd();
+                Assert.Contains("CREATE TABLE `owner`", dump);
+                Assert.Contains("'Administrator'", dump);
+            }
+            Assert.False(File.Exists(Path.ChangeExtension(zipPath, ".bak")));
+            File.Delete(zipPath);
+            using (var conn = new SqlConnection(DAL.ConnectionString))
+            using (var cmd = new SqlCommand("SELECT VALS FROM dbo.PRG_VARS WHERE VAR_NAME = 'LAST_BACKUP'", conn))
+            {
+                conn.Open();
+                Assert.Equal(name, cmd.ExecuteScalar());
+            }
+
+            var failed = new GARROLIA_Backup("BACKUP", Path.Combine("missing", name));
+            failed.StartBackup(GARROLIA_Backup.BackupType.Manual, true);
+            Assert.Contains("Cannot open backup device", failed.BackupStatus);
+            Assert.Equal(failed.BackupStatus, failed.LastError);
         }
     }
 }
