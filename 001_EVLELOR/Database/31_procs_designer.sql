@@ -1147,12 +1147,16 @@ BEGIN
   LIMIT 1;
 END$$
 
--- pending database events for the terminal
+-- pending database events for the terminal, taken: the rows returned are removed (42_db_events.sql writes them)
 CREATE OR REPLACE PROCEDURE P_TRM_DB_EVENT_GETALL()
 BEGIN
+  START TRANSACTION;
   SELECT e.NAME, e.TYPE
   FROM DB_EVENT e
-  ORDER BY e.EVENT_DATE, e.NAME;
+  ORDER BY e.EVENT_DATE, e.NAME
+  FOR UPDATE;
+  DELETE FROM DB_EVENT;
+  COMMIT;
 END$$
 
 -- one log entry (LOG_BIN, else LOG_BIN_ARC) with its message in language lang (NULL = system language)

@@ -697,7 +697,7 @@ BEGIN
    ORDER BY r.NAME, r.GID, r.RID;
 END//
 
--- Active resources the access code has a right to (L_RIGHTS -> RESOURCE_GRP -> L_RESOURCE_GRP), each once.
+-- Active keys and boxes (TYPE 2, 3) the access code has a right to (L_RIGHTS -> RESOURCE_GRP -> L_RESOURCE_GRP), each once.
 CREATE OR REPLACE PROCEDURE P_TRM_RESOURCES_GETALL_FOR_AC(IN p_gid_cid INT, IN p_cid INT)
 BEGIN
   SELECT r.GID, r.RID, r.GID_TID, r.TID, r.TYPE, r.NAME, r.DESCRIPTION, r.MASK, r.L_CODE, r.L_BID, r.L_VBA, r.L_CHN,
@@ -712,7 +712,7 @@ BEGIN
                       ROW_NUMBER() OVER (PARTITION BY v1.RES_GID, v1.RES_ID ORDER BY v1.GID, v1.VID) AS RN
                  FROM VEHICLE v1 WHERE v1.DEL_STAT = 'A' AND v1.RES_ID IS NOT NULL) v
       ON v.RES_GID = r.GID AND v.RES_ID = r.RID AND v.RN = 1
-   WHERE r.DEL_STAT = 'A'
+   WHERE r.DEL_STAT = 'A' AND r.TYPE IN (2, 3)
      AND EXISTS (SELECT 1 FROM L_RIGHTS lr
                    JOIN RESOURCE_GRP g ON g.GID = lr.GID_RGID AND g.RGID = lr.RGID AND g.DEL_STAT = 'A'
                    JOIN L_RESOURCE_GRP lg ON lg.GID_RGID = g.GID AND lg.RGID = g.RGID AND lg.DEL_STAT = 'A'

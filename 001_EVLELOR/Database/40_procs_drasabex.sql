@@ -8,7 +8,7 @@
 -- 12 host name, 13 reboot count; DCT 1 = MI: port state). The cabinet layout: DEVICE rows with CHN 0 are the
 -- key module blocks (VBA > 0), rows with CHN > 0 their key places.
 -- The tables used (PRG_PARAMS, PRG_VARS, COMMANDS, USER_COMMANDS, ALLDEVSTS, ALLDEVSTS_CNG, LOG_BIN, DEVICE,
--- RESOURCE) are in 10_tables.sql.
+-- RESOURCE, OWNER_RES_STATE, LOGGED_USER) are in 10_tables.sql.
 
 DELIMITER $$
 
@@ -141,7 +141,8 @@ BEGIN
 END$$
 
 -- a point's new state / data: stored (row added when new) and, when it changed, queued in ALLDEVSTS_CNG for
--- the terminal. Returns 1 when changed, 0 when the same.
+-- the terminal; a key place's sensor point (DCT 3 BIT 4) books its key out / in (PX40_KEY_BOOK). Returns 1 when
+-- changed, 0 when the same.
 CREATE OR REPLACE PROCEDURE P_SRV_COMM_STATE_CHANGED(p_vba INT, p_chn INT, p_dct INT, p_bit INT, p_state INT,
     p_date_k DATETIME, p_code VARCHAR(128), OUT p_RETURN_VALUE INT)
 BEGIN
@@ -165,6 +166,85 @@ BEGIN
     SET p_RETURN_VALUE = 1;
   ELSE
     SET p_RETURN_VALUE = 0;
+  END IF;
+  IF p_dct = 3 AND p_bit = 4 AND p_chn > 0 THEN
+    CALL PX40_KEY_BOOK(p_vba, p_chn, COALESCE(p_state, 0), v_state, COALESCE(p_date_k, UTC_TIMESTAMP()),
+                       COALESCE(NULLIF(NULLIF(p_code, '0'), ''), NULLIF(NULLIF(v_data, '0'), '')));
+  END IF;
+END$$
+
+-- The books of the key at place (p_vba, p_chn) when its sensor reads p_state (1 = in the place, was p_prev): the key
+-- is the one with RFID code p_rfid (the code the place reads, NULL = none), else the key whose place it is.
+-- In: OWNER_RES_STATE STATE 1 (a row is added for a key that has none); a key that was not in the cabinet gets a
+-- LOG_BIN KEYEVNT_1 naming the owner who held it. Out (the sensor went from 1 to 0, the key was in): STATE 0 with
+-- the owner who took it and a KEYEVNT_0 with owner and access code: the pending USER_COMMANDS row of the key or
+-- place (DATE_EXPIRED not passed), else the user logged in (LOGGED_USER), else nobody (0); a second identification
+-- (LOGON_TYPE 1) goes into O_GID2 / OID2 / C_GID2 / CID2.
+CREATE OR REPLACE PROCEDURE PX40_KEY_BOOK(p_vba INT, p_chn INT, p_state INT, p_prev INT, p_date_k DATETIME,
+    p_rfid VARCHAR(128))
+book: BEGIN
+  DECLARE v_gid INT DEFAULT COALESCE(F_SYS_GID(), 0);
+  DECLARE v_r_gid INT DEFAULT NULL;
+  DECLARE v_rid INT DEFAULT NULL;
+  DECLARE v_state INT DEFAULT NULL;
+  DECLARE v_found INT DEFAULT 0;
+  DECLARE v_o_gid INT DEFAULT 0;
+  DECLARE v_oid INT DEFAULT 0;
+  DECLARE v_c_gid INT DEFAULT 0;
+  DECLARE v_cid INT DEFAULT 0;
+  DECLARE v_o_gid2 INT DEFAULT NULL;
+  DECLARE v_oid2 INT DEFAULT NULL;
+  DECLARE v_c_gid2 INT DEFAULT NULL;
+  DECLARE v_cid2 INT DEFAULT NULL;
+  SELECT r.GID, r.RID INTO v_r_gid, v_rid FROM RESOURCE r
+   WHERE r.GID = v_gid AND r.TYPE = 2 AND r.DEL_STAT = 'A'
+     AND CASE WHEN p_rfid IS NULL THEN r.L_VBA = p_vba AND r.L_CHN = p_chn ELSE r.L_CODE = p_rfid END
+   ORDER BY r.RID LIMIT 1;
+  IF v_rid IS NULL THEN
+    LEAVE book;
+  END IF;
+  SELECT s.STATE, s.GID_OID, s.OID INTO v_state, v_o_gid, v_oid FROM OWNER_RES_STATE s
+   WHERE s.GID_RID = v_r_gid AND s.RID = v_rid;
+  IF p_state = 1 AND v_state IS NULL THEN
+    INSERT INTO OWNER_RES_STATE (GID_RID, RID, STATE, MOD_DATE, LM_DATE, DEL_STAT) VALUES (v_r_gid, v_rid, 1, NOW(), NOW(), 'A');
+  ELSEIF p_state = 1 AND v_state <> 1 THEN
+    UPDATE OWNER_RES_STATE s SET s.STATE = 1, s.MOD_DATE = NOW(), s.LM_DATE = NOW(), s.DEL_STAT = 'A'
+     WHERE s.GID_RID = v_r_gid AND s.RID = v_rid;
+    INSERT INTO LOG_BIN (GID, LOG_TYP, VBA, CHN, DCT, BIT, DATE_K, DATE_E, R_GID, RID, O_GID, OID)
+    VALUES (v_gid, 'KEYEVNT_1', p_vba, p_chn, 3, 4, p_date_k, NOW(), v_r_gid, v_rid, v_o_gid, v_oid);
+  ELSEIF p_state = 0 AND p_prev = 1 AND COALESCE(v_state, 1) = 1 THEN
+    SET v_o_gid = 0, v_oid = 0;
+    SELECT u.O_GID, u.OID, COALESCE(u.C_GID, 0), COALESCE(u.CID, 0), 1 INTO v_o_gid, v_oid, v_c_gid, v_cid, v_found
+      FROM USER_COMMANDS u
+     WHERE u.DEL_STAT = 'A' AND u.DATE_EXPIRED >= p_date_k
+       AND ((u.R_GID = v_r_gid AND u.RID = v_rid) OR (u.VBA = p_vba AND u.CHN = p_chn))
+     ORDER BY u.CMD_NUM DESC LIMIT 1;
+    IF v_found = 0 THEN
+      SELECT lu.O_GID, lu.OID, lu.C_GID, lu.CID INTO v_o_gid, v_oid, v_c_gid, v_cid FROM LOGGED_USER lu
+       WHERE lu.DEL_STAT = 'A' AND lu.LOGON_TYPE <> 1 AND (lu.DATE_EXPIRED IS NULL OR lu.DATE_EXPIRED > NOW())
+       ORDER BY lu.DATE_LOGON DESC LIMIT 1;
+    END IF;
+    SELECT lu.O_GID, lu.OID, lu.C_GID, lu.CID INTO v_o_gid2, v_oid2, v_c_gid2, v_cid2 FROM LOGGED_USER lu
+     WHERE lu.DEL_STAT = 'A' AND lu.LOGON_TYPE = 1 AND (lu.DATE_EXPIRED IS NULL OR lu.DATE_EXPIRED > NOW())
+     ORDER BY lu.DATE_LOGON DESC LIMIT 1;
+    INSERT INTO OWNER_RES_STATE (GID_RID, RID, GID_OID, OID, STATE, MOD_DATE, LM_DATE, DEL_STAT)
+    VALUES (v_r_gid, v_rid, v_o_gid, v_oid, 0, NOW(), NOW(), 'A')
+    ON DUPLICATE KEY UPDATE GID_OID = v_o_gid, OID = v_oid, STATE = 0, MOD_DATE = NOW(), LM_DATE = NOW(), DEL_STAT = 'A';
+    INSERT INTO LOG_BIN (GID, LOG_TYP, VBA, CHN, DCT, BIT, DATE_K, DATE_E, R_GID, RID, O_GID, OID, C_GID, CID,
+                         O_GID2, OID2, C_GID2, CID2)
+    VALUES (v_gid, 'KEYEVNT_0', p_vba, p_chn, 3, 4, p_date_k, NOW(), v_r_gid, v_rid, v_o_gid, v_oid, v_c_gid, v_cid,
+            v_o_gid2, v_oid2, v_c_gid2, v_cid2);
+  END IF;
+END$$
+
+-- a key added at a place whose sensor already reads it in (reported before the key was made, e.g. by
+-- P_TRM_CFG_CREATE_KEYS_FROM_ALLDEVSTS) is in the cabinet: OWNER_RES_STATE STATE 1
+CREATE OR REPLACE TRIGGER TR_RESOURCE_KEY_IN_PLACE AFTER INSERT ON RESOURCE FOR EACH ROW
+BEGIN
+  IF NEW.TYPE = 2 AND EXISTS (SELECT 1 FROM ALLDEVSTS a WHERE a.GID = NEW.GID AND a.VBA = NEW.L_VBA AND a.CHN = NEW.L_CHN
+                                 AND a.DCT = 3 AND a.BIT = 4 AND a.STATE = 1) THEN
+    INSERT IGNORE INTO OWNER_RES_STATE (GID_RID, RID, STATE, MOD_DATE, LM_DATE, DEL_STAT)
+    VALUES (NEW.GID, NEW.RID, 1, NOW(), NOW(), 'A');
   END IF;
 END$$
 

@@ -273,6 +273,16 @@ namespace LibraryTests
         }
 
         [Fact]
+        public void RightsOfTheCodesRightGroupsAreNotOfferedForPickup()
+        {
+            var user = new GARROLIA_User();
+            Assert.True(user.Login("1234", GARROLIA_AC_Type.Code));   // the administrator: WEB_ADMIN and TERMINAL_ADMIN
+            user.LoggedAC.LoadAll(false);
+            Assert.True(user.LoggedAC.UserRights.R_Terminal_Login);
+            Assert.DoesNotContain(user.LoggedAC.KeyBoxList, r => r.TYPE == GARROLIA_Resource_Type.Right);
+        }
+
+        [Fact]
         public void FreeValueStorageBoxIsOfferedUntilItIsLeasedToACode()
         {
             var owner = NewOwnerWithCode(GARROLIA_AC_Type.Card, Unique("V"), out var ac);
