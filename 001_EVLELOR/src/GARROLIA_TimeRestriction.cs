@@ -95,6 +95,25 @@ namespace EVLELOR
             TStructList.Clear();
         }
 
+        /// <summary>TIME_STRUCT.TYPE of the weekly structures (DAY 1 = Monday .. 7 = Sunday).</summary>
+        public const string WeeklyType = "WEEKLY";
+
+        public void LoadTStructList()
+        {
+            TStructList = DAL.P_TRM_TIME_STRUCT_GETALL_FOR_TREST(GID, TID, WeeklyType, "A").Select(ts => new GARROLIA_TimeStruct(ts)).ToList();
+        }
+
+        /// <summary>
+        /// Adds a weekly structure of the day as the web API's time zone import stores them: forbidden BEGEND_WEEKLY,
+        /// allowed END_WEEKLY, the times of day on MinDate, priority 10, valid from MinDate to MaxDate.
+        /// </summary>
+        public void AddWeeklyPeriod(int Day, DateTime Start, DateTime End, bool Forbidden)
+        {
+            TStructList.Add(new GARROLIA_TimeStruct(GID, -1, GID, TID, 10, Forbidden ? GARROLIA_TStruct_Action.BEGEND_WEEKLY : GARROLIA_TStruct_Action.END_WEEKLY,
+                WeeklyType, Day, GARROLIA_TimeStruct.MinDate + Start.TimeOfDay, GARROLIA_TimeStruct.MinDate + End.TimeOfDay, 1,
+                GARROLIA_TimeStruct.MinDate, GARROLIA_TimeStruct.MaxDate, "A"));
+        }
+
         public void SaveTStructList(GARROLIA_User user)
         {
             foreach (GARROLIA_TimeStruct ts in TStructList)

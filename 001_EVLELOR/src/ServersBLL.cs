@@ -1078,8 +1078,10 @@ namespace EVLELOR
     { 
         Enabled = 0, 
         Disabled = 1,
-        BEGEND_WEEKLY = 2,
-        END_WEEKLY = 3
+        // A weekly time zone (the web API's import, the terminal's time restriction page): the parts of a day
+        // outside the zone are forbidden, the zone is allowed, as the login's time restriction check reads them.
+        BEGEND_WEEKLY = Disabled,
+        END_WEEKLY = Enabled
     }
     
     public enum GARROLIA_TStruct_Day

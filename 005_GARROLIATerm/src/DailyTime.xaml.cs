@@ -41,6 +41,10 @@ namespace GARROLIA_Term
         public DailyTime()
         {
             InitializeComponent();
+            // One box for each half hour of the day, 00:00 to 23:30.
+            pnlCbxs.Orientation = Orientation.Horizontal;
+            for (int i = 0; i < 48; i++)
+                pnlCbxs.Children.Add(new CheckBox() { ToolTip = DateTime.MinValue.AddMinutes(i * 30).ToString("HH:mm") });
         }
 
         #region Time Handle

@@ -914,7 +914,7 @@ namespace GARROLIA_Term
             {
                 GARROLIA_Obj_Overview ObjOverBef = GS.GetTimingOverview();
 
-                GS.Relay_Open_Time = Convert.ToInt32(tbKeyopentime.Text);
+                GS.OperLogoutTime = (GS.Relay_Open_Time = Convert.ToInt32(tbKeyopentime.Text)) + 1;
                 GS.Max_Open_KeyCnt = Convert.ToInt32(tbMaxopenkeycnt.Text);
                 GS.Max_Show_KeyCnt = Convert.ToInt32(tbMaxshowkeycnt.Text);
                 GS.AutoOpenSingleRes = cbxAutoOpenSingleRe.IsChecked.Value;

@@ -73,7 +73,7 @@ namespace GARROLIA_Term
       try
       {
         GARROLIA_Obj_Overview before = GS.GetLoginOverview();
-        GS.Relay_Open_Time = Convert.ToInt32(tbKeyopentime.Text);
+        GS.OperLogoutTime = (GS.Relay_Open_Time = Convert.ToInt32(tbKeyopentime.Text)) + 1;
         GS.Max_Open_KeyCnt = Convert.ToInt32(tbMaxopenkeycnt.Text);
         GS.Removable_KeyCnt_Per_Login= Convert.ToInt32(tbRemovableKeysCntPerLogin.Text);
         GS.Max_Show_KeyCnt = Convert.ToInt32(tbMaxshowkeycnt.Text);

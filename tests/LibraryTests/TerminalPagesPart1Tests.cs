@@ -94,6 +94,77 @@ namespace LibraryTests
             Assert.Equal('1', again.MASK[0]);
         }
 
+        /// <summary>pageUserAC_Edit's message for a card already in use is the seeded English text, also in a language the seed has no text for.</summary>
+        [Fact]
+        public void UsedCardMessageIsTheSeededEnglishText()
+        {
+            string card = Unique("U");
+            NewOwnerWithCode(GARROLIA_AC_Type.Card, card, out _);
+            var again = GARROLIA_AccessCode.CreateNew();
+            again.CODE_TYPE = (int)GARROLIA_AC_Type.Card;
+            again.CODE = card;
+            Assert.False(again.IsValid("HU"));
+            Assert.Equal("This card is already in use!", again.ValidErrors.Single());
+        }
+
+        /// <summary>
+        /// A time restriction as pageTimeRestrictions saves it (per weekday its DailyTime periods) reads back with its
+        /// day times, and the login's LoadTimeRestrictions marks its key while today's forbidden part covers now; after
+        /// an edit that allows today, it no longer does.
+        /// </summary>
+        [Fact]
+        public void TimeRestrictionSavedAsThePageDoesIsReadBackAndAppliedAtLogin()
+        {
+            var owner = NewOwnerWithCode(GARROLIA_AC_Type.Card, Unique("T"), out var ac);
+            int key = NewKey(Unique("Key"));
+            KeyGroupOf(key, owner, ac);
+            int today = (int)DateTime.Now.DayOfWeek == 0 ? 7 : (int)DateTime.Now.DayOfWeek, other = today % 7 + 1;
+            DateTime day = GARROLIA_TimeStruct.MinDate, endOfDay = day.AddDays(1).AddSeconds(-1);
+
+            var tr = new GARROLIA_TimeRestriction() { Name = Unique("TR") };
+            void Save(bool todayForbidden)
+            {
+                tr.Save(Admin);
+                tr.DeleteTStructList(Admin);
+                tr.AddWeeklyPeriod(today, day, endOfDay, todayForbidden);
+                tr.AddWeeklyPeriod(other, day, day.AddHours(8), true);
+                tr.AddWeeklyPeriod(other, day.AddHours(8), endOfDay, false);
+                tr.SaveTStructList(Admin);
+            }
+            Save(true);
+            tr.LoadResources();
+            tr.SetResource(DAL.SYSGID, key, "A");
+            tr.SaveResources(Admin);
+
+            var read = GARROLIA_TimeRestriction.GetList(null, tr.Name).Single();
+            read.LoadTStructList();
+            Assert.Equal(3, read.TStructList.Count);
+            var morning = read.TStructList.Single(ts => ts.Day == other && ts.Action == GARROLIA_TStruct_Action.BEGEND_WEEKLY);
+            Assert.Equal(new TimeSpan(8, 0, 0), morning.EndTime.TimeOfDay);
+            Assert.Equal(GARROLIA_TimeRestriction.WeeklyType, morning.TYPE);
+
+            bool enabled = GS.TRest_Enabled;
+            try
+            {
+                GS.TRest_Enabled = true;
+                var user = new GARROLIA_User();
+                Assert.True(user.Login(ac.CODE, GARROLIA_AC_Type.Card));
+                user.LoggedAC.LoadAll();
+                user.LoadTimeRestrictions();
+                Assert.Equal(1, user.LoggedAC.GetResource(DAL.SYSGID, key).TRestAction);
+                Assert.Equal(tr.Name, user.LoggedAC.GetResource(DAL.SYSGID, key).TRestName);
+
+                Save(false);
+                user.LoggedAC.LoadAll();
+                user.LoadTimeRestrictions();
+                Assert.Equal(0, user.LoggedAC.GetResource(DAL.SYSGID, key).TRestAction);
+            }
+            finally
+            {
+                GS.TRest_Enabled = enabled;
+            }
+        }
+
         [Fact]
         public void RightsOfARightGroupAreLoadedForItsMemberCode()
         {

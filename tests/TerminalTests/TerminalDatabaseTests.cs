@@ -39,6 +39,15 @@ namespace TerminalTests
             }
         }
 
+        /// <summary>The unlimited-licence date comes from its PRG_PARAMS row only: without it, a past date, so no licence passes.</summary>
+        [Fact]
+        public void UnlimitedLicenceDateWithoutItsRowHasPassed()
+        {
+            GS.Unlimited_Licence_DateTime = new DateTime(2099, 12, 31);
+            GS.InitFromDB();
+            Assert.True(GS.Unlimited_Licence_DateTime < DateTime.Now);
+        }
+
         [Fact]
         public void MissingParameterGivesTheDefault()
         {

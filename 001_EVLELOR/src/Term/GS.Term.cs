@@ -274,8 +274,9 @@ namespace EVLELOR
 
         /// <summary>
         /// The expiry date a licence carries when it never expires (PRG_PARAMS UNLIMITED_LICENCE_DATETIME, PROP6).
+        /// Without that row it is DateTime.MinValue, a date that has passed, so it never counts as unlimited.
         /// </summary>
-        public static DateTime Unlimited_Licence_DateTime = new DateTime(2099, 12, 31);
+        public static DateTime Unlimited_Licence_DateTime = DateTime.MinValue;
 
         /// <summary>Reads this system's PRG_PARAMS rows into the settings; a missing row keeps the value it has.</summary>
         public static void InitFromDB()
@@ -462,8 +463,8 @@ namespace EVLELOR
             Worktime_Enabled = Bool(p, PRG_PARAMS_Enum.WORKTIME_ENABLED, Worktime_Enabled);
 
             P_TBL_PRG_PARAMS_GETResult unl;
-            if (p.TryGetValue((int)PRG_PARAMS_Enum.UNLIMITED_LICENCE_DATETIME, out unl) && unl.PROP6.HasValue)
-                Unlimited_Licence_DateTime = unl.PROP6.Value;
+            Unlimited_Licence_DateTime = p.TryGetValue((int)PRG_PARAMS_Enum.UNLIMITED_LICENCE_DATETIME, out unl) && unl.PROP6.HasValue
+                ? unl.PROP6.Value : DateTime.MinValue;
 
             LoadSMTPConfig(p);
         }

@@ -7,9 +7,9 @@ namespace GARROLIA_Term.Common
     /// <summary>
     /// The EBS010 breathalyzer on a serial port, with the test timeout (seconds) and the alcohol limit the
     /// terminal checks against. The port is opened at construction (9600 8N1) and closed by Finish; IsEnabled
-    /// tells whether it is open. The device itself is hardware: on this machine it is a pseudo-terminal stand-in.
-    /// Its result protocol is not documented anywhere, so the driver speaks plain text lines: it sends "START" (a test)
-    /// and "COUNT" (the analysis counter); the device answers "MODE n" (EBS010_Mode), "RESULT value" and "COUNT n".
+    /// tells whether it is open. The device's own protocol is not known, so this driver assumes one: plain text lines,
+    /// it sends "START" (a test) and "COUNT" (the analysis counter) and takes "MODE n" (EBS010_Mode), "RESULT value"
+    /// and "COUNT n" as answers. A device that speaks otherwise is not understood; no stand-in for it is provided.
     /// A result above Limit is HIGH.
     /// </summary>
     public class Breathalyzer_EBS010

@@ -31,12 +31,12 @@ namespace GARROLIA_Term.Common
     }
 
     /// <summary>
-    /// The face-recognition terminal on the network (the FACERECOG IP address and port). The maker's SDK protocol is
-    /// not part of this checkout; the terminal talks to the device over one TCP connection in text lines:
-    /// it sends "GET uid", "SET uid admin(0/1) name", "DEL uid" and reads one answer line for each ("USER uid admin
-    /// face(0/1) name", "OK", "ERR ..."); the device sends "LOGIN uid type yyyyMMddHHmmss" when it identifies someone
-    /// and "CARD id" when a card is shown to it, raised as OnLogin / OnCardRead. The device itself is hardware: on
-    /// this machine a stand-in that speaks these lines.
+    /// The face-recognition terminal on the network (the FACERECOG IP address and port). The device's own protocol
+    /// (its maker's SDK) is not known, so this class assumes one: text lines over one TCP connection. It sends
+    /// "GET uid", "SET uid admin(0/1) name", "DEL uid" and reads one answer line for each ("USER uid admin
+    /// face(0/1) name", "OK", "ERR ..."); it takes "LOGIN uid type yyyyMMddHHmmss" as the device identifying someone
+    /// and "CARD id" as a card shown to it, raised as OnLogin / OnCardRead. A device that speaks otherwise is not
+    /// understood; no stand-in for it is provided.
     /// </summary>
     public class ZKTech_Face
     {

@@ -15,6 +15,11 @@ namespace GARROLIA_Term.Locators
             get { return DIManager.Current.Get<MainViewModel>(); }
         }
 
+        public static LoginViewModel GetLoginViewModel
+        {
+            get { return DIManager.Current.Get<LoginViewModel>(); }
+        }
+
         public static TextInputDialogViewModel GetTextInputDialogViewModel
         {
             get { return DIManager.Current.Get<TextInputDialogViewModel>(); }

@@ -154,7 +154,7 @@ namespace GARROLIA_Term.Pages.Login
                     if (App.SecondUser.LoggedAC.Temporary)
                     {
                         frmMain.GetConfirmation(App.GlbStr.Havetocngaccode, DialogType.tOk, MessageType.tInfo);
-                        OperatorLogout(); // ChangeTempAccess_code changes the logged-in (first) user's code, not this one's
+                        frmMain.ChangeFrameSrc(GARROLIAFrame.ChangeTempAccess_code);
                     }
                     else if (App.SecondUser.LoggedAC.HasPINCode)
                     {

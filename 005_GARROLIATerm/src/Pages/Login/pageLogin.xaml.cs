@@ -616,6 +616,7 @@ namespace GARROLIA_Term.Pages.Login
 
                 if (GS.Worktime_Enabled)
                 {
+                    pageWorkTime.NextFrame = frame;
                     frame = GARROLIAFrame.WorkTime;
                 }
 

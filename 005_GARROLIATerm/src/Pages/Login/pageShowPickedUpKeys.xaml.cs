@@ -84,6 +84,7 @@ namespace GARROLIA_Term.Pages.Login
 
             if (GS.Worktime_Enabled)
             {
+                pageWorkTime.NextFrame = nextFrame;
                 nextFrame = GARROLIAFrame.WorkTime;
             }
 
