@@ -1,4 +1,4 @@
-// Stand-in for SQL Server, used on this machine only (SQL Server cannot run here).
+// Stand-in for SQL Server (SQL Server cannot run under Linux's Mono setup of this product).
 // It speaks the SQL Server wire protocol (TDS 7.x, after MS-TDS) on 127.0.0.1 for Mono's SqlClient and
 // .NET's System.Data.SqlClient, answers the SQL Server Browser on UDP 1434 for named instances, and hands
 // every statement and procedure call to MariaDB (sql_mode=MSSQL, database `dbo`), rewriting only the T-SQL
@@ -6,6 +6,7 @@
 // Settings: appsettings.json beside the program ({"Port":1433,"MariaDb":"Server=...",...}); any setting can
 // be overridden on the command line as --Name=value (e.g. --Port=14330 --Verbose=true).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -23,6 +24,8 @@ namespace KeyCab.SqlServerStandIn
         public string InstanceName { get; set; } = "SQLEXPRESS";
         public string MariaDb { get; set; } = "Server=127.0.0.1;Port=3307;User ID=keycab;Password=keycab;Database=dbo;";
         public bool Verbose { get; set; }
+        /// <summary>The SQL logins the stand-in takes: login name to password.</summary>
+        public Dictionary<string, string> Logins { get; set; } = new Dictionary<string, string>();
         public string ServerName => Environment.MachineName;
         public string MariaDbConnectionString;
 
@@ -130,18 +133,6 @@ namespace KeyCab.SqlServerStandIn
                 }
                 catch (Exception e) { Program.Log("browser: " + e.Message); }
             }
-        }
-    }
-
-    /// <summary>Integrated security: any Windows-auth token is accepted without a challenge.</summary>
-    static class Sspi
-    {
-        public static bool Handshake(Session s, byte[] token)
-        {
-            string kind = token.Length >= 8 && Encoding.ASCII.GetString(token, 0, 7) == "NTLMSSP" ? $"NTLM type {token[8]}"
-                : token.Length > 0 && token[0] == 0x60 ? "SPNEGO/Kerberos (GSS-API)" : "unknown";
-            Program.Log($"integrated security: client sent a {token.Length}-byte {kind} token; accepted");
-            return true;
         }
     }
 }

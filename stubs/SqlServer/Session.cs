@@ -105,6 +105,24 @@ namespace KeyCab.SqlServerStandIn
         }
 
         // ======================= login =======================
+        /// <summary>LOGIN7's password: each byte of its UTF-16 text has its nibbles swapped and is XORed with 0xA5.</summary>
+        static string LoginPassword(byte[] d)
+        {
+            int off = BitConverter.ToUInt16(d, 44), len = BitConverter.ToUInt16(d, 46) * 2;
+            if (off + len > d.Length) return "";
+            var b = new byte[len];
+            for (int i = 0; i < len; i++) { int x = d[off + i] ^ 0xA5; b[i] = (byte)(((x << 4) | (x >> 4)) & 0xFF); }
+            return Encoding.Unicode.GetString(b);
+        }
+
+        bool LoginFailed(int number, string message)
+        {
+            Log(message);
+            _w.Begin(); _w.Message(Tok.Error, number, 1, 14, message, _cfg.ServerName, "", 1);
+            _w.Done(Tok.Done, Tok.DoneError, 0, 0); _w.End();
+            return false;
+        }
+
         bool Login()
         {
             var m = _w.ReadMessage();
@@ -123,16 +141,16 @@ namespace KeyCab.SqlServerStandIn
             byte flags2 = d[25];
             string Field(int at) { int off = BitConverter.ToUInt16(d, at), len = BitConverter.ToUInt16(d, at + 2); return len == 0 || off + len * 2 > d.Length ? "" : Encoding.Unicode.GetString(d, off, len * 2); }
             string host = Field(36), user = Field(40), app = Field(48), server = Field(52), lib = Field(60), db = Field(68);
-            int sspiOff = BitConverter.ToUInt16(d, 78), sspiLen = BitConverter.ToUInt16(d, 80);
+            int sspiLen = BitConverter.ToUInt16(d, 80);
             bool integrated = (flags2 & 0x80) != 0;
             Log($"LOGIN7 tds=0x{_tdsVersion:X8} packet={packetSize} host={host} user={user} app={app} server={server} lib={lib} db={db} integrated={integrated} sspi={sspiLen}");
 
-            if (integrated && sspiLen > 0)
-            {
-                var token = new byte[sspiLen];
-                Buffer.BlockCopy(d, sspiOff, token, 0, sspiLen);
-                if (!Sspi.Handshake(this, token)) return false;
-            }
+            // SQL logins only (Config.Logins); Windows authentication is refused as by a server in SQL Server authentication mode
+            string password;
+            if (integrated)
+                return LoginFailed(18452, "Login failed. The login is from an untrusted domain and cannot be used with Integrated authentication.");
+            if (!_cfg.Logins.TryGetValue(user, out password) || password != LoginPassword(d))
+                return LoginFailed(18456, $"Login failed for user '{user}'.");
 
             try
             {
@@ -141,10 +159,7 @@ namespace KeyCab.SqlServerStandIn
             }
             catch (Exception e)
             {
-                Log("MariaDB connection failed: " + e.Message);
-                _w.Begin(); _w.Message(Tok.Error, 18456, 1, 14, "Login failed: the SQL Server stand-in cannot reach MariaDB: " + e.Message, _cfg.ServerName, "", 1);
-                _w.Done(Tok.Done, Tok.DoneError, 0, 0); _w.End();
-                return false;
+                return LoginFailed(18456, "Login failed: the SQL Server stand-in cannot reach MariaDB: " + e.Message);
             }
 
             if (packetSize < 512 || packetSize > 32767) packetSize = 4096;

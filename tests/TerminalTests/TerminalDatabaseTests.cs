@@ -48,6 +48,16 @@ namespace TerminalTests
             Assert.True(GS.Unlimited_Licence_DateTime < DateTime.Now);
         }
 
+        /// <summary>The terminal's connection test takes the right SQL login and refuses a wrong password.</summary>
+        [Fact]
+        public void ConnectionTestRefusesWrongCredentials()
+        {
+            Assert.True(new GARROLIA.DataModule(DAL.ConnectionString).TestConnection());
+            Assert.False(new GARROLIA.DataModule(DAL.ConnectionString.Replace("Password=keycab", "Password=wrong")).TestConnection());
+            var e = Assert.Throws<Exception>(() => new GARROLIA.DataModule(DAL.ConnectionString.Replace("Password=keycab", "Password=wrong")).TestConnection(true));
+            Assert.Contains("Login failed for user 'sa'", e.Message);
+        }
+
         [Fact]
         public void MissingParameterGivesTheDefault()
         {
