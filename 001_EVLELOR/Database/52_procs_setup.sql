@@ -44,6 +44,12 @@ BEGIN
   END IF;
 END$$
 
+-- The sync machines, by name.
+CREATE OR REPLACE PROCEDURE P_SYNC_SLAVE_GETALL()
+BEGIN
+  SELECT s.TERMINAL_NAME, s.HOST_TYPE, s.IP, s.SYNC_SUSPEND, s.PAR_NUM FROM SYNC_SLAVE s ORDER BY s.TERMINAL_NAME;
+END$$
+
 -- Removes a sync machine and the changes still waiting for it (SYNC_CACHE). Returns the number of machines removed.
 CREATE OR REPLACE PROCEDURE P_SYNC_SLAVE_DELETE(IN p_terminal_name VARCHAR(250), OUT p_RETURN_VALUE INT)
 BEGIN

@@ -43,6 +43,15 @@ namespace EVLELOR
             }
         }
 
+        /// <summary>The sync machines, by name.</summary>
+        public static List<P_SYNC_SLAVE_GETALLResult> P_SYNC_SLAVE_GETALL()
+        {
+            using (MainDCDataContext context = new MainDCDataContext(ConnectionString))
+            {
+                return context.P_SYNC_SLAVE_GETALL().ToList();
+            }
+        }
+
         /// <summary>Removes a sync machine and its waiting changes; returns the number of machines removed.</summary>
         public static int P_SYNC_SLAVE_DELETE(string TERMINAL_NAME)
         {

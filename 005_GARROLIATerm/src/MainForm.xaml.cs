@@ -838,7 +838,7 @@ namespace GARROLIA_Term
                     }
                 }
 
-                // HOSTS entries are written only when the sync mode is not Single.
+                // HOSTS entries are written only when synchronization is on.
                 if (EVLELOR.GS.GetSyncMode() != EVLELOR.SyncMode.Off)
                 {
                     InitHOSTS();

@@ -39,7 +39,7 @@ namespace GARROLIA_Term
     {
 
         /// <summary>
-        /// Copies the PROP3 value of the ComPort program parameter into GS.AllVBANums, replacing
+        /// Copies the PROP3 value of the SYS_VBA program parameter into GS.AllVBANums, replacing
         /// whatever was there.
         /// </summary>
         public static void GetAllVBANumsFromDB()

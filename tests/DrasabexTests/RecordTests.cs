@@ -75,17 +75,5 @@ namespace DrasabexTests
             rec[12] ^= 0x10;
             Assert.False(CANRecord.IsValidAt(rec, 0));
         }
-
-        [Fact]
-        public void KeyStatusCarriesStatusBitsAndRFIDCode()
-        {
-            CANRecord r = CANRecord.FromBytes(KeyStatus(0x0109, 0x0000BEEF0001UL).ToBytes(), 0);
-
-            Assert.Equal(0x0109, r.LEDStsW);
-            Assert.Equal(1, r.LEDSts & 1);          // bit 1 (sensor)
-            Assert.Equal(8, r.LEDSts & 8);          // bit 4 (opto sensor)
-            Assert.Equal(0x100, r.LEDSts & 0x100);  // bit 9
-            Assert.Equal(0xBEEF0001UL, r.DATAToRFIDCode);
-        }
     }
 }

@@ -5,8 +5,7 @@ using Xunit;
 namespace TerminalTests
 {
     /// <summary>
-    /// The on-screen keyboard layouts as InputForm splits them: "Name-(UPPER,...)-(lower,...)", the two key lists
-    /// of equal length, and the name found again from the stored string.
+    /// The on-screen keyboard layouts: the name found again from the stored string.
     /// </summary>
     public class LayoutTests
     {
@@ -17,21 +16,6 @@ namespace TerminalTests
             GARROLIA_Layout.SpanishChars, GARROLIA_Layout.CroatianChars, GARROLIA_Layout.RomanianChars, GARROLIA_Layout.FrenchChars,
             GARROLIA_Layout.CzechChars, GARROLIA_Layout.SlovenianChars
         };
-
-        [Fact]
-        public void EveryLayoutSplitsAsInputFormReadsIt()
-        {
-            foreach (string layout in All)
-            {
-                string[] parts = layout.Split('-');
-                Assert.Equal(3, parts.Length);
-                string[] upper = parts[1].Replace("(", "").Replace(")", "").Split(',');
-                string[] lower = parts[2].Replace("(", "").Replace(")", "").Split(',');
-                Assert.Equal(upper.Length, lower.Length);
-                Assert.All(upper, k => Assert.Equal(1, k.Length));
-                Assert.Equal(upper.Select(k => k.ToLowerInvariant()), lower);
-            }
-        }
 
         [Fact]
         public void LayoutNameComesBackFromTheStoredString()

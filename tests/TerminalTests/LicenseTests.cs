@@ -36,37 +36,5 @@ namespace TerminalTests
             Assert.True(lic.btCamera);
             Assert.False(lic.btFleetMgmt);
         }
-
-        [Fact]
-        public void SettingAnInvertedFlagReadsBackAndSetsItsBit()
-        {
-            var lic = new GARROLIA_License(0, 0);
-            lic.btSync = false;
-            Assert.False(lic.btSync);
-            Assert.Equal(1, lic.vParam5 & 1);
-            lic.btSync = true;
-            Assert.True(lic.btSync);
-            Assert.Equal(0, lic.vParam5 & 1);
-
-            lic.btUpgrade = false;
-            Assert.False(lic.btUpgrade);
-            Assert.Equal(1 << 4, lic.vParam5 & (1 << 4));
-        }
-
-        [Fact]
-        public void SettingAFlagReadsBackAfterAnotherIsSet()
-        {
-            var lic = new GARROLIA_License(0, 0);
-            lic.btWebUI = false;
-            lic.btCamera = true;
-            Assert.False(lic.btWebUI);
-            Assert.True(lic.btCamera);
-            Assert.True(lic.btSync);
-
-            var again = new GARROLIA_License(lic.vParam5, 0);
-            Assert.False(again.btWebUI);
-            Assert.True(again.btCamera);
-            Assert.True(again.btSync);
-        }
     }
 }

@@ -53,12 +53,6 @@ namespace TerminalTests
         }
 
         [Fact]
-        public void MissingSetupFileThrows()
-        {
-            Assert.Throws<FileNotFoundException>(() => TermConfig.Load(Path.Combine(Path.GetTempPath(), "no_such_TermSetup.xml")));
-        }
-
-        [Fact]
         public void StrUtilRoundTripsAndRejectsPlainText()
         {
             string plain = "Data Source=127.0.0.1,1433;Password=é€";

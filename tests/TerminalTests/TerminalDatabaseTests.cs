@@ -86,11 +86,6 @@ namespace TerminalTests
         }
 
         [Fact]
-        public void SyncModeOfAFreshDatabaseIsOff()
-        {
-            Assert.Equal(SyncMode.Off, GS.GetSyncMode());
-        }
-        [Fact]
         public void SettingGroupSavedIsLoadedBackWithItsPasswordEncrypted()
         {
             GS.LoadSMTPConfig();

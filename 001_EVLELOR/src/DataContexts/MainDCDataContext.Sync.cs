@@ -1,3 +1,4 @@
+using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Reflection;
 
@@ -12,10 +13,25 @@ namespace EVLELOR.DataContexts
 			return ((int)(this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), par_num, terminal_name, ip, sync_suspend, lm_oper_gid, lm_oper_id).ReturnValue));
 		}
 
+		[Function(Name="dbo.P_SYNC_SLAVE_GETALL")]
+		public ISingleResult<P_SYNC_SLAVE_GETALLResult> P_SYNC_SLAVE_GETALL()
+		{
+			return ((ISingleResult<P_SYNC_SLAVE_GETALLResult>)(this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod()))).ReturnValue));
+		}
+
 		[Function(Name="dbo.P_SYNC_SLAVE_DELETE")]
 		public int P_SYNC_SLAVE_DELETE([Parameter(DbType="VarChar(250)")] string terminal_name)
 		{
 			return ((int)(this.ExecuteMethodCall(this, ((MethodInfo)(MethodInfo.GetCurrentMethod())), terminal_name).ReturnValue));
 		}
+	}
+
+	public class P_SYNC_SLAVE_GETALLResult
+	{
+		[Column(DbType="VarChar(250)")] public string TERMINAL_NAME { get; set; }
+		[Column(DbType="VarChar(16)")] public string HOST_TYPE { get; set; }
+		[Column(DbType="VarChar(64)")] public string IP { get; set; }
+		[Column(DbType="Int NOT NULL")] public int SYNC_SUSPEND { get; set; }
+		[Column(DbType="Int NOT NULL")] public int PAR_NUM { get; set; }
 	}
 }

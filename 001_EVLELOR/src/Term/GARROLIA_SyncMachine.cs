@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using System.Linq;
 
 namespace EVLELOR
 {
@@ -18,27 +18,10 @@ namespace EVLELOR
 
         public static List<GARROLIA_SyncMachine> GetSyncMachines()
         {
-            List<GARROLIA_SyncMachine> list = new List<GARROLIA_SyncMachine>();
-            using (SqlConnection conn = new SqlConnection(DAL.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand("SELECT TERMINAL_NAME, HOST_TYPE, IP, SYNC_SUSPEND, PAR_NUM FROM dbo.SYNC_SLAVE ORDER BY TERMINAL_NAME", conn))
+            return DAL.P_SYNC_SLAVE_GETALL().Select(r => new GARROLIA_SyncMachine
             {
-                conn.Open();
-                using (SqlDataReader r = cmd.ExecuteReader())
-                {
-                    while (r.Read())
-                    {
-                        list.Add(new GARROLIA_SyncMachine
-                        {
-                            Name = r.IsDBNull(0) ? "" : r.GetString(0),
-                            HostType = r.IsDBNull(1) ? "" : r.GetString(1),
-                            IP = r.IsDBNull(2) ? "" : r.GetString(2),
-                            SyncSuspend = r.GetInt32(3) != 0,
-                            ParNum = r.GetInt32(4)
-                        });
-                    }
-                }
-            }
-            return list;
+                Name = r.TERMINAL_NAME ?? "", HostType = r.HOST_TYPE ?? "", IP = r.IP ?? "", SyncSuspend = r.SYNC_SUSPEND != 0, ParNum = r.PAR_NUM
+            }).ToList();
         }
 
         /// <summary>Saves the machine (a new one while ParNum is 0) and takes the number it was saved under; false if it was not saved.</summary>

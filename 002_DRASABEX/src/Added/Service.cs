@@ -5,15 +5,12 @@ using GalveLor;
 namespace DRASABEX
 {
     /// <summary>
-    /// The Windows service: creates the ServiceThread, starts and stops it, and hands on the session, power
-    /// and USB-drive events it takes.
+    /// The Windows service: creates the ServiceThread, starts and stops it, and hands on the session and power
+    /// events it takes.
     /// </summary>
     public class Service : ServiceBase
     {
         public const string SERVICE_NAME = "DRASABEXService";
-
-        private const int DBT_DEVICEARRIVAL = 0x8000;
-        private const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
 
         public ServiceThread Worker { get; private set; }
 
@@ -54,13 +51,6 @@ namespace DRASABEX
         {
             Worker.PowerModeChanged(powerStatus);
             return true;
-        }
-
-        /// <summary>Device-change notice (SERVICE_CONTROL_DEVICEEVENT): a volume arrived (its drive letter) or left.</summary>
-        public void DeviceEvent(int pEventType, char pDriveLetter)
-        {
-            if (pEventType == DBT_DEVICEARRIVAL) Worker.USBDeviceArrival(pDriveLetter);
-            else if (pEventType == DBT_DEVICEREMOVECOMPLETE) Worker.USBDeviceRemoval();
         }
     }
 }

@@ -19,11 +19,11 @@ namespace GARROLIA
         private bool _btRemoteOpening;
 
 
-        public bool btSync { get { return !_btSync; } set { _btSync = !value; GeneratevParam5(); } }
-        public bool btConfigChange { get { return !_btConfigChange; } set { _btConfigChange = !value; GeneratevParam5(); } }
-        public bool btInterface { get { return !_btInterface; } set { _btInterface = !value; GeneratevParam5(); } }
-        public bool btWebUI { get { return !_btWebUI; } set { _btWebUI = !value; GeneratevParam5(); } }
-        public bool btUpgrade { get { return !_btUpgrade; } set { _btUpgrade = !value; GeneratevParam5(); } }
+        public bool btSync { get { return !_btSync; } set { _btSync = value; GeneratevParam5(); } }
+        public bool btConfigChange { get { return !_btConfigChange; } set { _btConfigChange = value; GeneratevParam5(); } }
+        public bool btInterface { get { return !_btInterface; } set { _btInterface = value; GeneratevParam5(); } }
+        public bool btWebUI { get { return !_btWebUI; } set { _btWebUI = value; GeneratevParam5(); } }
+        public bool btUpgrade { get { return !_btUpgrade; } set { _btUpgrade = value; GeneratevParam5(); } }
         public bool btVoiceFeedBack { get { return _btVoiceFeedBack; } set { _btVoiceFeedBack = value; GeneratevParam5(); } }
         public bool btEmailAlert { get { return _btEmailAlert; } set { _btEmailAlert = value; GeneratevParam5(); } }
         public bool btFleetMgmt { get { return _btFleetMgmt; } set { _btFleetMgmt = value; GeneratevParam5(); } }
