@@ -483,8 +483,8 @@ BEGIN
   SET p_RETURN_VALUE = ROW_COUNT();
 END$$
 
--- creates a key resource (TYPE 2) for every channel of ALLDEVSTS that has no active key; the RFID read in the
--- channel (DCT 3 BIT 20 DATA) becomes L_CODE; returns count
+-- creates a key resource (TYPE 2) for every key place of ALLDEVSTS (a channel of a key block, VBA > 0) that has no
+-- active key; the RFID read in the channel (DCT 3 BIT 20 DATA) becomes L_CODE; returns count
 CREATE OR REPLACE PROCEDURE P_TRM_CFG_CREATE_KEYS_FROM_ALLDEVSTS(OUT p_RETURN_VALUE INT)
 BEGIN
   DECLARE v_gid INT;
@@ -498,7 +498,7 @@ BEGIN
              AND d.DCT = 3 AND d.BIT = 20 LIMIT 1),
          ch.VBA, ch.CHN, NOW(), 'A'
     FROM (SELECT DISTINCT a.VBA, a.CHN FROM ALLDEVSTS a
-           WHERE a.GID = v_gid AND a.CHN BETWEEN 1 AND 999 AND a.DEL_STAT = 'A') ch
+           WHERE a.GID = v_gid AND a.VBA > 0 AND a.CHN BETWEEN 1 AND 999 AND a.DEL_STAT = 'A') ch
    WHERE NOT EXISTS (SELECT 1 FROM RESOURCE r WHERE r.GID = v_gid AND r.TYPE = 2 AND r.DEL_STAT = 'A'
                         AND r.L_VBA = ch.VBA AND r.L_CHN = ch.CHN);
   SET p_RETURN_VALUE = ROW_COUNT();

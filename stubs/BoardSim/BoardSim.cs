@@ -6,7 +6,10 @@
 //   0x01 version request -> CMD 0x02 (SVER, UVER, CODE)      0x07 parameter CRC request -> CMD 0x08 (CRC 0, 0 bytes)
 //   0x05 read parameter  -> CMD 0x06 (parameter, value 0)     other commands (outputs, acks, addresses): no answer
 // Key status (CMD 0x1F, DATA[0..1] = status bits, bit 0 first): a key in its place sets bit 0 (sensor) and bit 3
-// (opto sensor); DATA[2..7] = the key's RFID code (0 here). Lines on standard input drive it:
+// (opto sensor); DATA[2..7] = the key's RFID code (0 here). The key modules also send their places' status every
+// 30 s unasked, as the service's receive timer awaits (a place is in error after 90 s without a record).
+// Lines on standard input drive it (it keeps running when standard input ends; a FIFO opened read-write,
+// `0<> fifo`, takes lines from `echo ... > fifo`):
 //   take <vba> <chn>     return <vba> <chn>     volt <10 mV units, e.g. 1380>     quit
 //
 //   mono BoardSim.exe <device> <vba>:<keys> [<vba>:<keys> ...]
@@ -41,6 +44,7 @@ namespace BoardSim
             }
             s_Dev = new FileStream(args[0], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             new Thread(ReadLoop) { IsBackground = true }.Start();
+            new Thread(() => { while (true) { Thread.Sleep(30000); foreach (int vba in s_Keys.Keys) SendBlockStatus(vba); } }) { IsBackground = true }.Start();
             Console.WriteLine("BoardSim: on " + args[0]);
 
             string line;
@@ -48,7 +52,7 @@ namespace BoardSim
             {
                 string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (w.Length == 0) continue;
-                if (w[0] == "quit") break;
+                if (w[0] == "quit") return 0;
                 if ((w[0] == "take" || w[0] == "return") && w.Length == 3)
                 {
                     int vba = int.Parse(w[1]), chn = int.Parse(w[2]);
@@ -62,6 +66,7 @@ namespace BoardSim
                 }
                 Console.WriteLine("BoardSim: " + line.Trim());
             }
+            Thread.Sleep(Timeout.Infinite);
             return 0;
         }
 
@@ -100,7 +105,7 @@ namespace BoardSim
                     {
                         // the key modules answer after the main board (behind it on the bus)
                         int vba = pRec.DID;
-                        new Thread(() => { Thread.Sleep(300); for (int c = 1; c < s_Keys[vba].Length; c++) SendKeyStatus(vba, c); }) { IsBackground = true }.Start();
+                        new Thread(() => { Thread.Sleep(300); SendBlockStatus(vba); }) { IsBackground = true }.Start();
                     }
                     break;
                 case 0x01:
@@ -126,6 +131,11 @@ namespace BoardSim
         private static void SendMainStatus()
         {
             Send(new CANRecord { DID = 0, ToCMD = 0x40, ToLogAddr = 0, DATA = new byte[] { 0, 0, (byte)(0x30 | ((s_Volt >> 8) & 0x0F)), (byte)s_Volt, 0x04, 0x10, 0, 0 } });
+        }
+
+        private static void SendBlockStatus(int pVBA)
+        {
+            for (int c = 1; c < s_Keys[pVBA].Length; c++) SendKeyStatus(pVBA, c);
         }
 
         private static void SendKeyStatus(int pVBA, int pCHN)

@@ -94,5 +94,24 @@ namespace DrasabexTests
                 XMLConfig.MainConfig = keep;
             }
         }
+
+        [Fact]
+        public void XMLConfigWithABadValueIsKept()
+        {
+            TestEnv.UseXMLConfig("bad", c => c.COMPortCabinet = 5);
+            string file = Path.Combine(TestEnv.Dir, "bad.xml");
+            string text = File.ReadAllText(file).Replace("<TraceLevel>7</TraceLevel>", "<TraceLevel>eight</TraceLevel>");
+            File.WriteAllText(file, text);
+            try
+            {
+                ServiceThread_Tools.SetupMainConfigurationPath();
+                ServiceThread_Tools.ReadConfigurations();
+                Assert.Equal(text, File.ReadAllText(file));
+            }
+            finally
+            {
+                Directory.Delete(TestEnv.Dir, true);
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using DRASABEX;
 using Xunit;
 
@@ -11,7 +12,8 @@ namespace DrasabexTests
     /// <summary>
     /// DRASABEX's ServiceThread as the service start runs it, with the cabinet (the board stand-in stubs/BoardSim: main
     /// board and key block VBA 1 with 4 places, layout in DEVICE) and a serial card reader (ASCII hex type), each on one
-    /// end of a socat pseudo-terminal pair, and the UDP card reader on a free local port. Started once for the
+    /// end of a socat pseudo-terminal pair, and the UDP card reader on a free local port; the database trigger as its
+    /// host (stubs/ServiceHost) stands in for it. Started once for the
     /// collection: the ports are opened once per process, as in the service. Dispose stops the threads, the stand-in
     /// and socat, and removes the layout rows it added.
     /// </summary>
@@ -27,6 +29,7 @@ namespace DrasabexTests
         private readonly Process m_CabinetPty;
         private readonly Process m_Board;
         private readonly bool m_LayoutAdded;
+        private readonly ManualResetEvent m_TriggerStop = new ManualResetEvent(false);
 
         public ServiceFixture()
         {
@@ -53,6 +56,7 @@ namespace DrasabexTests
             long before = TestEnv.MaxLogNum();
 
             Service.Start();
+            ServiceHost.Program.StartTrigger(typeof(ServiceThread).Assembly, m_TriggerStop);
             bool up = TestEnv.WaitFor(() => TestEnv.LogBinHas("SYSSTART", before) && CardReaderTools.CardReader_Inited, 30000);
             if (!up)
             {
@@ -71,6 +75,7 @@ namespace DrasabexTests
 
         public void Dispose()
         {
+            m_TriggerStop.Set();
             Service.Stop();
             TestEnv.StopProcess(m_Board);
             TestEnv.StopProcess(m_CabinetPty);

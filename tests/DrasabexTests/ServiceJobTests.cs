@@ -46,22 +46,19 @@ namespace DrasabexTests
         [Fact]
         public void QueuedCommandIsCollectedOnTriggerAndStopsAtLicenceCheck()
         {
+            // the DB trigger sets the service's named event only when COMMANDS changes
+            int triggers = TestEnv.CountLogged("DB TRIGGER 1 DBTRG");
+            Thread.Sleep(1500);
+            Assert.Equal(triggers, TestEnv.CountLogged("DB TRIGGER 1 DBTRG"));
+
             // a state command for the main board's output, due in a minute (P_TRM_CMD_ADD as the terminal queues it)
             EVLELOR.DAL.ConnectionString = TestEnv.ConnectionString;
             long cmd = EVLELOR.DAL.P_TRM_CMD_ADD(0, 0, 0, DRASABEX.CONST.DCT_MO, 113, 1, "test", DateTime.UtcNow.AddMinutes(1), DateTime.UtcNow, 0, 0);
             Assert.True(cmd > 0);
             try
             {
-                // not collected without the trigger
-                Thread.Sleep(1500);
-                Assert.Null(TestEnv.Scalar("SELECT RUNOFF_DATE FROM COMMANDS WHERE CMD_NUM = @p0", cmd));
-
-                // the DB trigger: the named event, set in the service's process
-                using (var trg = new EventWaitHandle(false, EventResetMode.AutoReset, "Global\\WakeUpExtFuncEventDBTRG"))
-                {
-                    trg.Set();
-                }
                 Assert.True(TestEnv.WaitFor(() => TestEnv.Scalar("SELECT RUNOFF_DATE FROM COMMANDS WHERE CMD_NUM = @p0", cmd) != null, 20000), "command not run off");
+                Assert.True(TestEnv.CountLogged("DB TRIGGER 1 DBTRG") > triggers);
                 Assert.True(TestEnv.Logged("!!!! Licence Expired !!!! Command"));
             }
             finally

@@ -120,7 +120,12 @@ namespace DrasabexTests
 
         public static bool Logged(string pText)
         {
-            return LogEvents.GetEvents().Any(e => (e.RenderedMessage ?? "").Contains(pText));
+            return CountLogged(pText) > 0;
+        }
+
+        public static int CountLogged(string pText)
+        {
+            return LogEvents.GetEvents().Count(e => (e.RenderedMessage ?? "").Contains(pText));
         }
 
         /// <summary>The last pCount log lines, for failure messages.</summary>

@@ -16,7 +16,8 @@ namespace LenelTests
     /// <summary>
     /// One LENEL service (ServiceThread, as its Service starts it) for all job tests, on the database of
     /// scripts/db-start.sh (SQL Server stand-in at 127.0.0.1:$KEYCAB_TDS_PORT, default 1433), with the OnGuard
-    /// data file the WMI stand-in reads and a LENEL-side peer connected to port 1001.
+    /// data file the WMI stand-in reads, the database trigger as its host (stubs/ServiceHost) stands in for it and a
+    /// LENEL-side peer connected to port 1001.
     /// </summary>
     public sealed class LenelServiceFixture : IDisposable
     {
@@ -24,6 +25,7 @@ namespace LenelTests
         public readonly List<CabinetMessage> Received = new List<CabinetMessage>();
         private readonly ServiceThread m_Service;
         private readonly TcpClient m_Peer;
+        private readonly ManualResetEvent m_TriggerStop = new ManualResetEvent(false);
 
         public LenelServiceFixture()
         {
@@ -32,13 +34,9 @@ namespace LenelTests
             EVLELOR.DAL.ConnectionString = DBHelper.ConnectionString;
             // The service reads UseWMI from its app.config; under the test runner (-noappdomain) that is the runner's
             // configuration, which Mono keeps in ConfigurationManager's config system: it gets the service's value.
-            var loaded = ConfigurationManager.AppSettings; // loads the configuration first
-            var configSystem = typeof(ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
-            var config = (System.Configuration.Configuration)configSystem.GetType().GetProperty("Configuration", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(configSystem);
-            config.AppSettings.Settings.Remove("UseWMI");
-            config.AppSettings.Settings.Add("UseWMI", "true");
-            config.AppSettings.Settings.Remove("ConfigXMLPath");
-            config.AppSettings.Settings.Add("ConfigXMLPath", Path.Combine(Path.GetDirectoryName(typeof(LenelServiceFixture).Assembly.Location), "GARROLIA_LENEL_Config"));
+            SetAppSetting("UseWMI", "true");
+            SetAppSetting("ConfigXMLPath", Path.Combine(Path.GetDirectoryName(typeof(LenelServiceFixture).Assembly.Location), "GARROLIA_LENEL_Config"));
+            ConfigurationManager.ConnectionStrings.Add(new ConnectionStringSettings("GARROLIA_LENEL.Properties.Settings.AKCSDBV10ConnectionString2", DBHelper.ConnectionString));
             File.WriteAllText(DataFile, OnGuard.Json());
             Environment.SetEnvironmentVariable("ONGUARD_DATA", DataFile);
             Db.Exec("INSERT IGNORE INTO RESOURCE (GID, RID, TYPE, NAME, DESCRIPTION, DEL_STAT) VALUES (1, {0}, 2, 'Test key 1', '', 'A'), (1, {1}, 2, 'Test key 2', '', 'A'), (1, {2}, 2, 'Test key 3', '', 'A')", 9101, 9102, 9103);
@@ -46,6 +44,7 @@ namespace LenelTests
             new TraceLog();
             m_Service = new ServiceThread();
             m_Service.Start();
+            ServiceHost.Program.StartTrigger(typeof(ServiceThread).Assembly, m_TriggerStop);
 
             for (int i = 0; m_Peer == null; i++)
             {
@@ -60,6 +59,16 @@ namespace LenelTests
             }
             new Thread(ReadFrames) { IsBackground = true }.Start();
             Send(CabinetCommand.SYS_PING, 1);
+        }
+
+        /// <summary>Sets one appSettings value of the live configuration.</summary>
+        public static void SetAppSetting(string pKey, string pValue)
+        {
+            var loaded = ConfigurationManager.AppSettings; // loads the configuration first
+            var configSystem = typeof(ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+            var config = (System.Configuration.Configuration)configSystem.GetType().GetProperty("Configuration", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(configSystem);
+            config.AppSettings.Settings.Remove(pKey);
+            config.AppSettings.Settings.Add(pKey, pValue);
         }
 
         public void Send(CabinetCommand pCommand, int pParam1)
@@ -129,6 +138,7 @@ namespace LenelTests
 
         public void Dispose()
         {
+            m_TriggerStop.Set();
             m_Peer?.Close();
             m_Service.Stop();
         }

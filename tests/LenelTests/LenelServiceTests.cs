@@ -1,7 +1,7 @@
+using System;
 using System.IO;
 using System.IO.Pipes;
 using System.Linq;
-using System.Threading;
 using DorlaVan;
 using EVLELOR;
 using GARROLIA_LENEL;
@@ -98,13 +98,13 @@ namespace LenelTests
 
             f.Send(CabinetCommand.PC_GetEvents, 0);
 
-            Assert.Equal(CabinetCommand.PC_DoorLogin, f.WaitFrame(m => m.Param3 == login).Command);
-            Assert.Equal(CabinetCommand.PC_DoorLogout, f.WaitFrame(m => m.Param3 == logout).Command);
-            var power = f.WaitFrame(m => m.Param3 == fail);
-            Assert.Equal(CabinetCommand.PC_PowerSupplyProcess, power.Command);
-            Assert.Equal(46, power.Param2);                                   // requested log
-            Assert.Equal(CabinetCommand.PC_PowerSupplyProcess, f.WaitFrame(m => m.Param3 == ok).Command);
-            var card = f.WaitFrame(m => m.Param3 == unknown);
+            // requested log: Param2 46 (the DB trigger pushes the same rows too)
+            Func<long, CabinetMessage> requested = n => f.WaitFrame(m => m.Param3 == n && m.Param2 == 46);
+            Assert.Equal(CabinetCommand.PC_DoorLogin, requested(login).Command);
+            Assert.Equal(CabinetCommand.PC_DoorLogout, requested(logout).Command);
+            Assert.Equal(CabinetCommand.PC_PowerSupplyProcess, requested(fail).Command);
+            Assert.Equal(CabinetCommand.PC_PowerSupplyProcess, requested(ok).Command);
+            var card = requested(unknown);
             Assert.Equal(CabinetCommand.PC_DeviceNotify, card.Command);
             Assert.Equal(4711, card.Param1);
             Assert.DoesNotContain(f.Frames(), m => m.Param3 == other && m.ParamS == "SRV_START");
@@ -115,8 +115,6 @@ namespace LenelTests
         {
             f.Send(CabinetCommand.SYS_PING, 1);
             long login = Db.AddLog("LOGIN", 1, 1);
-            using (var trigger = EventWaitHandle.OpenExisting("Global\\WakeUpExtFuncEventDBTRG_LENEL"))
-                trigger.Set();
 
             var frame = f.WaitFrame(m => m.Param3 == login && m.Param2 != 46);
             Assert.Equal(CabinetCommand.PC_DoorLogin, frame.Command);

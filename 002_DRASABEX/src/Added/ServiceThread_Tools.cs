@@ -33,10 +33,11 @@ namespace DRASABEX
             MainUpdatePath = pPath ?? "";
         }
 
-        /// <summary>Reads the XML configuration into Global; a missing file is written with the defaults.</summary>
+        /// <summary>Reads the XML configuration into Global; a missing file is written with the defaults,
+        /// a file that does not read is kept (its values stay as they were).</summary>
         public static void ReadConfigurations()
         {
-            if (!XMLConfig.Load(MainConfigurationPath))
+            if (!XMLConfig.Load(MainConfigurationPath) && !File.Exists(MainConfigurationPath + ".xml"))
             {
                 XMLConfig.MainConfig = new XMLConfig();
                 XMLConfig.Save(MainConfigurationPath);

@@ -23,7 +23,7 @@ namespace GARROLIA_LENEL
             string p = ConfigurationManager.AppSettings["ConfigXMLPath"];
             if (string.IsNullOrEmpty(p))
             {
-                p = Path.Combine(Global.Main_ProgramStartPath, "GARROLIA_LENEL_Config");
+                p = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GARROLIA_LENEL_Config");
             }
             MainConfigurationPath = p;
             TraceLog.Log.InfoFormat("Configuration file: [{0}.xml]", MainConfigurationPath);
@@ -34,10 +34,11 @@ namespace GARROLIA_LENEL
             MainUpdatePath = pPath ?? "";
         }
 
-        /// <summary>Reads the XML configuration (trace level); a missing file is written with the defaults.</summary>
+        /// <summary>Reads the XML configuration (trace level); a missing file is written with the defaults,
+        /// a file that does not read is kept (its values stay as they were).</summary>
         public static void ReadConfigurations()
         {
-            if (!XMLConfig.Load(MainConfigurationPath))
+            if (!XMLConfig.Load(MainConfigurationPath) && !File.Exists(MainConfigurationPath + ".xml"))
             {
                 XMLConfig.MainConfig = new XMLConfig();
                 XMLConfig.Save(MainConfigurationPath);
