@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts the database for this machine: MariaDB (the real engine, sql_mode=MSSQL) on 127.0.0.1:3307
+# Starts the database: MariaDB (the real engine, sql_mode=MSSQL) on 127.0.0.1:3307
 # and the SQL Server stand-in (stubs/SqlServer, TDS on 127.0.0.1:1433, browser on UDP 1434) in front of it.
 # Data folder: $KEYCAB_DB_DIR (default /tmp/keycab-db). Database `dbo` is dropped and reloaded from
 # 001_EVLELOR/Database/*.sql (name order) on every start. If already running, both are stopped first.

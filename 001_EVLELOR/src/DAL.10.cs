@@ -5,7 +5,7 @@ using EVLELOR.DataContexts;
 
 namespace EVLELOR
 {
-    /// <summary>The data-layer calls of the terminal's booking, log, report, fleet and setup pages (issue 10).</summary>
+    /// <summary>The data-layer calls of the terminal's booking, log, report, fleet and setup pages.</summary>
     public static partial class DAL
     {
         /// <summary>

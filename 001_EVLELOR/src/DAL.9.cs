@@ -5,7 +5,7 @@ using EVLELOR.DataContexts;
 namespace EVLELOR
 {
     /// <summary>
-    /// The wrappers the terminal's key group, right group and user pages call (issue 9), each over its mapped procedure.
+    /// The wrappers the terminal's key group, right group and user pages call, each over its mapped procedure.
     /// </summary>
     public static partial class DAL
     {

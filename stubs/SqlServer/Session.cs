@@ -333,7 +333,7 @@ namespace KeyCab.SqlServerStandIn
                 if ((w0.Is("ENABLE") || w0.Is("DISABLE")) && w1 == "TRIGGER" && sig.Count > 2)
                 {
                     // ENABLE / DISABLE TRIGGER [schema.]name ON table: MariaDB cannot switch a trigger; the schema keeps
-                    // the state of such triggers (001_EVLELOR/Database/51_procs_term10.sql) and their bodies read it.
+                    // the state of such triggers (001_EVLELOR/Database/51_procs_pages.sql) and their bodies read it.
                     int on = sig.FindIndex(2, x => x.Is("ON"));
                     string trg = TSql.SplitName(TSql.Join(sig.Skip(2).Take((on < 0 ? sig.Count : on) - 2))).name;
                     string tbl = on < 0 ? "" : TSql.SplitName(TSql.Join(sig.Skip(on + 1))).name;

@@ -1,5 +1,5 @@
 // STAND-IN for the USB camera library GARROLIA.Hardware (UsbCamera over DirectShow), which can't be had here.
-// There is no camera on this machine: FindDevices finds none, so the terminal's camera stays off (frmMain.InitCamera
+// No camera is attached: FindDevices finds none, so the terminal's camera stays off (frmMain.InitCamera
 // returns when no device is found). A UsbCamera made for a format still answers Start/Stop/Pause and hands out a
 // blank frame, so a caller that has one works the same. Only the members 005 calls are present.
 using System;

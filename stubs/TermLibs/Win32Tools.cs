@@ -1,6 +1,6 @@
 // STAND-IN for the maker's Windows helpers GalveLor.Win32Tools (reboot) and GalveLor.VolumeControl (wave-out
 // volume). Reboot asks the operating system to restart through its shutdown command. The volume is kept here
-// (0..65535, as the terminal stores it); there is no sound mixer to set on this machine.
+// (0..65535, as the terminal stores it); there is no sound mixer to set.
 using System;
 using System.Diagnostics;
 

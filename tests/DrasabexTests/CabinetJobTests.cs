@@ -7,7 +7,7 @@ using Xunit;
 
 namespace DrasabexTests
 {
-    /// <summary>The cabinet jobs of the running service (issue 7), against the board stand-in.</summary>
+    /// <summary>The cabinet jobs of the running service, against the board stand-in.</summary>
     [Collection("Service")]
     public class CabinetJobTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DrasabexTests
 {
-    /// <summary>The record rules (issue 7): finding records in the receive buffer, the checksum, the key-status bits.</summary>
+    /// <summary>The record rules: finding records in the receive buffer, the checksum.</summary>
     public class RecordTests
     {
         private static CANRecord KeyStatus(ushort pBits, ulong pRFID)

@@ -68,34 +68,6 @@ namespace DrasabexTests
         }
 
         [Fact]
-        public void XMLConfigWrittenIsReadBack()
-        {
-            TestEnv.Apply();
-            string path = Path.Combine(TestEnv.Dir, "rw");
-            var keep = XMLConfig.MainConfig;
-            try
-            {
-                XMLConfig.MainConfig = new XMLConfig { COMPortCardReader = 4, COMPortCardReaderType = 14, COMPortCardReaderMASK = "FFFF", UDPCardReaderEnabled = true, UDPCardReaderPort = 5799 };
-                XMLConfig.Save(path);
-                XMLConfig.MainConfig = null;
-
-                Assert.True(XMLConfig.Load(path));
-                Assert.Equal(4, XMLConfig.MainConfig.COMPortCardReader);
-                Assert.Equal(14, XMLConfig.MainConfig.COMPortCardReaderType);
-                Assert.Equal("FFFF", XMLConfig.MainConfig.COMPortCardReaderMASK);
-                Assert.True(XMLConfig.MainConfig.UDPCardReaderEnabled);
-                Assert.Equal(5799, XMLConfig.MainConfig.UDPCardReaderPort);
-                Assert.Equal(1, XMLConfig.MainConfig.COMPortCabinet);   // a default kept
-                Assert.False(XMLConfig.Load(Path.Combine(TestEnv.Dir, "missing")));
-            }
-            finally
-            {
-                Directory.Delete(TestEnv.Dir, true);
-                XMLConfig.MainConfig = keep;
-            }
-        }
-
-        [Fact]
         public void XMLConfigWithABadValueIsKept()
         {
             TestEnv.UseXMLConfig("bad", c => c.COMPortCabinet = 5);

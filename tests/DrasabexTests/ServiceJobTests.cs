@@ -7,7 +7,7 @@ using Xunit;
 
 namespace DrasabexTests
 {
-    /// <summary>The jobs of the running service (issue 6): card reads and the queued command.</summary>
+    /// <summary>The jobs of the running service: card reads and the queued command.</summary>
     [Collection("Service")]
     public class ServiceJobTests
     {

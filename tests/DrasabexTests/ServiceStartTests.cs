@@ -4,7 +4,7 @@ using Xunit;
 
 namespace DrasabexTests
 {
-    /// <summary>The start job (issue 6): connect, STARTUP_COMM and statistics in PRG_VARS, SYSSTART and SYSSTOP in LOG_BIN.</summary>
+    /// <summary>The start job: connect, STARTUP_COMM and statistics in PRG_VARS, SYSSTART and SYSSTOP in LOG_BIN.</summary>
     public class ServiceStartTests
     {
         [Fact]

@@ -30,11 +30,11 @@ namespace LibraryTests
         /// <summary>An owner with one access code of the given type, as pageUserAC_Edit saves them.</summary>
         static GARROLIA_User NewOwnerWithCode(GARROLIA_AC_Type type, string code, out GARROLIA_AccessCode ac)
         {
-            var owner = GARROLIA_User.CreateNew("", "Term", "", Unique("Nine"), Admin);
+            var owner = GARROLIA_User.CreateNew("", "Term", "", Unique("Pickup"), Admin);
             ac = GARROLIA_AccessCode.CreateNew();
             ac.CODE_TYPE = (int)type;
             ac.CODE = code;
-            ac.CODENAME = "t9";
+            ac.CODENAME = "pickup";
             Assert.True(ac.IsValid("EN"), string.Join("; ", ac.ValidErrors));
             Assert.True(ac.Save(Admin));
             owner.AddNewAC(ac, Admin);
@@ -48,7 +48,7 @@ namespace LibraryTests
             g.GID = DAL.SYSGID;
             g.TYPE = type;
             g.GROUP_NAME = Unique("G");
-            g.GROUP_DESC = "t9";
+            g.GROUP_DESC = "pickup";
             Assert.True(g.SaveProperties(Admin));
             return g;
         }

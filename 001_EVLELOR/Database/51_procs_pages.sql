@@ -1,4 +1,4 @@
--- 51_procs_term10.sql : what the terminal's booking, lockup, log, report, fleet and setup pages (issue 10) need beyond
+-- 51_procs_pages.sql : what the terminal's booking, lockup, log, report, fleet and setup pages need beyond
 -- 30..41. Conventions as 30..34: parameters are the mapping's names prefixed with p_; procedures whose mapping
 -- returns int end with OUT p_RETURN_VALUE INT; DEL_STAT 'A' = active, 'T' = deleted.
 --
