@@ -838,10 +838,11 @@ CREATE TABLE SCRIPT (
   PRIMARY KEY (GID, SCRIPT_ID)
 ) ENGINE=InnoDB DEFAULT CHARSET=utf8mb4;
 
--- STR_RESOURCE: localized strings (event names, error messages ...), one column per language
+-- STR_RESOURCE: localized strings (event names, error messages ...), one column per language; RESID holds the
+-- terminal's Resid names (up to 20 characters, e.g. KeyDescriptionTime)
 DROP TABLE IF EXISTS STR_RESOURCE;
 CREATE TABLE STR_RESOURCE (
-  RESID VARCHAR(16) NOT NULL,
+  RESID VARCHAR(32) NOT NULL,
   RESTYPE VARCHAR(3) NOT NULL DEFAULT '',
   EN TEXT NULL,
   HU TEXT NULL,

@@ -266,7 +266,8 @@ END$$
 -- ---------------------------------------------------------------------------------------------
 -- COMMANDS
 -- ---------------------------------------------------------------------------------------------
--- user command (e.g. open an RFID box for an owner until DATE_EXPIRED); returns CMD_NUM
+-- user command (e.g. open an RFID box for an owner until DATE_EXPIRED), also queued as the same device command in
+-- COMMANDS for the cabinet service (P_SRV_COMMAND_GET); returns the USER_COMMANDS CMD_NUM
 CREATE OR REPLACE PROCEDURE P_TBL_USER_COMMAND_ADD(p_cmd_typ INT, p_vba INT, p_chn INT, p_dct INT, p_bit INT,
     p_value_i INT, p_value_s VARCHAR(128), p_cmddate DATETIME, p_o_gid INT, p_oid INT, p_c_gid INT, p_cid INT,
     p_r_gid INT, p_rid INT, p_date_start DATETIME, p_date_expired DATETIME, p_date DATETIME,
@@ -279,6 +280,11 @@ BEGIN
           COALESCE(p_o_gid, 0), COALESCE(p_oid, 0), p_c_gid, p_cid, p_r_gid, p_rid, COALESCE(p_date_start, NOW()),
           p_date_expired, COALESCE(p_date, NOW()), COALESCE(p_lm_oper_gid, 0), COALESCE(p_lm_oper_id, 0), NOW(), 'A');
   SET p_RETURN_VALUE = LAST_INSERT_ID();
+  INSERT INTO COMMANDS (GID, CMD_TYP, VBA, CHN, DCT, BIT, VALUE_I, VALUE_S, CMDDATE, DATE,
+                        LM_OPER_GID, LM_OPER_ID, LM_DATE, DEL_STAT)
+  SELECT u.GID, u.CMD_TYP, u.VBA, u.CHN, u.DCT, u.BIT, u.VALUE_I, u.VALUE_S, u.CMDDATE, u.DATE,
+         u.LM_OPER_GID, u.LM_OPER_ID, NOW(), 'A'
+    FROM USER_COMMANDS u WHERE u.CMD_NUM = p_RETURN_VALUE;
 END$$
 
 -- device command for the cabinet service (read by P_SRV_COMMAND_GET); returns CMD_NUM
@@ -466,7 +472,8 @@ END$$
 -- ---------------------------------------------------------------------------------------------
 -- CABINET CONFIGURATION FROM ALLDEVSTS
 -- ---------------------------------------------------------------------------------------------
--- creates a box resource (TYPE 3) for every channel (CHN 1..999) of ALLDEVSTS that has no active box; returns count
+-- creates a box resource (TYPE 3) for every box place of ALLDEVSTS (a channel CHN 1..999 of a key block, VBA > 0)
+-- that has no active box; returns count
 CREATE OR REPLACE PROCEDURE P_TRM_CFG_CREATE_BOXES_FROM_ALLDEVSTS(OUT p_RETURN_VALUE INT)
 BEGIN
   DECLARE v_gid INT;
@@ -477,7 +484,7 @@ BEGIN
   SELECT v_gid, v_max + ROW_NUMBER() OVER (ORDER BY ch.VBA, ch.CHN), 3,
          CONCAT('Box ', ch.VBA, '-', ch.CHN), '', ch.VBA, ch.CHN, NOW(), 'A'
     FROM (SELECT DISTINCT a.VBA, a.CHN FROM ALLDEVSTS a
-           WHERE a.GID = v_gid AND a.CHN BETWEEN 1 AND 999 AND a.DEL_STAT = 'A') ch
+           WHERE a.GID = v_gid AND a.VBA > 0 AND a.CHN BETWEEN 1 AND 999 AND a.DEL_STAT = 'A') ch
    WHERE NOT EXISTS (SELECT 1 FROM RESOURCE r WHERE r.GID = v_gid AND r.TYPE = 3 AND r.DEL_STAT = 'A'
                         AND r.L_VBA = ch.VBA AND r.L_CHN = ch.CHN);
   SET p_RETURN_VALUE = ROW_COUNT();

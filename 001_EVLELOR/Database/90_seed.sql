@@ -212,6 +212,7 @@ INSERT INTO STR_RESOURCE (RESID, RESTYPE, EN) VALUES
   ('Empty', 'TRM', 'Empty'),
   ('Fuel', 'TRM', 'Fuel'),
   ('GramSgin', 'TRM', 'g'),
+  ('KeyDescriptionTime', 'TRM', 'Key description time'),
   ('Name', 'TRM', 'Name'),
   ('No', 'TRM', 'No'),
   ('ODO', 'TRM', 'Mileage'),

@@ -91,6 +91,8 @@ namespace DrasabexTests
 
             Assert.Equal(new object[] { 1, 1 }, KeyEvent("KEYEVNT_0", rid));
             Assert.Contains(DAL.P_TBL_OWNER_RES_STATE_GETALL(DAL.SYSGID, rid, 1, 1, 0), s => s.RID == rid);
+            // the cabinet service collects the open as its device command
+            Assert.True(TestEnv.WaitFor(() => TestEnv.Scalar("SELECT RUNOFF_DATE FROM COMMANDS WHERE CMD_TYP = 2 AND VBA = 72 AND CHN = 1 AND VALUE_S = 'KEYRF:4711'") != null, 20000), "RFID open not collected");
         }
 
         [Fact]

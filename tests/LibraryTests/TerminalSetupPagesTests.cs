@@ -4,6 +4,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using EVLELOR;
+using EVLELOR.DataContexts;
 using Xunit;
 
 namespace LibraryTests
@@ -69,17 +70,20 @@ namespace LibraryTests
             }
             Assert.False(File.Exists(Path.ChangeExtension(zipPath, ".bak")));
             File.Delete(zipPath);
-            using (var conn = new SqlConnection(DAL.ConnectionString))
-            using (var cmd = new SqlCommand("SELECT VALS FROM dbo.PRG_VARS WHERE VAR_NAME = 'LAST_BACKUP'", conn))
-            {
-                conn.Open();
-                Assert.Equal(name, cmd.ExecuteScalar());
-            }
+            Assert.Equal(1, LastManualBackup().VALI);
 
             var failed = new GARROLIA_Backup("BACKUP", Path.Combine("missing", name));
             failed.StartBackup(GARROLIA_Backup.BackupType.Manual, true);
             Assert.Contains("Cannot open backup device", failed.BackupStatus);
             Assert.Equal(failed.BackupStatus, failed.LastError);
+            Assert.Equal(0, LastManualBackup().VALI);
+        }
+
+        /// <summary>The row pageDatabaseSetup shows as the last manual backup.</summary>
+        private static P_TBL_PRG_VARS_GETALLResult LastManualBackup()
+        {
+            using (var dc = new MainDCDataContext(DAL.ConnectionString))
+                return dc.P_TBL_PRG_VARS_GETALL(DAL.SYSGID, "LAST_MAN_BACKUP", null, null, null, null).Single();
         }
     }
 }

@@ -8,7 +8,8 @@ namespace EVLELOR
     /// <summary>
     /// A backup of the product's database: SQL Server writes a .bak of it (BACKUP DATABASE ... TO DISK) into the
     /// backup folder (Backup below the program), which is then packed into the zip file named at construction and
-    /// removed. OnStatusChanged tells each step; with RebootAfterBackup the machine restarts when the backup is done.
+    /// removed. OnStatusChanged tells each step; PRG_VARS LAST_MAN_BACKUP / LAST_AUTO_BACKUP (by BackupType) take its
+    /// date and VALI 1 (succeeded) or 0 (failed); with RebootAfterBackup the machine restarts when the backup is done.
     /// </summary>
     public class GARROLIA_Backup
     {
@@ -54,6 +55,7 @@ namespace EVLELOR
 
         private void RunBackup(BackupType Type, bool Compress)
         {
+            string lastBackupVar = Type == BackupType.Manual ? "LAST_MAN_BACKUP" : "LAST_AUTO_BACKUP";
             try
             {
                 Directory.CreateDirectory(BackupDir);
@@ -81,7 +83,7 @@ namespace EVLELOR
                     File.Delete(bakPath);
                 }
 
-                DAL.P_VAR_S_SET("LAST_BACKUP", Path.GetFileName(Compress ? zipPath : bakPath));
+                DAL.P_VAR_I_SET(lastBackupVar, 1);
                 Status("Backup done: " + (Compress ? zipPath : bakPath), true, true);
 
                 if (RebootAfterBackup)
@@ -93,6 +95,8 @@ namespace EVLELOR
             catch (Exception ex)
             {
                 LastError = ex.Message;
+                try { DAL.P_VAR_I_SET(lastBackupVar, 0); }
+                catch (Exception) { }
                 Status(ex.Message, true, false);
             }
         }
