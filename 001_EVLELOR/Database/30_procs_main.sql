@@ -273,6 +273,7 @@ CREATE OR REPLACE PROCEDURE P_TBL_USER_COMMAND_ADD(p_cmd_typ INT, p_vba INT, p_c
     p_r_gid INT, p_rid INT, p_date_start DATETIME, p_date_expired DATETIME, p_date DATETIME,
     p_lm_oper_gid INT, p_lm_oper_id INT, OUT p_RETURN_VALUE INT)
 BEGIN
+  DECLARE v_cmd_num INT;
   INSERT INTO USER_COMMANDS (GID, CMD_TYP, VBA, CHN, DCT, BIT, VALUE_I, VALUE_S, CMDDATE, O_GID, OID, C_GID, CID,
                              R_GID, RID, DATE_START, DATE_EXPIRED, DATE, LM_OPER_GID, LM_OPER_ID, LM_DATE, DEL_STAT)
   VALUES (COALESCE(F_SYS_GID(), 0), COALESCE(p_cmd_typ, 0), COALESCE(p_vba, 0), COALESCE(p_chn, 0), COALESCE(p_dct, 0),
@@ -280,11 +281,8 @@ BEGIN
           COALESCE(p_o_gid, 0), COALESCE(p_oid, 0), p_c_gid, p_cid, p_r_gid, p_rid, COALESCE(p_date_start, NOW()),
           p_date_expired, COALESCE(p_date, NOW()), COALESCE(p_lm_oper_gid, 0), COALESCE(p_lm_oper_id, 0), NOW(), 'A');
   SET p_RETURN_VALUE = LAST_INSERT_ID();
-  INSERT INTO COMMANDS (GID, CMD_TYP, VBA, CHN, DCT, BIT, VALUE_I, VALUE_S, CMDDATE, DATE,
-                        LM_OPER_GID, LM_OPER_ID, LM_DATE, DEL_STAT)
-  SELECT u.GID, u.CMD_TYP, u.VBA, u.CHN, u.DCT, u.BIT, u.VALUE_I, u.VALUE_S, u.CMDDATE, u.DATE,
-         u.LM_OPER_GID, u.LM_OPER_ID, NOW(), 'A'
-    FROM USER_COMMANDS u WHERE u.CMD_NUM = p_RETURN_VALUE;
+  CALL P_TRM_CMD_ADD(p_cmd_typ, p_vba, p_chn, p_dct, p_bit, p_value_i, p_value_s, COALESCE(p_cmddate, NOW()), p_date,
+                     p_lm_oper_gid, p_lm_oper_id, v_cmd_num);
 END$$
 
 -- device command for the cabinet service (read by P_SRV_COMMAND_GET); returns CMD_NUM
