@@ -445,7 +445,7 @@ public static partial class CU
     catch (Exception ex)
     {
       Console.WriteLine(ex);
-      return "";
+      throw;
     }
 
   }

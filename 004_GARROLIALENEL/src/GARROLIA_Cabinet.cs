@@ -216,7 +216,7 @@ namespace GARROLIA_LENEL
             catch (Exception E)
             {
                 Console.WriteLine(E);
-                return null;
+                throw;
             }
         }
 
