@@ -621,7 +621,7 @@ namespace EVLELOR.DataContexts
 
 		/// <summary>
 		/// NVarChar(MAX) sets no length bound in the mapping, and the whole text is copied into the
-		/// CSV line unchanged.
+		/// CSV line, quoted when it holds a separator, quote or line break.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OPER_DESC", DbType="NVarChar(MAX)")]
 		public string OPER_DESC
@@ -805,6 +805,15 @@ namespace EVLELOR.DataContexts
 			}
 		}
 
+		private static string CsvField(string value)
+		{
+			if (value == null || value.IndexOfAny(new char[] { ';', '"', '\r', '\n' }) < 0)
+			{
+				return value;
+			}
+			return "\"" + value.Replace("\"", "\"\"") + "\"";
+		}
+
 		/// <summary>
 		/// Builds one export line of eleven fields joined by semicolons, in this order: LOG_NUM,
 		/// LM_DATE, OPER_TYPE, OBJ_TYPE, OBJ_GID, OBJ_ID, OBJ_NAME, OPER_DESC, LM_OPER_NAME,
@@ -816,8 +825,9 @@ namespace EVLELOR.DataContexts
 			// Concatenation turns a null string, or a null OBJ_GID or OBJ_ID, into an empty field,
 			// so the separators stay in place. With LOG_NUM 42, OBJ_GID null and OBJ_ID 7, the
 			// line starts with "42;" and shows OBJ_TYPE followed by ";;7;". LM_DATE.ToString()
-			// uses the current thread culture's format, and no value is quoted or escaped.
-			return this.LOG_NUM + ";" + this.LM_DATE.ToString() + ";" + this.OPER_TYPE + ";" + this.OBJ_TYPE + ";" + this.OBJ_GID + ";" + this.OBJ_ID + ";" + this.OBJ_NAME + ";" + this.OPER_DESC + ";" + this.LM_OPER_NAME + ";" + this.ORIGIN_TYPE + ";" + this.ORIGIN_DESC;
+			// uses the current thread culture's format. A text value holding a semicolon, quote or
+			// line break is wrapped in double quotes, with inner quotes doubled.
+			return this.LOG_NUM + ";" + this.LM_DATE.ToString() + ";" + CsvField(this.OPER_TYPE) + ";" + CsvField(this.OBJ_TYPE) + ";" + this.OBJ_GID + ";" + this.OBJ_ID + ";" + CsvField(this.OBJ_NAME) + ";" + CsvField(this.OPER_DESC) + ";" + CsvField(this.LM_OPER_NAME) + ";" + CsvField(this.ORIGIN_TYPE) + ";" + CsvField(this.ORIGIN_DESC);
 		}
 	}
 	
