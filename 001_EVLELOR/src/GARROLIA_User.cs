@@ -169,7 +169,7 @@ namespace EVLELOR
         {
             get
             {
-                return Convert.ToString(NAME_PREFIX + " " + FIRSTNAME + " " + MIDNAME + " " + LASTNAME).Trim().Replace("  ", " ");
+                return Convert.ToString(NAME_PREFIX + " " + FIRSTNAME + " " + MIDNAME + " " + LASTNAME).Trim().Replace("  ", " ").Replace("  ", " ");
             }
         }
 

@@ -294,7 +294,7 @@ namespace GARROLIA_Term
 
         private string ConcatOwnerName(string NamePrefix, string FirstName, string MidName, string LastName)
         {
-            return (NamePrefix + " " + FirstName + " " + MidName + " " + LastName).Replace("  ", " ").Trim();
+            return (NamePrefix + " " + FirstName + " " + MidName + " " + LastName).Replace("  ", " ").Replace("  ", " ").Trim();
         }
 
         private void btnOwnerListBack_Click(object sender, RoutedEventArgs e)

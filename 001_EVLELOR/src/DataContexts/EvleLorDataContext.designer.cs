@@ -14,7 +14,7 @@ namespace EVLELOR.DataContexts
                         + this.FIRSTNAME + " "
                         + this.MIDNAME + " "
                         + this.LASTNAME
-                    ).Replace("  ", " ").Trim();
+                    ).Replace("  ", " ").Replace("  ", " ").Trim();
             }
             set
             {
