@@ -102,6 +102,10 @@ namespace EVLELOR.DataContexts {
         {
             get
             {
+                if (!_HasPhoto.HasValue)
+                {
+                    bool hasPhoto = HasPhoto;
+                }
                 return _PhotoPath;
             }
             set
