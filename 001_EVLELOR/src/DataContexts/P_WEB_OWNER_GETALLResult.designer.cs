@@ -91,7 +91,7 @@ namespace EVLELOR.DataContexts
         {
             get
             {
-                return (this.NAME_PREFIX + " " + this.FIRSTNAME + " " + this.MIDNAME + " " + this.LASTNAME).Replace("  ", " ").Trim();    
+                return (this.NAME_PREFIX + " " + this.FIRSTNAME + " " + this.MIDNAME + " " + this.LASTNAME).Replace("  ", " ").Replace("  ", " ").Trim();    
             }
             set
             {
