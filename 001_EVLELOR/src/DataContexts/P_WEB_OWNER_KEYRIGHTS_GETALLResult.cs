@@ -9,7 +9,7 @@ namespace EVLELOR.DataContexts {
         #region Properties
         public string FullName {
             get {
-                return (NAME_PREFIX + " " + FIRSTNAME + " " + MIDNAME + " " + LASTNAME).Replace("  ", " ").Trim();
+                return (NAME_PREFIX + " " + FIRSTNAME + " " + MIDNAME + " " + LASTNAME).Replace("  ", " ").Replace("  ", " ").Trim();
             }
             set {}
         }
