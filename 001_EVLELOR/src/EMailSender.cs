@@ -175,6 +175,7 @@ public class EMailSender
   {
     bool Ok = false;
     _LastError = "";
+    RemoteCertificateValidationCallback PrevCallback = ServicePointManager.ServerCertificateValidationCallback;
     if (SkipCertificationError)
       ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(OurCertificateValidation);
 
@@ -183,14 +184,15 @@ public class EMailSender
     {
       try
       {
-        SmtpClient Client = new SmtpClient()
+        using (SmtpClient Client = new SmtpClient()
         {
           Host = _SMTP_Server,
           Port = _SMTP_Port,
           EnableSsl = _UseSSL,
           DeliveryMethod = SmtpDeliveryMethod.Network,
           UseDefaultCredentials = false,
-        };
+        })
+        {
         if (String.IsNullOrEmpty(_Username) && String.IsNullOrEmpty(_Sender_Account))
           Client.Credentials = new NetworkCredential();
         else
@@ -219,6 +221,7 @@ public class EMailSender
           Ok = true;
           Attempts = 0;
         }        
+        }
       }
       catch (SmtpException SEx)
       {
@@ -236,6 +239,8 @@ public class EMailSender
           _LastError += LBR + Ex.InnerException.Message;
       }
     }
+    if (SkipCertificationError)
+      ServicePointManager.ServerCertificateValidationCallback = PrevCallback;
     return Ok;
   }
 
