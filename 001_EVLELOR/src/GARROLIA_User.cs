@@ -1211,6 +1211,7 @@ namespace EVLELOR
                 {
                     GARROLIA_AOL.Add(GARROLIA_User.GetOverview(old_user), GARROLIA_User.GetOverview(this), user);
                 }
+                sr = true;
             }
             catch (Exception ex)
             {
@@ -1269,6 +1270,7 @@ namespace EVLELOR
                 }
             }
             DAL.P_TRM_OWNER_DELETE(GID, OID, user.GID, user.OID);
+            sr = true;
             if (!string.IsNullOrEmpty(EXT_ID))
             {
                 DAL.P_TBL_EXTID_DELETE("OWNER", EXT_ID, user.GID, user.OID);

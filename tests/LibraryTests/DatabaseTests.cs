@@ -58,6 +58,15 @@ namespace LibraryTests
         }
 
         [Fact]
+        public void OwnerSaveAndDeleteReportSuccess()
+        {
+            var owner = GARROLIA_User.CreateNew("", "Eve", "", Unique("Saver"), Admin);
+            owner.FIRSTNAME = "Eva";
+            Assert.True(owner.Save(Admin));
+            Assert.True(GARROLIA_User.Delete(owner.GID, owner.OID, Admin));
+        }
+
+        [Fact]
         public void AccessCodeSavedForOwnerIsFoundByCode()
         {
             var owner = GARROLIA_User.CreateNew("", "Bob", "", Unique("Coder"), Admin);
