@@ -20,11 +20,12 @@ public static class STRES
   public static string Get(string Resid, string Lang)
   {
     // Read strings, if empty
-    if ((StrList == null) || (StrList.Count == 0))
-      StrList = DAL.P_TBL_STR_RESOURCE_GETALL_BYTYPE("TRM");
+    List<P_TBL_STR_RESOURCE_GETALL_BYTYPEResult> Strings = StrList;
+    if ((Strings == null) || (Strings.Count == 0))
+      StrList = Strings = DAL.P_TBL_STR_RESOURCE_GETALL_BYTYPE("TRM");
 
     string Ret = "";
-    P_TBL_STR_RESOURCE_GETALL_BYTYPEResult SSS = StrList.Find(o => o.RESID == Resid);
+    P_TBL_STR_RESOURCE_GETALL_BYTYPEResult SSS = Strings.Find(o => o.RESID == Resid);
     if (SSS != null)
     {
       switch (Lang)
