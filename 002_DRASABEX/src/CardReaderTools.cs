@@ -346,7 +346,8 @@ namespace DRASABEX
                     if (i >= 2) { Msg += (char)m_CardReaderPuffer[0]; Msg += (char)m_CardReaderPuffer[1]; }
 
                     // get decimal code from hex code
-                    CID = Convert.ToUInt64(Msg, 16);
+                    try { CID = Convert.ToUInt64(Msg, 16); }
+                    catch { CID = 0; }
                     if (TraceLog.LoggingLevel >= (int)TrcLvl.TRC_INFO)
                         TraceLog.Log.DebugFormat("COM_CARD: <-- COMPortCardReaderType = 0   Msg={0} => {1}  CID={2}", Msg1, Msg, CID);
 
@@ -2632,6 +2633,7 @@ namespace DRASABEX
         private static void SendCommand_KYT()
         {
             TraceLog.Log.WarnFormat("COM_CARD: <-- COMPortCardReaderType = 20  [KYT] Warning!! Repeat command => {0} ", m_SentCommand);
+            int SentCnt = m_SentCommandCnt;
             switch (m_SentCommand)
             {
 
@@ -2649,6 +2651,7 @@ namespace DRASABEX
                     break;
 
             }
+            m_SentCommandCnt = SentCnt;
         }
 
         private static void SendCommand_KYT_GetStatus()
@@ -2923,9 +2926,11 @@ namespace DRASABEX
             TraceLog.Log.InfoFormat("UDP Cardreader init UDP listener port: {0}", LocalUDPPort);
             try
             {
-                m_CardReaderSocket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 EndPoint ServerEndpoint = new IPEndPoint(IPAddress.Any, LocalUDPPort);
-                m_CardReaderSocket.Bind(ServerEndpoint);
+                try { sock.Bind(ServerEndpoint); }
+                catch { sock.Close(); throw; }
+                m_CardReaderSocket = sock;
 
                 // Start listening
                 EndPoint epSender = new IPEndPoint(IPAddress.Any, 0);

@@ -14,6 +14,7 @@ namespace DrasabexTests
     {
         [Theory]
         [InlineData(0, "78563412\r", 0x12345678UL)]   // hex, bytes sent LSB first
+        [InlineData(0, "785634XY\r", 0UL)]            // not hex: no card, the frame is dropped
         [InlineData(2, "12345678\r", 0x12345678UL)]   // hex digits up to CR
         [InlineData(5, "0001234567\r", 1234567UL)]    // decimal digits up to CR
         [InlineData(7, " ABCDEF \r", 0xABCDEFUL)]     // keyboard: trimmed hex up to CR
