@@ -403,7 +403,7 @@ namespace DRASABEX
                 for (i = 0; i < CMDList.Count; i++)
                 {
                     CMD_Obj = CMDList[i];
-                    if (Convert.ToInt32((CMD_Obj.CMDDATE - CMD_MaxTime).TotalSeconds) == 0)
+                    if ((Convert.ToInt32((CMD_Obj.CMDDATE - CMD_MaxTime).TotalSeconds) == 0) && (CMD_Obj.State < ENUM_CMDSTS.CMD_STS_REMOVE))
                     {
                         CMD_Execs.Add(CMDList[i]);
                     }
@@ -451,6 +451,7 @@ namespace DRASABEX
                         } //== 可以执行命令
                     } //==if(AktCmd == null)
                 } //== while CMD_NUM.Count != 0
+                iRet = 1;
             }
             catch (Exception Exc)
             {
