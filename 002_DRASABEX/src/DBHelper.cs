@@ -601,8 +601,9 @@ namespace DRASABEX
         }
 
       }
-      catch
+      catch (Exception ex)
       {
+        TraceLog.Log.ErrorFormat("ERROR!! ReadPrgParam [{0}] Exception={1}", pParamName, ex.Message);
       }
 
       return res;
@@ -984,6 +985,10 @@ namespace DRASABEX
           }
         }
       }
+      catch (DBHelperException)
+      {
+        throw;
+      }
       catch (Exception ex)
       {
         sw.Stop();
@@ -1033,6 +1038,10 @@ namespace DRASABEX
             throw new DBHelperException("DBERROR!!!! P_SRV_LOG_ADD", result);
           }
         }
+      }
+      catch (DBHelperException)
+      {
+        throw;
       }
       catch (Exception ex)
       {
