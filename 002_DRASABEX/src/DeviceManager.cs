@@ -50,7 +50,7 @@ namespace DRASABEX
         {
             for (int I = 0; I <= 16; I++)
             {
-                Devices[I] = null;
+                m_HWDevices[I] = null;
             }
         }
 
@@ -59,9 +59,11 @@ namespace DRASABEX
             try
             {
                 XmlSerializer Serializer = new XmlSerializer(typeof(List<HWSerial>));
-                TextWriter TextWriter = new StreamWriter(pFilepath, false);
-                Serializer.Serialize(TextWriter, m_HWDevices);
-                TextWriter.Close();
+                using (TextWriter TextWriter = new StreamWriter(pFilepath, false))
+                {
+                    Serializer.Serialize(TextWriter, m_HWDevices);
+                    TextWriter.Close();
+                }
                 TraceLog.Log.DebugFormat("HWDevices - State file is written. [{0}]", pFilepath);
 
             }
@@ -78,14 +80,16 @@ namespace DRASABEX
                 if (File.Exists(pFilepath))
                 {
                     XmlSerializer Deserializer = new XmlSerializer(typeof(List<HWSerial>));
-                    Stream Stream = new FileStream(pFilepath, FileMode.Open);
-                    List<HWSerial> TempObj = (List<HWSerial>)Deserializer.Deserialize(Stream);
-
-                    foreach (HWSerial LocItem in TempObj)
+                    using (Stream Stream = new FileStream(pFilepath, FileMode.Open))
                     {
-                    }
+                        List<HWSerial> TempObj = (List<HWSerial>)Deserializer.Deserialize(Stream);
 
-                    Stream.Close();
+                        foreach (HWSerial LocItem in TempObj)
+                        {
+                        }
+
+                        Stream.Close();
+                    }
                 }
                 else
                 {
