@@ -683,9 +683,11 @@ namespace DRASABEX.Devices
         new System.Xml.Serialization.XmlSerializer(typeof(List<DevBOARD>));
 
         // Write the boards to the file.
-        TextWriter writer = new StreamWriter(pFilepath, false);
-        ser.Serialize(writer, m_BOARDs);
-        writer.Close();
+        using (TextWriter writer = new StreamWriter(pFilepath, false))
+        {
+          ser.Serialize(writer, m_BOARDs);
+          writer.Close();
+        }
 
         TraceLog.Log.DebugFormat("BOARD - State file is written. [{0}]", pFilepath);
       }
@@ -703,14 +705,16 @@ namespace DRASABEX.Devices
         {
           System.Xml.Serialization.XmlSerializer ser =
           new System.Xml.Serialization.XmlSerializer(typeof(List<DevBOARD>));
-          Stream reader = new FileStream(pFilepath, FileMode.Open);
-          // Call the Deserialize method to restore the object's state.
-          List<DevBOARD> tBOARDs = ser.Deserialize(reader) as List<DevBOARD>;
-          foreach (var tB in tBOARDs)
+          using (Stream reader = new FileStream(pFilepath, FileMode.Open))
           {
-            var B = DevBOARDs.ByVBA(tB.VBA);
+            // Call the Deserialize method to restore the object's state.
+            List<DevBOARD> tBOARDs = ser.Deserialize(reader) as List<DevBOARD>;
+            foreach (var tB in tBOARDs)
+            {
+              var B = DevBOARDs.ByVBA(tB.VBA);
+            }
+            reader.Close();
           }
-          reader.Close();
         }
         else
         {
