@@ -255,12 +255,12 @@ namespace DRASABEX.Devices
 
                                     for (int i1 = 0; i1 < iMaxKey; i1++)
                                     {
-                                        iCHN++;
-                                        if (iCHN> DevBOARDs.ByVBA(iVBA).CHNList.KeyCount)
+                                        iCHN--;
+                                        if (iCHN < 1)
                                         {
-                                            iCHN = 1;
-                                            iVBA++;
-                                            if (iVBA > Global.Main_MaxVBA) iVBA = 1;
+                                            iVBA--;
+                                            if (iVBA < 1) iVBA = Global.Main_MaxVBA;
+                                            iCHN = DevBOARDs.ByVBA(iVBA).CHNList.KeyCount;
                                         }
 
                                         if (TraceLog.LoggingLevel >= 6) TraceLog.Log.DebugFormat("TEST1: VBA={0}  CHN={1}", iVBA, iCHN);
