@@ -228,11 +228,6 @@ namespace DRASABEX {
       m_MainCycleSpeed = m_MainCycleCount_Min / 60;
       m_MainCycleCount_Min = 0;
 
-      m_CANBUS_NumRecv_Bytes /= 60;
-      m_CANBUS_NumRecv_Records /= 60;
-      m_CANBUS_NumSend_Bytes /= 60;
-      m_CANBUS_NumSend_Records /= 60;
-
       m_CANBUS_NumRecv_Bytes_Speed = m_CANBUS_NumRecv_Bytes_Min / 60;
       m_CANBUS_NumRecv_Bytes_Min = 0;
       m_CANBUS_NumRecv_Records_Speed = m_CANBUS_NumRecv_Records_Min / 60;
