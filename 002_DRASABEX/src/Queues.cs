@@ -70,7 +70,6 @@ namespace DRASABEX
                 if (RecvQueue.Count < m_MaxRecvQueueSize)
                 {
                     RecvQueue.Enqueue(Rec);
-                    m_MaxRecvQueueCount ++ ;
                     m_MaxRecvQueueCount = Math.Max(m_MaxRecvQueueCount, RecvQueue.Count);
                     success = true;
                 }
@@ -112,7 +111,6 @@ namespace DRASABEX
                 if (SendQueue.Count < m_MaxSendQueueSize)
                 {
                     SendQueue.Enqueue(Rec);
-                    m_MaxSendQueueCount ++ ;
                     m_MaxSendQueueCount = Math.Max(m_MaxSendQueueCount, SendQueue.Count);
                     success = true;
                 }
