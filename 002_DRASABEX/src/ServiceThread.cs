@@ -268,6 +268,7 @@ namespace DRASABEX
 
                 // DBTrigger
 
+                m_CloseEvent.Reset();
                 m_DBTriggerThread = new System.Threading.Thread(DBTriggerThread);
                 m_DBTriggerThread.Name = "DBTriggr";
                 m_DBTriggerThread.Priority = System.Threading.ThreadPriority.Highest;
@@ -822,10 +823,17 @@ namespace DRASABEX
 
 
                 m_CloseEvent.Set();
-                m_DBTriggerThread.Join(1000);
+                if (m_DBTriggerThread != null)
+                {
+                    m_DBTriggerThread.Join(1000);
+                }
 
                 SystemEvents.SessionEnding -= new SessionEndingEventHandler(SystemEvents_SessionEnding);
+                SystemEvents.SessionSwitch -= new SessionSwitchEventHandler(SystemEvents_SessionSwitch);
                 SystemEvents.PowerModeChanged -= new PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
+
+                System.Net.NetworkInformation.NetworkChange.NetworkAvailabilityChanged -= NetworkAvailabilityChanged;
+                System.Net.NetworkInformation.NetworkChange.NetworkAddressChanged -= NetworkAddressChanged;
 
 
 
@@ -1029,6 +1037,8 @@ namespace DRASABEX
                         TraceLog.Log.Error("-----     DB Trigger Exception       -----", ex);
                     }
                 }
+
+                WHS[1].Close();
             }
             catch (Exception ex)
             {

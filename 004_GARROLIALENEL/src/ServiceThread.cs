@@ -159,6 +159,7 @@ namespace GARROLIA_LENEL
 
                 Global.SYS_MachineName = Environment.MachineName;
 
+                m_CloseEvent.Reset();
                 m_DBTriggerThread = new Thread(new ThreadStart(DBTriggerThread));
                 m_DBTriggerThread.Name = "DBTriggr";
                 m_DBTriggerThread.Priority = ThreadPriority.Highest;
@@ -503,6 +504,9 @@ namespace GARROLIA_LENEL
                 SystemEvents.SessionEnding -= new SessionEndingEventHandler(SystemEvents_SessionEnding);
                 SystemEvents.PowerModeChanged -= new PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
 
+                NetworkChange.NetworkAvailabilityChanged -= NetworkAvailabilityChanged;
+                NetworkChange.NetworkAddressChanged -= NetworkAddressChanged;
+
                 TraceLog.Log.InfoFormat("Service stopped  (V{0})", Global.Main_SystemVesion);
                 TraceLog.LogInfoSlash();
 
@@ -733,6 +737,8 @@ namespace GARROLIA_LENEL
                         TraceLog.Log.Error("-----     DB Trigger Exception       -----", mex);
                     }
                 }
+
+                mDBTriggerEvent.Close();
             }
             catch (Exception mex)
             {
