@@ -143,6 +143,10 @@ namespace DrasaBexunicationApi
                     case ImportAction.None:
                     case ImportAction.Update:
                         var timeZoneRestrictionForUpdate = GARROLIA_TimeRestriction.GetByEXTID(item.ExtId);
+                        if (timeZoneRestrictionForUpdate == null)
+                        {
+                            break;
+                        }
                         timeZoneRestrictionForUpdate.Name = item.Name;
                         timeZoneRestrictionForUpdate.Save(admin);
                         UpdatePeriod(item, timeZoneRestrictionForUpdate);
@@ -200,8 +204,11 @@ namespace DrasaBexunicationApi
                     case ImportAction.Add:
                     {
                         var user = GARROLIA_User.GetUserByEXTID(item.ExtId);
-                        restriction.SetMemberUser(user.GID, user.OID, "A");
-                        logger.Debug($"SetMemberUser TimeZone {restriction.Name} PIN {item.ExtId} STATE A");
+                        if (user != null)
+                        {
+                            restriction.SetMemberUser(user.GID, user.OID, "A");
+                            logger.Debug($"SetMemberUser TimeZone {restriction.Name} PIN {item.ExtId} STATE A");
+                        }
                         break;
                     }
                     case ImportAction.Remove:
@@ -505,8 +512,11 @@ AND ex.DEL_STAT = 'A'", DAL.SP_EncStr);
                 var isExist = oldKeys.FirstOrDefault(it => it.GID == item.GID && it.RID == item.RID);
                 if (isExist == null)
                 {
-                    DAL.P_TBL_L_RESOURCE_GRP_ADDMOD(access.GID, accessGroup.RGID, item.GID, item.RID, dalremexUsers.Value.Card.GID_OID,
-                        dalremexUsers.Value.Card.OID, "A");
+                    if (item.Action != ImportAction.Remove)
+                    {
+                        DAL.P_TBL_L_RESOURCE_GRP_ADDMOD(access.GID, accessGroup.RGID, item.GID, item.RID, dalremexUsers.Value.Card.GID_OID,
+                            dalremexUsers.Value.Card.OID, "A");
+                    }
                 }
                 else
                 {

@@ -77,6 +77,19 @@ namespace WebApiTests
             Assert.True(IsGone(GARROLIA_User.GetUserByEXTID(ext2), u => u.DEL_STAT));
         }
 
+        /// <summary>A key sent with the Remove action to a user who does not hold it is not granted.</summary>
+        [Fact]
+        public void DataSync_user_key_to_remove_is_not_granted()
+        {
+            var key = api.NewKey("WebApi removed key " + ApiFixture.NewId());
+            var ext = ApiFixture.NewId();
+
+            Post("/DataSync/UploadUsers", new[] { NewUser(ext, "Delta", ext + "1", "C" + ext, ImportAction.Add, new Key { ExtId = key.RID.ToString(), Action = ImportAction.Remove }) });
+            var card = GARROLIA_AccessCode.GetByEXTID("C" + ext);
+            card.LoadOwnResourceGroup();
+            Assert.DoesNotContain(DAL.P_TRM_RESOURCE_GRP_RIGHTS_GETALL(card.OwnResourceGroup.GID, card.OwnResourceGroup.RGID), r => r.RID == key.RID);
+        }
+
         /// <summary>Access levels: a group found by its EXTID, its keys by RID, Add/Update/Remove, then DeleteAllAccessLevels.</summary>
         [Fact]
         public void DataSync_access_levels_import_actions()
