@@ -85,7 +85,7 @@ namespace DrasaBexunicationApi.Services
                     ORDER BY LOG_NUM DESC
                     OFFSET {1} ROWS
                     FETCH NEXT {2} ROWS ONLY;
-                    """, lastDateTime.ToString("yyyy-MM-dd HH:mm:ss"), (page - 1) * count, count).ToList();
+                    """, lastDateTime, (page - 1) * count, count).ToList();
                 return result;
             }
             catch (Exception e)
@@ -128,9 +128,9 @@ namespace DrasaBexunicationApi.Services
                             LEFT JOIN dbo.[EXTID] ex ON o1.OID = ex.ID AND ex.[TYPE] = 'OWNER'
                             LEFT JOIN dbo.[EXTID] ex1 ON o2.OID = ex1.ID AND ex1.[TYPE] = 'OWNER'
                             LEFT JOIN dbo.[STR_RESOURCE] res on n.LOG_TYP = res.RESID
-                            WHERE LOG_NUM > {0} AND (ex.DEL_STAT = 'A' OR ex.DEL_STAT is NULL)
+                            WHERE LOG_NUM > {0} AND LOG_NUM <= {1} AND (ex.DEL_STAT = 'A' OR ex.DEL_STAT is NULL)
                             ORDER BY LOG_NUM DESC
-                            """, lastEvent).ToList();
+                            """, lastEvent, log.LOG_NUM).ToList();
                         lock (lockEvents)
                         {
                             events.AddRange(result);
