@@ -66,9 +66,10 @@ namespace GARROLIA_LENEL.Config
 			{
 				pFilepath = pFilepath + ".xml";
 				XmlSerializer serializer = new XmlSerializer( typeof( XMLConfig ) );
-				TextWriter writer = new StreamWriter( pFilepath, false );
-				serializer.Serialize( writer, MainConfig );
-				writer.Close();
+				using ( TextWriter writer = new StreamWriter( pFilepath, false ) )
+				{
+					serializer.Serialize( writer, MainConfig );
+				}
 				GalveLor.TraceLog.Log.InfoFormat( "XMLConfig File is written. [{0}]", pFilepath );
 			}
 			catch
@@ -88,12 +89,14 @@ namespace GARROLIA_LENEL.Config
 				if ( File.Exists( pFilepath ) )
 				{
 					XmlSerializer serializer = new XmlSerializer( typeof( XMLConfig ) );
-					Stream reader = new FileStream( pFilepath,
+					using ( Stream reader = new FileStream( pFilepath,
 						FileMode.Open, 
 						FileAccess.Read, 
-						FileShare.ReadWrite );
-					MainConfig = serializer.Deserialize( reader ) as XMLConfig;
-					reader.Close();
+						FileShare.ReadWrite ) )
+					{
+						MainConfig = serializer.Deserialize( reader ) as XMLConfig;
+						reader.Close();
+					}
 					isLoaded = true;
 				}
 				else
