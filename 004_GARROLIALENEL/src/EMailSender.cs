@@ -217,7 +217,8 @@ namespace GARROLIA_LENEL
 
             try
             {
-                SmtpClient Sender = new SmtpClient();
+                using (SmtpClient Sender = new SmtpClient())
+                {
 
                 Sender.Host = _SMTP_Server;
                 Sender.Port = _SMTP_Port;
@@ -245,6 +246,7 @@ namespace GARROLIA_LENEL
                     Sender.Send(MailToSend);
 
                     retVal = true;
+                }
                 }
             }
             catch (Exception ex)
