@@ -114,9 +114,10 @@ namespace GARROLIA_LENEL
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                GalveLor.TraceLog.Log.Error("ERROR - Call_ITF " + FunctionName + LBR + ex.Message);
+                throw;
             }
 
             return strResult;
@@ -208,7 +209,7 @@ namespace GARROLIA_LENEL
                 noNamespace.Add("", "");
 
                 XmlSerializer xs = new XmlSerializer(obj_type);
-                XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
+                XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false));
                 xs.Serialize(xmlTextWriter, pObject, noNamespace);
                 memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
                 return UTF8ByteArrayToString(memoryStream.ToArray());
