@@ -126,7 +126,7 @@ namespace GARROLIA_LENEL
 
         public static void Statistic_Update_MachineUptime(TimeSpan pNewUptime)
         {
-            m_MachineUptime_Last = Convert.ToInt32(pNewUptime.TotalMinutes) / (60);
+            m_MachineUptime_Last = Convert.ToInt32(pNewUptime.TotalMinutes) / (60.0);
             if (m_MachineUptime_Max < m_MachineUptime_Last)
                 m_MachineUptime_Max = m_MachineUptime_Last;
         }
@@ -146,7 +146,7 @@ namespace GARROLIA_LENEL
         {
             Main_ProgramStartPath = ".\\";
             if (System.Reflection.Assembly.GetEntryAssembly() != null) Main_ProgramStartPath = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
-            Main_ProgramVesion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString();
+            if (System.Reflection.Assembly.GetEntryAssembly() != null) Main_ProgramVesion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString();
         }
     }
 }
