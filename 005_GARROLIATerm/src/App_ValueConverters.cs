@@ -80,7 +80,7 @@ namespace GARROLIA_Term
                 title = (string)values[3];
             }
 
-            return (lastName + " " + firstName + " " + middleName + " " + title).Replace("  ", " ").Trim();
+            return (lastName + " " + firstName + " " + middleName + " " + title).Replace("  ", " ").Replace("  ", " ").Trim();
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
