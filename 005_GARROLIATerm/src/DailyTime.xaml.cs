@@ -82,6 +82,12 @@ namespace GARROLIA_Term
                             ActPeriod.Action = 1;
                             ActPeriod.Start = DayDT.AddMinutes(CbxIdx * 30);
                             ActPeriod.End = DayDT.AddMinutes((CbxIdx + 1) * 30);
+                            if (CbxIdx == 47)
+                            {
+                                ActPeriod.End = ActPeriod.End.AddSeconds(-1);
+                                RetVal.Add(ActPeriod);
+                                ActPeriod = null;
+                            }
                         }
                         else
                         {
@@ -138,6 +144,12 @@ namespace GARROLIA_Term
                             ActPeriod.Action = 0;
                             ActPeriod.Start = DayDT.AddMinutes(CbxIdx * 30);
                             ActPeriod.End = DayDT.AddMinutes((CbxIdx + 1) * 30);
+                            if (CbxIdx == 47)
+                            {
+                                ActPeriod.End = ActPeriod.End.AddSeconds(-1);
+                                RetVal.Add(ActPeriod);
+                                ActPeriod = null;
+                            }
                         }
                         else
                         {
