@@ -964,7 +964,7 @@ namespace GARROLIA_Term
         private string slovakia = "Slovakia";
         private string siwtzerland = "Switzerland";
         private string taiwan = "Taiwan";
-        private string turkey = "Turkish";
+        private string turkey = "Turkey";
         private string unitedarabemirates = "UnitedArabEmirates";
         private string catalan = "Catalan";
 
