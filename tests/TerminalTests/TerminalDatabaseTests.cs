@@ -58,6 +58,17 @@ namespace TerminalTests
             Assert.Contains("Login failed for user 'sa'", e.Message);
         }
 
+        /// <summary>A query that runs gives 0, as documented, not the -1 of a missing connection.</summary>
+        [Fact]
+        public void SqlThatRunsReturnsZero()
+        {
+            var dm = new GARROLIA.DataModule(DAL.ConnectionString);
+            Assert.True(dm.TestConnection());
+            var dt = new System.Data.DataTable();
+            Assert.Equal(0, dm.DBOpenSQL("SELECT 1", ref dt));
+            Assert.Equal(1, dt.Rows.Count);
+        }
+
         [Fact]
         public void MissingParameterGivesTheDefault()
         {

@@ -292,7 +292,7 @@ namespace GARROLIA
 
                     DTable = MainSQLDataSet.Tables[0];
 
-                    return Result;
+                    return 0;
                 }
                 finally
                 {
@@ -322,7 +322,7 @@ namespace GARROLIA
                     MainSQLCommand.ExecuteNonQuery();
                     MainSQLConnection.Close();
 
-                    return Result;
+                    return 0;
                 }
                 finally
                 {
@@ -358,7 +358,7 @@ namespace GARROLIA
                     MainSQLConnection.Close();
 
                     Msg = SQLMessage;
-                    return Result;
+                    return 0;
                 }
                 finally
                 {
@@ -492,7 +492,7 @@ namespace GARROLIA
                         DTable.Rows.Add(NewDR);
                     }
 
-                    return Result;
+                    return 0;
                 }
                 finally
                 {
@@ -603,7 +603,7 @@ namespace GARROLIA
                         DTable.Rows.Add(NewDR);
                     }
 
-                    return Result;
+                    return 0;
                 }
                 finally
                 {
