@@ -264,7 +264,7 @@ namespace GARROLIA_Air
 
             try
             {
-                Process.Start(info);
+                RunAndWait(info);
                 return true;
             }
             catch
@@ -294,7 +294,7 @@ namespace GARROLIA_Air
 
             try
             {
-                Process.Start(info);
+                RunAndWait(info);
                 return true;
             }
             catch
@@ -324,12 +324,23 @@ namespace GARROLIA_Air
 
             try
             {
-                Process.Start(info);
+                RunAndWait(info);
                 return true;
             }
             catch
             {
                 return false;
+            }
+        }
+
+        private static void RunAndWait(ProcessStartInfo info)
+        {
+            using (Process p = Process.Start(info))
+            {
+                if (p != null)
+                {
+                    p.WaitForExit();
+                }
             }
         }
 
@@ -355,9 +366,9 @@ namespace GARROLIA_Air
 
             try
             {
-                Process.Start(info);
+                RunAndWait(info);
                 info.Arguments = arg2;
-                Process.Start(info);
+                RunAndWait(info);
                 return true;
             }
             catch
