@@ -621,6 +621,7 @@ namespace GARROLIA_Term
             if (btnNext.Visibility == Visibility.Visible)
             {
                 if (!CheckInputData()) return;
+                AktInputData.Value = AktInputData.DataType == InputDataType.tDateTime ? AktDate.Value.ToString( GS.ShortDateTimeFormatStr ) : tbInfo.Text;
                 InputDataList[AktInputDataNum] = AktInputData;
             }
             DialogResult = true;
@@ -653,6 +654,7 @@ namespace GARROLIA_Term
         {
             if (CheckInputData())
             {
+                AktInputData.Value = AktInputData.DataType == InputDataType.tDateTime ? AktDate.Value.ToString( GS.ShortDateTimeFormatStr ) : tbInfo.Text;
                 InputDataList[AktInputDataNum] = AktInputData;
                 if (AktInputDataNum < ( InputDataList.Count - 1 ))
                 {
@@ -681,6 +683,7 @@ namespace GARROLIA_Term
         {
             if (CheckInputData())
             {
+                AktInputData.Value = AktInputData.DataType == InputDataType.tDateTime ? AktDate.Value.ToString( GS.ShortDateTimeFormatStr ) : tbInfo.Text;
                 InputDataList[AktInputDataNum] = AktInputData;
                 if (AktInputDataNum == 0)
                 {
@@ -862,7 +865,7 @@ namespace GARROLIA_Term
                 DateTime AktDate;
                 try
                 {
-                    AktDate = DateTime.Now;
+                    AktDate = this.AktDate.Value;
                 }
                 catch
                 {
@@ -1155,7 +1158,11 @@ namespace GARROLIA_Term
                 {
                     if (tbInfo.Text.Trim() != "")
                     {
-                        Value = Convert.ToInt32(tbInfo.Text);
+                        int ParsedValue;
+                        if (int.TryParse(tbInfo.Text.Trim(), out ParsedValue))
+                        {
+                            Value = ParsedValue;
+                        }
                     }
                 }
                 else
