@@ -555,9 +555,9 @@ namespace GARROLIA_Term
 
         #region [DataBase Access]
         /// <summary>
-        /// Repeats the database GID query until it returns a value above 0. Only a thrown exception
-        /// counts as a failed attempt, so with TryConnectNum 1 a single exception ends the loop
-        /// with false.
+        /// Repeats the database GID query until it returns a value above 0. A thrown exception or a
+        /// result of 0 counts as a failed attempt, so with TryConnectNum 1 a single failure ends
+        /// the loop with false.
         /// </summary>
         private bool TestDBConnect(int TryConnectNum)
         {
@@ -573,6 +573,7 @@ namespace GARROLIA_Term
                     {
                         bRetVal = EVLELOR.DAL.F_SYS_GID() > 0;
                         App.Debug("Success: " + bRetVal.ToString());
+                        if (!bRetVal) iCnt++;
                     }
                     catch
                     {
