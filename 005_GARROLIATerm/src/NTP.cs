@@ -9,7 +9,7 @@ public static class NTP
         var ntpData = new byte[48];
         ntpData[0] = 0x1B;
 
-        using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+        using (Socket socket = new Socket(ep.AddressFamily, SocketType.Dgram, ProtocolType.Udp))
         {
             socket.ReceiveTimeout = socket.SendTimeout = 10000;    // 10 seconds
             socket.Connect(ep);
@@ -37,7 +37,7 @@ public static class NTP
         var ntpData = new byte[48];
         ntpData[0] = 0x1B;
 
-        using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+        using (Socket socket = new Socket(ep.AddressFamily, SocketType.Dgram, ProtocolType.Udp))
         {
             socket.ReceiveTimeout = 10000;
             socket.Connect(ep);
