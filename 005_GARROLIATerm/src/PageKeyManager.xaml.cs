@@ -489,8 +489,10 @@ namespace GARROLIA_Term
                     DAL.P_TRM_CMD_ADD(1, ch.VBA, ch.CHN, 4, 2, 1, "", null, null, App.LoggedUser.GID, App.LoggedUser.OID);
                 }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                TraceLog.Log.Error("CloseAllOpenChannels: " + ex.Message);
+            }
         }
         #endregion
     }
