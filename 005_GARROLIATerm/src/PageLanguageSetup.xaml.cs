@@ -98,6 +98,7 @@ namespace GARROLIA_Term
             else
             {
                 Layouts.Add(new GARROLIA_Layout(2009, "English", "English-(Q,W,E,R,T,Y,U,I,O,P,A,S,D,F,G,H,J,K,L,Z,X,C,V,B,N,M)-(q,w,e,r,t,y,u,i,o,p,a,s,d,f,g,h,j,k,l,z,x,c,v,b,n,m)"));
+                LayoutNames.Add(Layouts[0].Name);
             }
 
             var res2 = DAL.P_TBL_PRG_PARAMS_GETALL(GS.SYSGID, 2000, null, null, null, null, null, null).FirstOrDefault();
