@@ -408,7 +408,9 @@ namespace GARROLIA_Term.Pages.Login
             }
             catch (Exception e)
             {
-                Debug(e.Message);
+                App.Error("DoubleAuth OnCardEvent Exception: " + e.Message);
+                WaitPINCode = false;
+                App.SecondUser = null;
                 return;
             }
             finally
