@@ -373,6 +373,7 @@ namespace GARROLIA_Term.Pages.Login
             catch (Exception ex)
             {
                 frmMain.GetConfirmation(ex.Message, DialogType.tOk, MessageType.tError, 10);
+                this.OperatorLogout();
             }
         }
 
