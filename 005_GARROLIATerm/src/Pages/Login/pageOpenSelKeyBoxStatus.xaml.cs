@@ -314,8 +314,9 @@ namespace GARROLIA_Term.Pages.Login
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                App.Error(e.Message);
             }
         }
     }
