@@ -828,7 +828,7 @@ namespace GARROLIA_Term.Pages.Login
                                 {
                                     if (bwKeyTransfer.CancellationPending) { args.Cancel = true; return; }
                                     if (ShowParams.NeedRefresh) { break; }
-                                    Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new ThreadStart(() => ShowKeyBoxList.Add(App.LoggedUser.LoggedAC.KeyBoxList[FilteredIndexes[j]])));
+                                    Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new ThreadStart(() => { if (j < FilteredIndexes.Count) ShowKeyBoxList.Add(App.LoggedUser.LoggedAC.KeyBoxList[FilteredIndexes[j]]); }));
                                 }
                             }
                             else
