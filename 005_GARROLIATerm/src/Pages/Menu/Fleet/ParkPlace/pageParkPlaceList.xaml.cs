@@ -96,6 +96,17 @@ namespace GARROLIA_Term.Pages.Menu.Fleet.ParkPlace
             };
             bwPPlaceTransfer.RunWorkerCompleted += (a, b) =>
             {
+                if (PPlaceLoadParams.NeedRefresh)
+                {
+                    bwPPlaceTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    dplPPlaceRefresh.Visibility = Visibility.Hidden;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 pgrPPlace.TotalRowCnt = TmpPPlaceList.TotalRowCnt;
                 PPlaceList.RefreshList(TmpPPlaceList.ParkPlaces);
                 dplPPlaceRefresh.Visibility = Visibility.Hidden;
