@@ -70,6 +70,15 @@ namespace GARROLIA_Term.Pages.Menu.Fleet.Vehicle {
                 };
 
                 bwKeyTransfer.RunWorkerCompleted += (a, b) => {
+                    if (ShowParams.NeedRefresh == true) {
+                        bwKeyTransfer.RunWorkerAsync();
+                        return;
+                    }
+                    if (b.Error != null) {
+                        dplKeyRefresh.Visibility = Visibility.Hidden;
+                        frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                        return;
+                    }
                     if (TmpKeyList.TotalRowCnt > 0) {
                         pgrKeySelector.TotalRowCnt = TmpKeyList.TotalRowCnt;
                         foreach (GARROLIA_Resource k in TmpKeyList.Resources) {
@@ -149,7 +158,10 @@ namespace GARROLIA_Term.Pages.Menu.Fleet.Vehicle {
         }
 
         private void Key_UnChecked(object sender, RoutedEventArgs e) {
-            TmpKey = null;
+            GARROLIA_Resource i = (GARROLIA_Resource)((CheckBox)sender).DataContext;
+            if (TmpKey != null && TmpKey.GID == i.GID && TmpKey.RID == i.RID) {
+                TmpKey = null;
+            }
         }
         
         private void btnBack_Click(object sender, RoutedEventArgs e) {
