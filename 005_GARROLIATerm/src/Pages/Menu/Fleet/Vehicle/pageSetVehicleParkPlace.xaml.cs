@@ -80,6 +80,18 @@ namespace GARROLIA_Term.Pages.Menu.Fleet.Vehicle
 
             bwPPlaceTransfer.RunWorkerCompleted += ((object a, RunWorkerCompletedEventArgs b) =>
             {
+                if (PPlaceLoadParams.NeedRefresh)
+                {
+                    bwPPlaceTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    dplPPlaceRefresh.Visibility = Visibility.Hidden;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
+
                 pgrPPlace.TotalRowCnt = TmpPPlaceList.TotalRowCnt;
 
                 if (TmpPPlace != null)
@@ -211,7 +223,9 @@ namespace GARROLIA_Term.Pages.Menu.Fleet.Vehicle
 
                 if (frmMain.GetConfirmation(msg, DialogType.tYesNo, MessageType.tWarning) == MyDialogResult.tNo)
                 {
+                    GARROLIA_ParkPlace prevPPlace = TmpPPlace;
                     ch.Selected = false;
+                    TmpPPlace = prevPPlace;
                     return;
                 }
             }
