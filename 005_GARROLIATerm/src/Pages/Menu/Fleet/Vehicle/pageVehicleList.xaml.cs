@@ -105,6 +105,17 @@ namespace GARROLIA_Term.Pages.Menu.Fleet.Vehicle
                 };
                 bwVehicleTransfer.RunWorkerCompleted += (a, b) =>
                 {
+                    if (VehicleLoadParams.NeedRefresh)
+                    {
+                        bwVehicleTransfer.RunWorkerAsync();
+                        return;
+                    }
+                    if (b.Error != null)
+                    {
+                        dplVehicleRefresh.Visibility = System.Windows.Visibility.Collapsed;
+                        frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                        return;
+                    }
                     pgrVehicle.TotalRowCnt = TmpVehicleList.TotalRowCnt;
                     VehicleList.RefreshList(TmpVehicleList.Vehicles);
                     dplVehicleRefresh.Visibility = System.Windows.Visibility.Collapsed;
