@@ -94,13 +94,23 @@ namespace GARROLIA_Term
 
                     App.Debug("Get naplo from DB.", 6);
                     TmpLogList = GARROLIA_Log.GetList(LoadParams);
-                    NeedRefresh = false;
                 }
             };
 
             bwLogLoader.RunWorkerCompleted += delegate (object s, RunWorkerCompletedEventArgs args)
             {
                 App.Debug("Async loading completed.", 6);
+                if (NeedRefresh)
+                {
+                    bwLogLoader.RunWorkerAsync();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    dplRefresh.Visibility = Visibility.Hidden;
+                    frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpLogList.Count > 0)
                 {
                     pgrLog.TotalRowCnt = TmpLogList[0].TOTALROWCNT.Value;

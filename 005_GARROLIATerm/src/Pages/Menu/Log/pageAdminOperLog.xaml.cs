@@ -84,6 +84,17 @@ namespace GARROLIA_Term.Pages.Menu.Log
             bwLogLoader.RunWorkerCompleted += (a, b) =>
             {
                 GalveLor.TraceLog.Log.Debug("Async loading completed.");
+                if (NeedRefresh)
+                {
+                    bwLogLoader.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    dplRefresh.Visibility = Visibility.Hidden;
+                    _ = frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 // Every result row carries the total match count, so the first row gives the pager
                 // its total; an empty page means zero matches.
                 if (TmpLogList.Count > 0)
@@ -114,8 +125,8 @@ namespace GARROLIA_Term.Pages.Menu.Log
                 LoadParams.DelStat = "A";
                 NeedRefresh = true;
                 dplRefresh.Visibility = Visibility.Visible;
-                // A busy worker will see NeedRefresh on its next loop check, so a second run is
-                // neither needed nor started.
+                // A busy worker will see NeedRefresh on its next loop check or on completion, so
+                // a second run is not started here.
                 if (!bwLogLoader.IsBusy)
                 {
                     GalveLor.TraceLog.Log.Debug("Start Load Admin oper log async");

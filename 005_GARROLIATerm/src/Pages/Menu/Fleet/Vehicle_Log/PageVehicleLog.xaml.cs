@@ -79,6 +79,17 @@ namespace GARROLIA_Term.Pages.Menu.Fleet.Vehicle_Log
             bwLogLoader.RunWorkerCompleted += (a, b) =>
             {
                 App.Debug("Async loading completed.", 6);
+                if (NeedRefresh)
+                {
+                    bwLogLoader.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    dplRefresh.Visibility = Visibility.Hidden;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpLogList.TotalRowCnt > 0)
                 {
                     pgrLog.TotalRowCnt = TmpLogList.TotalRowCnt;
