@@ -19,6 +19,7 @@ namespace GARROLIA_Term.Pages.Menu.Group
         AdvObservableCollection<GARROLIA_ResourceGroup> GroupList = new AdvObservableCollection<GARROLIA_ResourceGroup>();
         GARROLIA_ResourceGroup AktGroup;
         BackgroundWorker bwGroupTransfer;
+        bool ReloadPending = false;
 
         private GroupType AktGroupType = GroupType.Keys;
 
@@ -64,6 +65,17 @@ namespace GARROLIA_Term.Pages.Menu.Group
                 bwGroupTransfer.RunWorkerCompleted +=
                     (s, args) =>
                     {
+                        if (ReloadPending)
+                        {
+                            ReloadPending = false;
+                            LoadGroups();
+                            return;
+                        }
+                        if (args.Error != null)
+                        {
+                            frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                            return;
+                        }
                         GroupList.RefreshList(TmpGroupList);
                     };
             }
@@ -71,6 +83,11 @@ namespace GARROLIA_Term.Pages.Menu.Group
 
         private void LoadGroups()
         {
+            if (bwGroupTransfer.IsBusy)
+            {
+                ReloadPending = true;
+                return;
+            }
             GroupList.Clear();
             lbGroups.DataContext = GroupList;
             bwGroupTransfer.RunWorkerAsync(tbGroupFilter.Text.Trim());
