@@ -55,6 +55,17 @@ namespace GARROLIA_Term.Pages.Menu.Group
                 bwKeyTransfer.RunWorkerCompleted +=
                     (s, args) =>
                     {
+                        if (KeyListParams.NeedRefresh)
+                        {
+                            bwKeyTransfer.RunWorkerAsync();
+                            return;
+                        }
+                        if (args.Error != null)
+                        {
+                            dplKeyRefresh.Visibility = Visibility.Hidden;
+                            frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                            return;
+                        }
                         pgrKeys.TotalRowCnt = TmpKeyList.TotalRowCnt;
                         KeyList.RefreshList(TmpKeyList.Resources);
                         dplKeyRefresh.Visibility = Visibility.Hidden;

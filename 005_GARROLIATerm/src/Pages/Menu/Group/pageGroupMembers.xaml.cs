@@ -35,7 +35,7 @@ namespace GARROLIA_Term.Pages.Menu.Group
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
         {            
-            pgrMembers.RowCnt = GS.OwnerListCnt;
+            pgrMembers.RowCnt = GS.MemberListCnt;
             pgrMembers.ActPage = 1;
             pgrMembers.Filter = "";
             MemberListParams.RowCnt = GS.MemberListCnt;
@@ -62,6 +62,17 @@ namespace GARROLIA_Term.Pages.Menu.Group
             };
             bwMemberTransfer.RunWorkerCompleted += (a, b) =>
             {
+                if (MemberListParams.NeedRefresh)
+                {
+                    bwMemberTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    dplMembersRefresh.Visibility = Visibility.Hidden;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpMembersList.Count > 0)
                 {
                     pgrMembers.TotalRowCnt = TmpMembersList[0].TOTALROWCNT.Value;
