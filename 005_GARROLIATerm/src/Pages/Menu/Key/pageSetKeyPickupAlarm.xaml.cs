@@ -51,6 +51,17 @@ namespace GARROLIA_Term.Pages.Menu.Key
             };
             bwKeyTransfer.RunWorkerCompleted += (a, b) =>
             {
+                if (ShowParams.NeedRefresh)
+                {
+                    bwKeyTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    brdKeyRefresh.Visibility = Visibility.Collapsed;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpKeyList.TotalRowCnt > 0)
                 {
                     pgrKeySelector.TotalRowCnt = TmpKeyList.TotalRowCnt;
