@@ -38,6 +38,7 @@ namespace GARROLIA_Term.Pages.Menu.LockUp
         private int? BL_OID;
         private GARROLIA_BookingList TmpLockupList;
         private BackgroundWorker bwLockupTransfer;
+        private bool ReloadPending;
         /// <summary>
         /// Puts the count line and the confirmation question of the delete dialog on separate
         /// lines.
@@ -90,14 +91,33 @@ namespace GARROLIA_Term.Pages.Menu.LockUp
                 }
                 TmpLockupList = null;
             };
+            bwLockupTransfer.RunWorkerCompleted += (s, args) =>
+            {
+                if (ReloadPending)
+                {
+                    ReloadPending = false;
+                    LoadLockups();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    _ = frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                }
+            };
         }
 
         private void LoadLockups()
         {
+            // RunWorkerAsync throws if the worker is still busy, so a running load is cancelled
+            // and the reload starts once it has finished.
+            if (bwLockupTransfer.IsBusy)
+            {
+                ReloadPending = true;
+                bwLockupTransfer.CancelAsync();
+                return;
+            }
             LockupList.Clear();
             lbLockups.DataContext = LockupList;
-            // RunWorkerAsync throws if the worker is still busy, so this must only be called after
-            // the previous load has finished.
             bwLockupTransfer.RunWorkerAsync();
         }
 
