@@ -60,8 +60,20 @@ public partial class pageRightGroupEditableUsers
             }
         };
 
-        bwOwnerTransfer.RunWorkerCompleted += (_, _) =>
+        bwOwnerTransfer.RunWorkerCompleted += (_, args) =>
         {
+            if (OwnerLoadParams.NeedRefresh)
+            {
+                bwOwnerTransfer.RunWorkerAsync();
+                return;
+            }
+            if (args.Error != null)
+            {
+                dplSelectedOwnerRefresh.Visibility = Visibility.Collapsed;
+                frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                return;
+            }
+
             if (TmpOwnerList.Count > 0)
             {
                 pgrSelectedOwners.TotalRowCnt = TmpOwnerList[0].TOTALROWCNT.Value;
