@@ -22,6 +22,7 @@ public partial class pageRightGroupList
     private GARROLIA_ResourceGroup AktGroup;
 
     private BackgroundWorker bwGroupTransfer;
+    private bool ReloadPending;
 
     public pageRightGroupList()
     {
@@ -48,6 +49,20 @@ public partial class pageRightGroupList
 
         bwGroupTransfer = new BackgroundWorker();
         bwGroupTransfer.WorkerSupportsCancellation = true;
+
+        bwGroupTransfer.RunWorkerCompleted += (s, args) =>
+        {
+            if (ReloadPending)
+            {
+                ReloadPending = false;
+                LoadGroups();
+                return;
+            }
+            if (args.Error != null)
+            {
+                frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+            }
+        };
 
         bwGroupTransfer.DoWork += (s, args) =>
         {
@@ -82,6 +97,12 @@ public partial class pageRightGroupList
     }
     private void LoadGroups()
     {
+        if (bwGroupTransfer.IsBusy)
+        {
+            ReloadPending = true;
+            bwGroupTransfer.CancelAsync();
+            return;
+        }
         GroupList.Clear();
         lbGroups.DataContext = GroupList;
         
@@ -130,7 +151,7 @@ public partial class pageRightGroupList
             }
             else
             {
-                btnName.IsEnabled = true;
+                btnName.IsEnabled = App.LoggedUser.UserRights.R_RiGroups_EDIT;
             }
         }
     }
