@@ -61,6 +61,17 @@ namespace GARROLIA_Term.Pages.Menu.RightGroup
 
             bwMemberTransfer.RunWorkerCompleted += (a, b) =>
             {
+                if (MemberListParams.NeedRefresh)
+                {
+                    bwMemberTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    dplMembersRefresh.Visibility = Visibility.Collapsed;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpMembersList.Count > 0)
                     pgrMembers.TotalRowCnt = TmpMembersList[0].TOTALROWCNT.Value;
                 else
