@@ -290,8 +290,10 @@ namespace GARROLIA_Term.Pages.Menu.Setup.Sync
                 }
 
                 AddMsg("Ping: " + SMIP);
-                Ping pingSender = new Ping();
-                pingReply = pingSender.Send(SMIP, 15000);
+                using (Ping pingSender = new Ping())
+                {
+                    pingReply = pingSender.Send(SMIP, 15000);
+                }
                 AddMsg("Reply status: " + pingReply.Status.ToString());
                 CheckPorts(SMIP);              
 
@@ -312,10 +314,12 @@ namespace GARROLIA_Term.Pages.Menu.Setup.Sync
                     try
                     {
                         AddMsg("Connect to TCP " + CheckPort.ToString()  + " port.");
-                        Socket sPingSock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP);
-                        sPingSock.Connect(MachineIP, CheckPort);
-                        AddMsg("Connected: " + sPingSock.Connected.ToString());
-                        sPingSock.Disconnect(false);
+                        using (Socket sPingSock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP))
+                        {
+                            sPingSock.Connect(MachineIP, CheckPort);
+                            AddMsg("Connected: " + sPingSock.Connected.ToString());
+                            sPingSock.Disconnect(false);
+                        }
                     }
                     catch (Exception ex)
                     {
