@@ -100,6 +100,17 @@ namespace GARROLIA_Term.Pages.Menu.User
 
             bwResTransfer.RunWorkerCompleted += (a, b) =>
             {
+                if (ResListParams.NeedRefresh)
+                {
+                    bwResTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    dplKeyRefresh.Visibility = Visibility.Hidden;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpResList.Resources.Count > 0)
                 {
                     pgrKeys.TotalRowCnt = TmpResList.TotalRowCnt;
@@ -249,10 +260,14 @@ namespace GARROLIA_Term.Pages.Menu.User
 
         private void ShowAktAC_ResRights()
         {
+            Loading = true;
             foreach (GARROLIA_Resource item in ResList)
             {
                 item.Selected = ActRG.HasRightToResource(item.GID, item.RID);
             }
+            // The check boxes of the new rows are bound in the next layout pass, so the flag stays
+            // set until that has run.
+            Dispatcher.BeginInvoke(new Action(() => Loading = false), System.Windows.Threading.DispatcherPriority.Loaded);
         }
 
         private void Save()
