@@ -174,7 +174,7 @@ namespace GARROLIA_Term.Pages.Menu.User
             while (!pswOk)
             {
                 // don't allow empty password!
-                InputData data = new InputData(App.GlbStr.SetPassword, App.EditUser.PASSWORD.Password, "", "", "", InputDataType.tString, "", true, false);
+                InputData data = new InputData(App.GlbStr.SetPassword, App.EditUser.PASSWORD != null ? App.EditUser.PASSWORD.Password : "", "", "", "", InputDataType.tString, "", true, false);
                 frmMain.GetData(ref data);
                 EVLELOR.GARROLIA_Password psw = new EVLELOR.GARROLIA_Password();
 
