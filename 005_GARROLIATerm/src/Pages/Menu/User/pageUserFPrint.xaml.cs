@@ -27,6 +27,7 @@ namespace GARROLIA_Term.Pages.Menu.User
             {
                 App.Debug("pageUserFPrint - FingerPrint is disabled");
                 frmMain.ChangeFrameSrc(GARROLIAFrame.UserEdit);
+                return;
             }
             if (App.EditUser == null)
             {
