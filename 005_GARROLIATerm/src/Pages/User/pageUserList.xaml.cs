@@ -111,6 +111,17 @@ namespace GARROLIA_Term.Pages.User
             };
             bwUserTransfer.RunWorkerCompleted += (a, b) =>
             {
+                if (this.UserLoadParams.NeedRefresh)
+                {
+                    bwUserTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    this.dplUserRefresh.Visibility = Visibility.Hidden;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpUserList.Count > 0)
                     pgrUser.TotalRowCnt = TmpUserList[0].TOTALROWCNT.Value;
                 else
