@@ -2966,6 +2966,16 @@ namespace DRASABEX
                 if (SocketEx.ErrorCode != 995) // 995 = The I/O operation has been aborted because of either a thread exit or an application request
                 {
                     TraceLog.Log.ErrorFormat("UDP Cardreader OnUDPReceive ERROR! : {0}   ErrorCode={1}", SocketEx.Message, SocketEx.ErrorCode);
+                    try
+                    {
+                        EndPoint epSender = new IPEndPoint(IPAddress.Any, 0);
+                        m_CardReaderSocket.BeginReceiveFrom(m_ByteData, 0, m_ByteData.Length, SocketFlags.None,
+                            ref epSender, new AsyncCallback(OnUDPReceive), null);
+                    }
+                    catch (Exception ex)
+                    {
+                        TraceLog.Log.ErrorFormat("UDP Cardreader OnUDPReceive ERROR! : {0}", ex.Message);
+                    }
                 }
             }
             catch (Exception ex)

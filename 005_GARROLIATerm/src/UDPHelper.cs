@@ -119,6 +119,10 @@ internal class UDPHelper
         catch (Exception ex)
         {
             Log("!!ERROR!! UDPHelper Exception: {0}", ex.Message);
+            if (m_ClientSocket != null)
+            {
+                m_ClientSocket.Close();
+            }
         }
     }
 
@@ -148,7 +152,7 @@ internal class UDPHelper
         }
         catch (SocketException ex)
         {
-            if (ex.ErrorCode == 10054)
+            if (ex.ErrorCode != 995)
             {
                 try
                 {
@@ -174,6 +178,14 @@ internal class UDPHelper
         catch (Exception ex2)
         {
             Log("!!ERROR!! UDPHelper: OnReceive Exception: {0}", ex2.Message);
+            try
+            {
+                m_ClientSocket.BeginReceiveFrom(m_ByteData, 0, m_ByteData.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(OnReceive), null);
+            }
+            catch (Exception ex3)
+            {
+                Log("!!ERROR-2!! UDPHelper: OnReceive Exception: {0}", ex3.Message);
+            }
         }
     }
 
