@@ -22,12 +22,29 @@ namespace GARROLIA_Term.View
         private readonly IAppAdapter appAdapter;
         private readonly IGlobalSettingsAdapter globalSettingsAdapter;
         private readonly IFrmMainAdapter frmMainAdapter;
+        private TextInputDialogView openTextInputDialog;
+        private KeySelectDialogView openKeySelectDialog;
 
         public ViewManager(IAppAdapter appAdapter, IGlobalSettingsAdapter globalSettingsAdapter, IFrmMainAdapter frmMainAdapter)
         {
             this.appAdapter = appAdapter;
             this.globalSettingsAdapter = globalSettingsAdapter;
             this.frmMainAdapter = frmMainAdapter;
+            this.appAdapter.OnLogOut += (a, b) =>
+            {
+                var textDialog = openTextInputDialog;
+                if (textDialog != null)
+                {
+                    ViewModelLocator.CurrentSelectKeyBoxViewModel.SetKeyDescriptionDeActive();
+                    textDialog.Close();
+                }
+                var keyDialog = openKeySelectDialog;
+                if (keyDialog != null)
+                {
+                    ViewModelLocator.CurrentSelectKeyBoxViewModel.SetKeyDescriptionDeActive();
+                    keyDialog.Close();
+                }
+            };
         }
 
         public bool ShowYesNoConfirmationDialog(string message)
@@ -50,13 +67,10 @@ namespace GARROLIA_Term.View
                    ViewModelLocator.CurrentSelectKeyBoxViewModel.SetKeyDescriptionDeActive();
                    dialog.Close();
                };
-               appAdapter.OnLogOut += (a, b) =>
-               {
-                   ViewModelLocator.CurrentSelectKeyBoxViewModel.SetKeyDescriptionDeActive();
-                   dialog.Close();
-               };                          
+               openTextInputDialog = dialog;
                ViewModelLocator.CurrentSelectKeyBoxViewModel.SetKeyDescriptionActive();
                dialog.ShowDialog();
+               openTextInputDialog = null;
            }));
 
             return vm.DialogResult == MyDialogResult.tOK ? vm.InputText : string.Empty;
@@ -81,13 +95,10 @@ namespace GARROLIA_Term.View
                         ViewModelLocator.CurrentSelectKeyBoxViewModel.SetKeyDescriptionDeActive();                      
                         dialog.Close();
                     };
-                    appAdapter.OnLogOut += (a, b) =>
-                    {
-                        ViewModelLocator.CurrentSelectKeyBoxViewModel.SetKeyDescriptionDeActive();
-                        dialog.Close();
-                    };
+                    openKeySelectDialog = dialog;
                     ViewModelLocator.CurrentSelectKeyBoxViewModel.SetKeyDescriptionActive();
                     dialog.ShowDialog();
+                    openKeySelectDialog = null;
                 }));
 
                 return ((KeySelectDialogViewModel)vm).KeyCheckList.ToList<ISelectable>();
