@@ -171,9 +171,10 @@ namespace GARROLIA_Term.XML
                 {
                     // Append is false, so an existing file of the same name is replaced; the text
                     // is written as UTF-8 with a byte-order mark.
-                    StreamWriter streamWriter = new StreamWriter(FullPath, false, System.Text.Encoding.UTF8);
-                    streamWriter.Write(XML);
-                    streamWriter.Close();
+                    using (StreamWriter streamWriter = new StreamWriter(FullPath, false, System.Text.Encoding.UTF8))
+                    {
+                        streamWriter.Write(XML);
+                    }
                 }
                 return true;
             }
@@ -204,7 +205,7 @@ namespace GARROLIA_Term.XML
 
                 if (OList != null)
                 {
-                    for (int i = 0; i < OList.OWNER.Length; i++)
+                    for (int i = 0; OList.OWNER != null && i < OList.OWNER.Length; i++)
                     {
                         var targetOwner = OList.OWNER[i];
                         // Owners whose code array was not filled are skipped.
@@ -228,15 +229,16 @@ namespace GARROLIA_Term.XML
                     if (!Directory.Exists(AppPath + @"\XML"))
                         Directory.CreateDirectory(AppPath + @"\XML");
 
-                    // Serializing into a StringWriter keeps the text in memory; closing the writer
-                    // before ToString still leaves its buffer readable.
+                    // Serializing into a memory stream through a UTF-8 writer keeps the text in
+                    // memory and makes its declaration match the UTF-8 that SaveXML writes.
                     System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(OWNERLIST));
-                    StringWriter writer = null;
+                    MemoryStream stream = new MemoryStream();
+                    StreamWriter writer = new StreamWriter(stream, new UTF8Encoding(false));
 
-                    writer = new StringWriter();
                     serializer.Serialize(writer, OList);
+                    writer.Flush();
+                    result = Encoding.UTF8.GetString(stream.ToArray());
                     writer.Close();
-                    result = writer.ToString();
                 }
             }
             return result;
@@ -310,7 +312,7 @@ namespace GARROLIA_Term.XML
             // Codes are decrypted in place and the same object is returned, so the list passed in
             // is changed as well; a null list comes back unchanged, and owners with a null code
             // array are skipped.
-            if (OList == null)
+            if (OList == null || OList.OWNER == null)
                 return OList;
 
             for (int i = 0; i < OList.OWNER.Length; i++)
