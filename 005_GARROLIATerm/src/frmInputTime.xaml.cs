@@ -8,6 +8,7 @@ namespace GARROLIA_Term {
 	public partial class frmInputTime : Window {
 		#region Local variables
 		int LogoutCnt = 0;
+		int LogoutTime = 0;
 		int NextDayCnt = 0;
 		int PrevDayCnt = 0;
 		int DefMinuteStep = 1;
@@ -21,7 +22,8 @@ namespace GARROLIA_Term {
 			InitializeComponent();
 			Height = GlobalSettings.ScrHeight;
 			Width = GlobalSettings.ScrWidth;
-			LogoutCnt = EVLELOR.GS.OperLogoutTime;
+			LogoutTime = EVLELOR.GS.OperLogoutTime;
+			LogoutCnt = LogoutTime;
 			frmMain._OnTimerOneSecEvent += OnTimerOneSecEvent;
 			frmMain.HideMouse();
 		}
@@ -47,7 +49,7 @@ namespace GARROLIA_Term {
 
 		private void ResetLogoutCnt() {
 			frmMain.TickCnt = 0;
-			LogoutCnt = EVLELOR.GS.OperLogoutTime;
+			LogoutCnt = LogoutTime;
 		}
 
 		private void btnOk_Click(object sender, RoutedEventArgs e) {
@@ -115,6 +117,7 @@ namespace GARROLIA_Term {
 			tsMinValue = TimeSpan.FromMinutes(MinValue);
 			tsMaxValue = TimeSpan.FromMinutes(MaxValue);
 			DefMinuteStep = MinuteStep;
+			LogoutTime = Logout;
 			LogoutCnt = Logout;
 			ShowActValue();
 			if (MaxValue < 1440) HideDayControls();
