@@ -63,9 +63,10 @@ namespace GARROLIA_Term {
 		}
 		private void ShowActValues() {
 			tbPound.Text = ActPound.ToString();
-			tbOZ.Text = Math.Truncate(ActOZ).ToString();
-			double T = Math.Truncate(ActOZ);
-			int i = Convert.ToInt32(System.Math.Round(ActOZ - T, 1) * 10);
+			double R = System.Math.Round(ActOZ, 1);
+			tbOZ.Text = Math.Truncate(R).ToString();
+			double T = Math.Truncate(R);
+			int i = Convert.ToInt32(System.Math.Round((R - T) * 10));
 			tbOZfract.Text = i.ToString();
 		}
 
