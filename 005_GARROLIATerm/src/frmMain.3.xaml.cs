@@ -425,15 +425,18 @@ namespace GARROLIA_Term
             var DialogFrm = new frmDialogForm(playSound);
             DialogFrm.Owner = MainWindow;
 
+            EventHandler logOutHandler = new EventHandler((o, j) =>
+            {
+                DialogFrm.Close();
+            });
             if (appAdapter != null)
             {
-                appAdapter.OnLogOut += new EventHandler((o, j) =>
-                {
-                    DialogFrm.Close();
-                });
+                appAdapter.OnLogOut += logOutHandler;
             }
 
             MyDialogResult retMyDlgResult = DialogFrm.GetConfirmation(Message, DType, MType);
+            if (appAdapter != null)
+                appAdapter.OnLogOut -= logOutHandler;
             GC.Collect();
             return retMyDlgResult;
         }
@@ -744,7 +747,7 @@ namespace GARROLIA_Term
                 }
                 else
                 {
-                    ServiceController s = new ServiceController(ServiceName);
+                    using (ServiceController s = new ServiceController(ServiceName))
                     if (s != null)
                     {
                         if (s.Status == ServiceControllerStatus.Running)
@@ -786,7 +789,7 @@ namespace GARROLIA_Term
                 }
                 else
                 {
-                    ServiceController s = new ServiceController(ServiceName);
+                    using (ServiceController s = new ServiceController(ServiceName))
                     if (s != null)
                     {
                         if (s.Status == ServiceControllerStatus.Running)
@@ -827,12 +830,15 @@ namespace GARROLIA_Term
                 }
                 else
                 {
-                    ServiceController s = new ServiceController(ServiceName);
+                    using (ServiceController s = new ServiceController(ServiceName))
                     if (s != null)
                     {
                         if (s.Status == ServiceControllerStatus.Stopped | s.Status == ServiceControllerStatus.Paused)
                         {
-                            s.Start();
+                            if (s.Status == ServiceControllerStatus.Paused)
+                                s.Continue();
+                            else
+                                s.Start();
                             s.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 20));
                             returnStatus = true;
                         }
@@ -857,7 +863,7 @@ namespace GARROLIA_Term
             bool returnStatus = false;
             try
             {
-                ServiceController s = new ServiceController(ServiceName);
+                using (ServiceController s = new ServiceController(ServiceName))
                 if (s != null)
                 {
                     TraceLog.Log.Debug("IsServiceRunning " + ServiceName + ": " + s.Status.ToString());
