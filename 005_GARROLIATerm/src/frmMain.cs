@@ -295,7 +295,7 @@ namespace GARROLIA_Term
 							}
 							num++;
 						}
-						result = text + inputData.Value.Trim();
+						result = flag2 ? text + inputData.Value.Trim() : "";
 					}
 				}
 			}
@@ -340,7 +340,7 @@ namespace GARROLIA_Term
 				for (int i = 0; i < GS.AccessCodePrefixLength; i++)
 				{
 					string str = text;
-					int num = frmMain.NextSecureDigit(9);
+					int num = frmMain.NextSecureDigit(10);
 					text = str + num.ToString();
 				}
 			}
@@ -352,9 +352,9 @@ namespace GARROLIA_Term
 		}
 
 		/// <summary>
-		/// Rejection sampling gives an unbiased value in [0, maxExclusive). For 9 the cutoff is 256
-		/// − 256 % 9 = 252. Bytes 252 to 255 are drawn again, so each remainder comes from exactly
-		/// 28 byte values. A new generator is created and disposed on each call.
+		/// Rejection sampling gives an unbiased value in [0, maxExclusive). For 10 the cutoff is 256
+		/// − 256 % 10 = 250. Bytes 250 to 255 are drawn again, so each remainder comes from exactly
+		/// 25 byte values. A new generator is created and disposed on each call.
 		/// </summary>
 		private static int NextSecureDigit(int maxExclusive)
 		{
@@ -471,6 +471,10 @@ namespace GARROLIA_Term
 			if (frmMain.UsableVideoFormats == null || !frmMain.UsableVideoFormats.ContainsKey(Resolution))
 			{
 				return;
+			}
+			if (frmMain.CameraStarted)
+			{
+				frmMain.StopCamera();
 			}
 			UsbCamera.VideoFormat format = frmMain.UsableVideoFormats[Resolution];
 			frmMain._Camera = new UsbCamera(frmMain.CameraIndex, format);
