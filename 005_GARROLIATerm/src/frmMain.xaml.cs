@@ -686,11 +686,10 @@ namespace GARROLIA_Term
                     if (SaveNeeded)
                     {
                         // SavingSetupXML is raised around the save so that the watcher's handler
-                        // ignores the write it causes. If Save throws, the flag stays set and
-                        // later file changes are ignored.
+                        // ignores the write it causes. The flag is cleared even if Save throws.
                         SavingSetupXML = true;
-                        TermConfig.Save(mySetup, AppPath + SetupXMLFile);
-                        SavingSetupXML = false;
+                        try { TermConfig.Save(mySetup, AppPath + SetupXMLFile); }
+                        finally { SavingSetupXML = false; }
                     }
                     DAL.ConnectionString = GS.ConnectionString;
                     //check the custom connection string and overwrite the GARROLIA connection string
