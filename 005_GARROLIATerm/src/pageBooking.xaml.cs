@@ -47,14 +47,17 @@ namespace GARROLIA_Term
         private ObservableCollection<GARROLIA_Booking> BookingList;
         private GARROLIA_BookingList TmpBookingList;
         private BackgroundWorker bwBookingTransfer;
+        private bool BookingsReloadPending;
 
         private ObservableCollection<GARROLIA_Resource> KeyList;
         private GARROLIA_ResourceList TmpKeyList;
         private BackgroundWorker bwKeyTransfer;
+        private bool KeysReloadPending;
 
         private AdvObservableCollection<GARROLIA_Resource> OwnerResList;
         private List<GARROLIA_Resource> TmpOwnerResList;
         private BackgroundWorker bwOwnerResTransfer;
+        private bool OwnerResReloadPending;
 
         private List<P_WEB_OWNER_GETALLResult> TmpOwnerList = new List<P_WEB_OWNER_GETALLResult>();
         private AdvObservableCollection<P_WEB_OWNER_GETALLResult> OwnerList = new AdvObservableCollection<P_WEB_OWNER_GETALLResult>();
@@ -122,6 +125,19 @@ namespace GARROLIA_Term
                 }
                 TmpBookingList = null;
             };
+            bwBookingTransfer.RunWorkerCompleted += (s, args) =>
+            {
+                if (BookingsReloadPending)
+                {
+                    BookingsReloadPending = false;
+                    LoadBookings();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                }
+            };
         }
 
         private void InitKeyTransfer()
@@ -150,6 +166,19 @@ namespace GARROLIA_Term
                 }
                 TmpKeyList = null;
             };
+            bwKeyTransfer.RunWorkerCompleted += (s, args) =>
+            {
+                if (KeysReloadPending)
+                {
+                    KeysReloadPending = false;
+                    LoadKeys();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                }
+            };
         }
 
         private void InitOwnerResTransfer()
@@ -167,12 +196,29 @@ namespace GARROLIA_Term
             };
             bwOwnerResTransfer.RunWorkerCompleted += (s, args) =>
             {
+                if (OwnerResReloadPending)
+                {
+                    OwnerResReloadPending = false;
+                    LoadOwnerRes();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 OwnerResList.RefreshList(TmpOwnerResList);
             };
         }
 
         private void LoadBookings()
         {
+            if (bwBookingTransfer.IsBusy)
+            {
+                BookingsReloadPending = true;
+                bwBookingTransfer.CancelAsync();
+                return;
+            }
             BookingList.Clear();
             lbBookings.DataContext = BookingList;
             bwBookingTransfer.RunWorkerAsync();
@@ -180,6 +226,12 @@ namespace GARROLIA_Term
 
         private void LoadKeys()
         {
+            if (bwKeyTransfer.IsBusy)
+            {
+                KeysReloadPending = true;
+                bwKeyTransfer.CancelAsync();
+                return;
+            }
             KeyList.Clear();
             lbKeys.DataContext = KeyList;
             bwKeyTransfer.RunWorkerAsync(tbKeyFilter.Text.Trim());
@@ -187,6 +239,11 @@ namespace GARROLIA_Term
 
         private void LoadOwnerRes()
         {
+            if (bwOwnerResTransfer.IsBusy)
+            {
+                OwnerResReloadPending = true;
+                return;
+            }
             OwnerResList.Clear();
             lbBookingKeys.DataContext = OwnerResList;
             bwOwnerResTransfer.RunWorkerAsync();
@@ -655,6 +712,17 @@ namespace GARROLIA_Term
             };
             bwOwnerTransfer.RunWorkerCompleted += (s, args) =>
             {
+                if (OwnerLoadParams.NeedRefresh)
+                {
+                    bwOwnerTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    dplOwnersRefresh.Visibility = Visibility.Collapsed;
+                    frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpOwnerList.Count > 0)
                     pgrOwners.TotalRowCnt = TmpOwnerList[0].TOTALROWCNT.Value;
                 else
