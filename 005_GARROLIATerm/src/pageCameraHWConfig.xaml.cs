@@ -91,9 +91,12 @@ namespace GARROLIA_Term
                 PropNames.Add(item.Key);
             }
 
-            ActPropName = PropNames[0];
-            ActProp = frmMain.CamProps[ActPropName];
-            ShowActProp();
+            if (PropNames.Count > 0)
+            {
+                ActPropName = PropNames[0];
+                ActProp = frmMain.CamProps[ActPropName];
+                ShowActProp();
+            }
 
             Timer.IsEnabled = true;
         }
@@ -118,6 +121,7 @@ namespace GARROLIA_Term
 
         private void tbProperty_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
+            if (PropNames.Count == 0) return;
             ActPropName = frmMain.SelectItem(App.GlbStr.Property, PropNames, ActPropName, ItemSelectionMode.One);
             ActProp = frmMain.CamProps[ActPropName];
             ShowActProp();
