@@ -72,6 +72,7 @@ namespace GARROLIA_Term
                 frmMain.StopCamera();
                 frmMain.SelectResolution(NewRes);
                 tbResolution.Text = frmMain.CameraCurrentResolution;
+                ShowSaveMenu();
             } 
         }
 
@@ -101,13 +102,14 @@ namespace GARROLIA_Term
 
         private void LoadCameraConfig()
         {
+            GS.LoadCameraConfig();
+
             if (frmMain.Camera == null)
             {              
                 frmMain.SelectCamera(0);
                 frmMain.SelectResolution(GS.Camera_Resolution);
             }
 
-            GS.LoadCameraConfig();
             cbxCameraEnabled.IsChecked = GS.Camera_Enabled;
             Timer.IsEnabled = GS.Camera_Enabled;
 
