@@ -92,8 +92,8 @@ namespace GARROLIA_Term
             }
             finally
             {
-                btnCard.IsEnabled = true;
-                btnAccessCode.IsEnabled = true;
+                btnCard.IsEnabled = App.LoggedUser != null && App.LoggedUser.LoggedAC != null && App.LoggedUser.LoggedAC.ChangeToCard;
+                btnAccessCode.IsEnabled = App.LoggedUser != null && App.LoggedUser.LoggedAC != null && App.LoggedUser.LoggedAC.ChangeToCode;
                 ShowInfo(App.GlbStr.Wantcardoraccode);
             }
         }
