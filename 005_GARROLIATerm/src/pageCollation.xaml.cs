@@ -182,6 +182,7 @@ namespace GARROLIA_Term
             catch (Exception Ex)
             {
                 frmMain.GetConfirmation(Ex.Message, DialogType.tOk, MessageType.tError);
+                btnBack.IsEnabled = true;
             }
         }
 
