@@ -39,6 +39,7 @@ namespace GARROLIA_Term
                 if (YYYbeforeChange != YYYforChange)
                 {
                     bool SetDateTimeRes = false;
+                    System.Diagnostics.Stopwatch SetSw = System.Diagnostics.Stopwatch.StartNew();
                     if (frmMain.IsHelperServiceActive())
                     {
                         // HELPER service active
@@ -52,7 +53,7 @@ namespace GARROLIA_Term
                         catch (Exception ex)
                         {
                             TraceLog.Log.Error(ex.Message);
-                            SetDateTimeRes = DateTime.Now == YYYforChange;
+                            SetDateTimeRes = (DateTime.Now - YYYforChange).Duration() <= SetSw.Elapsed;
                         }
                     }
                     else
@@ -62,7 +63,10 @@ namespace GARROLIA_Term
                     Debug("SetDateTimeRes: " + SetDateTimeRes.ToString());
                     Debug("Current date and time (local): " + CU.GetLongDateTimeStr(DateTime.Now));
                     tbCurrDateTime.Text = CU.GetShortDateTimeStr(DateTime.Now);
-                    frmMain.GetConfirmation(App.GlbStr.Timeisupdated, DialogType.tOk, MessageType.tInfo);
+                    if (SetDateTimeRes)
+                        frmMain.GetConfirmation(App.GlbStr.Timeisupdated, DialogType.tOk, MessageType.tInfo);
+                    else
+                        frmMain.GetConfirmation("Something went wrong!", DialogType.tOk, MessageType.tError);
                 }
             }
             catch (Exception exc)
@@ -96,6 +100,7 @@ namespace GARROLIA_Term
         private void SetDateTime(DateTime NewDate)
         {
             bool SetDateTimeRes = false;
+            System.Diagnostics.Stopwatch SetSw = System.Diagnostics.Stopwatch.StartNew();
             if (frmMain.IsHelperServiceActive())
             {
                 // HELPER service active
@@ -109,7 +114,7 @@ namespace GARROLIA_Term
                 catch (Exception ex)
                 {
                     TraceLog.Log.Error(ex.Message);
-                    SetDateTimeRes = DateTime.Now == NewDate;
+                    SetDateTimeRes = (DateTime.Now - NewDate).Duration() <= SetSw.Elapsed;
                 }
             }
             else
@@ -119,7 +124,10 @@ namespace GARROLIA_Term
             Debug("SetDateTimeRes: " + SetDateTimeRes.ToString());
             Debug("Current date and time (local): " + CU.GetLongDateTimeStr(DateTime.Now));
             tbCurrDateTime.Text = CU.GetShortDateTimeStr(DateTime.Now);
-            frmMain.GetConfirmation(App.GlbStr.Timeisupdated, DialogType.tOk, MessageType.tInfo);
+            if (SetDateTimeRes)
+                frmMain.GetConfirmation(App.GlbStr.Timeisupdated, DialogType.tOk, MessageType.tInfo);
+            else
+                frmMain.GetConfirmation("Something went wrong!", DialogType.tOk, MessageType.tError);
         }
 
         private void Page_Loaded(object sender, RoutedEventArgs e)
