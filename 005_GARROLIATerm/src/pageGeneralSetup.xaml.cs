@@ -21,6 +21,8 @@ namespace GARROLIA_Term
 
         SysStateProps sysprops = new SysStateProps();
 
+        bool saveFailed;
+
         public pageGeneralSetup()
         {
             InitializeComponent();
@@ -74,6 +76,14 @@ namespace GARROLIA_Term
 
         private void SaveSecurityConfig()
         {
+            var oldAutoMon = GS.AutoMonitorOffOnMaindoorclose;
+            var oldMultiRight = GS.MultiRightWarn;
+            var oldReserved = GS.Reserved_weight_limit;
+            var oldTRest = GS.TRest_Enabled;
+            var oldValSto = GS.ValueStorage_Enabled;
+            var oldValStoUnknown = GS.ValueStorage_Accept_Unknown_Card;
+            bool persisted = false;
+            saveFailed = false;
             try
             {
 
@@ -88,6 +98,7 @@ namespace GARROLIA_Term
                 GS.ValueStorage_Accept_Unknown_Card = cbxValueStorageAcceptUnknownCard.IsChecked.Value;
 
                 GS.SaveSecurityConfig(App.LoggedUser);
+                persisted = true;
 
                 GARROLIA_Obj_Overview NewObj = GS.GetSecurityOverview();
                 if (GS.AdminOperLog == true)
@@ -99,6 +110,16 @@ namespace GARROLIA_Term
             }
             catch (Exception e)
             {
+                if (!persisted)
+                {
+                    GS.AutoMonitorOffOnMaindoorclose = oldAutoMon;
+                    GS.MultiRightWarn = oldMultiRight;
+                    GS.Reserved_weight_limit = oldReserved;
+                    GS.TRest_Enabled = oldTRest;
+                    GS.ValueStorage_Enabled = oldValSto;
+                    GS.ValueStorage_Accept_Unknown_Card = oldValStoUnknown;
+                    saveFailed = true;
+                }
                 frmMain.GetConfirmation(e.Message, DialogType.tOk, MessageType.tError);
             }
 
@@ -124,6 +145,7 @@ namespace GARROLIA_Term
         {
             int retVal = 1;
             SaveSecurityConfig();
+            if (saveFailed) retVal = 0;
 
             if (retVal != 0)
             {

@@ -44,7 +44,7 @@ namespace GARROLIA_Term
             cbxInvertSabotage.IsChecked = EVLELOR.GS.Sabotage_Invert;
         }
 
-        private void SaveInputOutputConfig()
+        private bool SaveInputOutputConfig()
         {
             try
             {
@@ -60,10 +60,12 @@ namespace GARROLIA_Term
                 EVLELOR.GARROLIA_Obj_Overview state = EVLELOR.GS.GetInputOutputOverview();
 
                 if (EVLELOR.GS.AdminOperLog) EVLELOR.GARROLIA_AOL.Add(oldstate, state, App.LoggedUser);
+                return true;
             }
             catch (Exception ex)
             {
                 frmMain.GetConfirmation(ex.Message, DialogType.tOk, MessageType.tError);
+                return false;
             }
         }
 
@@ -83,7 +85,7 @@ namespace GARROLIA_Term
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveInputOutputConfig();
+            if (!SaveInputOutputConfig()) return;
 
             pnlSave.Visibility = System.Windows.Visibility.Hidden;
             pnlMenu.Visibility = System.Windows.Visibility.Visible;
