@@ -38,6 +38,7 @@ namespace GARROLIA_Term
     private GroupType AktGroupType = GroupType.Keys;
 
     private System.ComponentModel.BackgroundWorker bwGroupTransfer;
+    private Boolean GroupReloadPending = false;
     private System.ComponentModel.BackgroundWorker bwMemberTransfer;
 
     private Common.AdvObservableCollection<P_WEB_AC_WITH_OWNERS_GETALLResult> MembersList = new Common.AdvObservableCollection<P_WEB_AC_WITH_OWNERS_GETALLResult>();
@@ -125,6 +126,18 @@ namespace GARROLIA_Term
         // This event handler deals with the results of the background operation.
         bwGroupTransfer.RunWorkerCompleted += (a, b) =>
         {
+          if (GroupReloadPending)
+          {
+            GroupReloadPending = false;
+            LoadGroups();
+            return;
+          }
+          if (b.Error != null)
+          {
+            frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+            return;
+          }
+
           // Refreh pager state
           GroupList.RefreshList(TmpGroupList);
         };
@@ -170,6 +183,18 @@ namespace GARROLIA_Term
         // This event handler deals with the results of the background operation.
         bwKeyTransfer.RunWorkerCompleted += (a, b) =>
         {
+          if (KeyListParams.NeedRefresh)
+          {
+            bwKeyTransfer.RunWorkerAsync();
+            return;
+          }
+          if (b.Error != null)
+          {
+            dplKeyRefresh.Visibility = System.Windows.Visibility.Collapsed;
+            frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+            return;
+          }
+
           // Refreh pager state
           if (TmpKeyList.Count > 0)
             pgrKeys.TotalRowCnt = TmpKeyList[0].TOTALROWCNT.Value;
@@ -209,6 +234,18 @@ namespace GARROLIA_Term
         // This event handler deals with the results of the background operation.
         bwMemberTransfer.RunWorkerCompleted += (a, b) =>
         {
+          if (MemberListParams.NeedRefresh)
+          {
+            bwMemberTransfer.RunWorkerAsync();
+            return;
+          }
+          if (b.Error != null)
+          {
+            dplMembersRefresh.Visibility = System.Windows.Visibility.Collapsed;
+            frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+            return;
+          }
+
           // Refreh pager state
           if (TmpMembersList.Count > 0)
             pgrMembers.TotalRowCnt = TmpMembersList[0].TOTALROWCNT.Value;
@@ -223,6 +260,12 @@ namespace GARROLIA_Term
 
     private void LoadGroups()
     {
+      if (bwGroupTransfer.IsBusy)
+      {
+        GroupReloadPending = true;
+        return;
+      }
+
       GroupList.Clear();
       lbGroups.DataContext = GroupList;
 
@@ -466,6 +509,9 @@ namespace GARROLIA_Term
     {
       // Clear all rights
       SetAllKeyState(false);
+
+      if (AktGroup == null)
+        return;
 
       // Mark granted rights
       foreach (P_TRM_RESOURCE_GRP_RIGHTS_GETALLResult Right in EVLELOR.DAL.P_TRM_RESOURCE_GRP_RIGHTS_GETALL(AktGroup.GID, AktGroup.RGID, null, "A"))
