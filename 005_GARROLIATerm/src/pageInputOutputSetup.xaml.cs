@@ -28,7 +28,7 @@ namespace GARROLIA_Term
 
         private void btnBack_Click(object sender, RoutedEventArgs e) { frmMain.ChangeFrameSrc(GARROLIAFrame.Setup); }
 
-        private void Page_Loaded(object sender, RoutedEventArgs e) { lblPageHeader.Content = frmMain.GetPageHeader(GARROLIAFrame.InputOutputSetup); }
+        private void Page_Loaded(object sender, RoutedEventArgs e) { lblPageHeader.Content = frmMain.GetPageHeader(GARROLIAFrame.InputOutputSetup); LoadInputOutputConfig(); }
 
         #endregion --- Button Events ---
 
