@@ -62,6 +62,17 @@ namespace GARROLIA_Term
             
             bwKeyTransfer.RunWorkerCompleted += (a, b) =>
             {
+                if (ShowParams.NeedRefresh)
+                {
+                    bwKeyTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (b.Error != null)
+                {
+                    brdKeyRefresh.Visibility = Visibility.Hidden;
+                    frmMain.GetConfirmation(b.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 pgrKeySelector.TotalRowCnt = TmpKeyList.TotalRowCnt;
                 this.KeyList.RefreshList(TmpKeyList.Resources);
                 brdKeyRefresh.Visibility = Visibility.Hidden;
