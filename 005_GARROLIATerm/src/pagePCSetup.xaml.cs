@@ -87,7 +87,7 @@ namespace GARROLIA_Term
 
     private void Page_Unloaded(object sender, RoutedEventArgs e)
     {
-      if (VolumeControl.GetVolume() > 0)
+      if (VolumeControl.GetVolume() >= 0)
       {
         P_VAR_I_SET("SND_VOLUME", (int)sldVolume.Value);
       }
