@@ -62,6 +62,10 @@ namespace GARROLIA_Term
                 {
                     pgrReport.TotalRowCnt = lPOwnerList[0].TOTALROWCNT.Value;
                 }
+                else
+                {
+                    pgrReport.TotalRowCnt = 0;
+                }
 
                 foreach (P_WEB_OWNER_RES_STATE_GETALLResult pRes in lPOwnerList)
                 {
@@ -89,6 +93,10 @@ namespace GARROLIA_Term
                 {
                     pgrReport.TotalRowCnt = lPOwnerList[0].TOTALROWCNT.Value;
                 }
+                else
+                {
+                    pgrReport.TotalRowCnt = 0;
+                }
 
                 pnlReportView.DataContext = lPOwnerList;
             }
@@ -107,6 +115,10 @@ namespace GARROLIA_Term
                 if (lPOwnerList.Count > 0)
                 {
                     pgrReport.TotalRowCnt = lPOwnerList[0].TOTALROWCNT.Value;
+                }
+                else
+                {
+                    pgrReport.TotalRowCnt = 0;
                 }
 
                 pnlReportView.DataContext = lPOwnerList;
