@@ -31,6 +31,7 @@ namespace GARROLIA_Term
         List<GARROLIA_ResourceGroup> TmpGroupList = new List<GARROLIA_ResourceGroup>();
         ObservableCollection<GARROLIA_ResourceGroup> GroupList = new ObservableCollection<GARROLIA_ResourceGroup>();
         int AktGroupType = 3;
+        bool GroupReloadPending = false;
         //Members
         AdvObservableCollection<P_WEB_AC_WITH_OWNERS_GETALLResult> MembersList = new AdvObservableCollection<P_WEB_AC_WITH_OWNERS_GETALLResult>();
         List<P_WEB_AC_WITH_OWNERS_GETALLResult> TmpMembersList = new List<P_WEB_AC_WITH_OWNERS_GETALLResult>();
@@ -113,10 +114,30 @@ namespace GARROLIA_Term
                 }
                 TmpGroupList = null;
             };
+
+            bwGroupTransfer.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
+            {
+                if (GroupReloadPending)
+                {
+                    GroupReloadPending = false;
+                    LoadGroups();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                }
+            };
         }
 
         private void LoadGroups()
         {
+            if (bwGroupTransfer.IsBusy)
+            {
+                GroupReloadPending = true;
+                bwGroupTransfer.CancelAsync();
+                return;
+            }
             GroupList.Clear();
             lbGroups.DataContext = GroupList;
             bwGroupTransfer.RunWorkerAsync(tbGroupFilter.Text.Trim());
@@ -188,6 +209,17 @@ namespace GARROLIA_Term
 
             bwMemberTransfer.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
             {
+                if (MemberListParams.NeedRefresh)
+                {
+                    bwMemberTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    dplMembersRefresh.Visibility = Visibility.Collapsed;
+                    frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpMembersList.Count > 0)
                 {
                     pgrMembers.TotalRowCnt = (int)TmpMembersList[0].TOTALROWCNT;
@@ -311,7 +343,7 @@ namespace GARROLIA_Term
                 if (GARROLIA_Util.IsFactoryRightGroup(AktGroup.GROUP_NAME))
                     btnName.IsEnabled = false;
                 else
-                    btnName.IsEnabled = true;
+                    btnName.IsEnabled = App.LoggedUser.UserRights.R_RiGroups_EDIT;
             }
         }
 
@@ -813,6 +845,17 @@ namespace GARROLIA_Term
 
             bwOwnerTransfer.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs args)
             {
+                if (OwnerLoadParams.NeedRefresh)
+                {
+                    bwOwnerTransfer.RunWorkerAsync();
+                    return;
+                }
+                if (args.Error != null)
+                {
+                    dplSelectedOwnerRefresh.Visibility = Visibility.Collapsed;
+                    frmMain.GetConfirmation(args.Error.Message, DialogType.tOk, MessageType.tError);
+                    return;
+                }
                 if (TmpOwnerList.Count > 0)
                 {
                     pgrSelectedOwners.TotalRowCnt = (int)TmpOwnerList[0].TOTALROWCNT;
