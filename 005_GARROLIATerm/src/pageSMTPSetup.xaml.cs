@@ -73,6 +73,9 @@ namespace GARROLIA_Term
             catch (Exception ex)
             {
                 frmMain.GetConfirmation(ex.Message, DialogType.tOk, MessageType.tError);
+                ShowSaveMenu();
+                try { GS.LoadSMTPConfig(); }
+                catch (Exception) { }
             }
         }
 
@@ -93,9 +96,9 @@ namespace GARROLIA_Term
 
         private void btnSave_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            SaveSMTPConfig();
             pnlSave.Visibility = Visibility.Hidden;
             pnlMenu.Visibility = Visibility.Visible;
+            SaveSMTPConfig();
         }
 
 

@@ -1023,7 +1023,7 @@ namespace GARROLIA_Term
             cbxDisableUserLogin.IsChecked = GS.DisableUserLogin;
         }
 
-        private void SaveSecurityConfig()
+        private bool SaveSecurityConfig()
         {
             try
             {
@@ -1034,7 +1034,7 @@ namespace GARROLIA_Term
                 if (AC_MAX_LEN < AC_MIN_LEN)
                 {
                     frmMain.GetConfirmation(App.GlbStr.ACLenMinMaxError, DialogType.tOk, MessageType.tError);
-                    return;
+                    return false;
                 }
 
                 GS.AccessCodePrefixLength = Convert.ToInt32(tbAC_PFX_LEN.Text);
@@ -1107,10 +1107,12 @@ namespace GARROLIA_Term
                 if (GS.AdminOperLog) { GARROLIA_AOL.Add(ObjOverBef, ObjOverAft, App.LoggedUser); }
 
                 frmMain.InitAlcSensor();
+                return true;
             }
             catch (Exception Ex)
             {
                 frmMain.GetConfirmation(Ex.Message, DialogType.tOk, MessageType.tError);
+                return false;
             }
         }
 
@@ -1179,11 +1181,11 @@ namespace GARROLIA_Term
                     break;
 
                 case PanelType.Security:
-                    SaveSecurityConfig();
+                    Ok = SaveSecurityConfig();
                     break;
 
                 case PanelType.SMTP:
-                    SaveSMTPConfig();
+                    Ok = SaveSMTPConfig();
                     break;
             }
 
@@ -1692,7 +1694,7 @@ namespace GARROLIA_Term
             tbEmailAlarmDelay.Text = GS.Mail_Alarm_Gen_Offset.ToString();
         }
 
-        private void SaveSMTPConfig()
+        private bool SaveSMTPConfig()
         {
             try
             {
@@ -1712,10 +1714,12 @@ namespace GARROLIA_Term
 
                 GARROLIA_Obj_Overview ObjOverAft = GS.GetSMTPOverview();
                 if (GS.AdminOperLog) { GARROLIA_AOL.Add(ObjOverBef, ObjOverAft, App.LoggedUser); }
+                return true;
             }
             catch (Exception Ex)
             {
                 frmMain.GetConfirmation(Ex.Message, DialogType.tOk, MessageType.tError);
+                return false;
             }
         }
 
