@@ -30,6 +30,7 @@ namespace GARROLIA_Term
         String LBR = Environment.NewLine;
         int ReservedWeightLimitGram;
         int WebBlockTime;
+        int saveResult;
         GARROLIA_Term.Common.SysStateProps sysprops = new GARROLIA_Term.Common.SysStateProps();
         public pageSecuritySetup()
         {
@@ -99,6 +100,7 @@ namespace GARROLIA_Term
         {
             try
             {
+                saveResult = 0;
                 GARROLIA_Obj_Overview prebefchange = GS.GetSecurityOverview();
                 int minv = Convert.ToInt32(tbAC_MIN_LEN.Text);
                 int maxv = Convert.ToInt32(tbAC_MAX_LEN.Text);
@@ -138,6 +140,7 @@ namespace GARROLIA_Term
                 GS.DisableUserLogin = (bool)cbxDisableUserLogin.IsChecked;
 
                 GS.SaveSecurityConfig(App.LoggedUser);
+                saveResult = 1;
                 GARROLIA_Obj_Overview changedByThisCnf = GS.GetSecurityOverview();
                 if (GS.AdminOperLog)
                 {
@@ -168,8 +171,8 @@ namespace GARROLIA_Term
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            int rvSave = 1;
             SaveSecurityConfig();
+            int rvSave = saveResult;
             if (rvSave != 0)
             {
                 pnlSave.Visibility = Visibility.Collapsed;
@@ -258,7 +261,7 @@ namespace GARROLIA_Term
         private void tbWebWrongLoginLimit_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             InputData curdata = new InputData(App.GlbStr.WebWrongLogCntB, tbWebWrongLoginLimit.Text,
-                                              tbWebWrongLoginLimit.Text, "", "1", InputDataType.tHEX, "", true);
+                                              tbWebWrongLoginLimit.Text, "", "", InputDataType.tInteger, "", true);
             frmMain.GetData(ref curdata, WriteType.Upper);
             int cnt = 0;
             try { cnt = Convert.ToInt32(curdata.Value); }
