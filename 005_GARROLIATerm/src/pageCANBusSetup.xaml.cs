@@ -177,8 +177,6 @@ namespace GARROLIA_Term
                 Value = Convert.ToInt32(Data.Value);
                 if (Value < 1) Value = 1;
                 if (Value > 4) Value = 4;
-                DAL.P_TBL_PRG_PARAMS_ADDMOD(GS.SYSGID, (int)PRG_PARAMS_Enum.SYS_VBA, "SYS_VBA", "", Value, 0, 0, DateTime.Now);
-                GS.AllVBANums = Value;
 
                 ShowCabinetconfig(Value);
             }
@@ -433,6 +431,9 @@ namespace GARROLIA_Term
             bool OK = CheckStartNums();
             if (OK)
             {
+                int VBANum = Convert.ToInt32(tbCANChannelNum.Text);
+                DAL.P_TBL_PRG_PARAMS_ADDMOD(GS.SYSGID, (int)PRG_PARAMS_Enum.SYS_VBA, "SYS_VBA", "", VBANum, 0, 0, DateTime.Now);
+                GS.AllVBANums = VBANum;
                 SetCANChannelNum(1, Convert.ToInt32(tb1BlockKeyNumber.Text));
                 SetCANChannelNum(2, Convert.ToInt32(tb2BlockKeyNumber.Text));
                 SetCANChannelNum(3, Convert.ToInt32(tb3BlockKeyNumber.Text));

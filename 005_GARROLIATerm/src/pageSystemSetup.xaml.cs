@@ -111,6 +111,7 @@ namespace GARROLIA_Term
 
                 // SetDateTime
                 bool SetDateTimeRes = false;
+                System.Diagnostics.Stopwatch SetSw = System.Diagnostics.Stopwatch.StartNew();
                 if (frmMain.IsHelperServiceActive())
                 {
                     // SetDateTimeFromWCFClient
@@ -124,7 +125,7 @@ namespace GARROLIA_Term
                     catch (Exception Ex)
                     {
                         GalveLor.TraceLog.Log.Error(Ex.Message);
-                        SetDateTimeRes = (DateTime.Now == New);
+                        SetDateTimeRes = (DateTime.Now - New).Duration() <= SetSw.Elapsed;
                     }
                 }
                 else
@@ -137,7 +138,14 @@ namespace GARROLIA_Term
                 Debug("Current date and time (local): " + CU.GetLongDateTimeStr(DateTime.Now));
 
                 tbCurrDateTime.Text = CU.GetShortDateTimeStr(DateTime.Now);
-                frmMain.GetConfirmation(App.GlbStr.Timeisupdated, DialogType.tOk, MessageType.tInfo);
+                if (SetDateTimeRes)
+                {
+                    frmMain.GetConfirmation(App.GlbStr.Timeisupdated, DialogType.tOk, MessageType.tInfo);
+                }
+                else
+                {
+                    frmMain.GetConfirmation("Something went wrong!", DialogType.tOk, MessageType.tError);
+                }
 
             }
             catch (Exception Ex)
@@ -175,6 +183,7 @@ namespace GARROLIA_Term
         private void SetDateTime(DateTime NewDate)
         {
             bool SetDateTimeRes = false;
+            System.Diagnostics.Stopwatch SetSw = System.Diagnostics.Stopwatch.StartNew();
             if (frmMain.IsHelperServiceActive())
             {
                 // SetDateTimeFromWCFClient
@@ -188,7 +197,7 @@ namespace GARROLIA_Term
                 catch (Exception Ex)
                 {
                     GalveLor.TraceLog.Log.Error(Ex.Message);
-                    SetDateTimeRes = (DateTime.Now == NewDate);
+                    SetDateTimeRes = (DateTime.Now - NewDate).Duration() <= SetSw.Elapsed;
                 }
             }
             else
@@ -201,7 +210,14 @@ namespace GARROLIA_Term
             Debug("Current date and time (local): " + CU.GetLongDateTimeStr(DateTime.Now));
 
             tbCurrDateTime.Text = CU.GetShortDateTimeStr(DateTime.Now);
-            frmMain.GetConfirmation(App.GlbStr.Timeisupdated, DialogType.tOk, MessageType.tInfo);
+            if (SetDateTimeRes)
+            {
+                frmMain.GetConfirmation(App.GlbStr.Timeisupdated, DialogType.tOk, MessageType.tInfo);
+            }
+            else
+            {
+                frmMain.GetConfirmation("Something went wrong!", DialogType.tOk, MessageType.tError);
+            }
         }
 
         #endregion DATE AND TIME
@@ -579,8 +595,6 @@ namespace GARROLIA_Term
                 if (val < 1) { val = 1; }
                 if (val > 4) { val = 4; }
 
-                DAL.P_TBL_PRG_PARAMS_ADDMOD(GS.SYSGID, 10, "SYS_VBA", "", val, 0, 0, DateTime.Now);
-                GS.AllVBANums = val;
                 ShowCabinetconfig(val);
             }
             catch
@@ -1287,6 +1301,9 @@ namespace GARROLIA_Term
             if (Ok)
             {
                 // Set DB Param
+                int VBANum = Convert.ToInt32(tbCANChannelNum.Text);
+                DAL.P_TBL_PRG_PARAMS_ADDMOD(GS.SYSGID, 10, "SYS_VBA", "", VBANum, 0, 0, DateTime.Now);
+                GS.AllVBANums = VBANum;
                 SetCANChannelNum(1, Convert.ToInt32(tb1BlockKeyNumber.Text));
                 SetCANChannelNum(2, Convert.ToInt32(tb2BlockKeyNumber.Text));
                 SetCANChannelNum(3, Convert.ToInt32(tb3BlockKeyNumber.Text));
@@ -2174,7 +2191,7 @@ namespace GARROLIA_Term
 
         private void tbWebWrongLoginLimit_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            InputData InData = new InputData(App.GlbStr.WebWrongLogCntB, tbWebWrongLoginLimit.Text, tbWebWrongLoginLimit.Text, "", "1", InputDataType.tHEX);
+            InputData InData = new InputData(App.GlbStr.WebWrongLogCntB, tbWebWrongLoginLimit.Text, tbWebWrongLoginLimit.Text, "", "", InputDataType.tInteger);
             frmMain.GetData(ref InData, WriteType.Upper);
             int val = 0;
             try
