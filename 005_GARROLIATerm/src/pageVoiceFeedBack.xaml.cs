@@ -49,6 +49,7 @@ namespace GARROLIA_Term
         {
             EVLELOR.GS.LoadVFBConfig();
             cbxVFB_Enabled.IsChecked = EVLELOR.GS.VFB_Enabled;
+            DefVFBVolume = EVLELOR.GS.VFB_Volume;
             frmMain.VFB_Volume = DefVFBVolume;
             sldVolume.Value = DefVFBVolume;
 
