@@ -35,6 +35,7 @@ namespace GARROLIA_Term
         private bool HasScaleBox = false;
         
         private DispatcherTimer Address_Timer;
+        private bool Address_Timer_Paused = false;
         private string LastAddressStr = "";
         private List<GARROLIA_Channel> ChannelList = new List<GARROLIA_Channel>();
         private GARROLIA_Resource ActRes = null;
@@ -60,6 +61,8 @@ namespace GARROLIA_Term
         {
             // Unload changed event
             frmMain.OnALLDEVSTAT_Changed -= OnDBEvent;
+            Address_Timer_Paused = Address_Timer.IsEnabled;
+            Address_Timer.IsEnabled = false;
         }
 
         #endregion Constructor & Closer
@@ -79,6 +82,13 @@ namespace GARROLIA_Term
 
             // Subscribe change events
             frmMain.OnALLDEVSTAT_Changed += OnDBEvent;
+
+            // Resume auto addressing
+            if (Address_Timer_Paused)
+            {
+                Address_Timer_Paused = false;
+                Address_Timer.IsEnabled = true;
+            }
 
             // Filter service menu
             btnHardware.Visibility = frmMain.BoolToVisibility(GS.ServiceMode);
@@ -143,7 +153,7 @@ namespace GARROLIA_Term
 
                 // Command darabok összeadása
                 string dataStr = "SETUP:" + newKP.ToString();
-                ExecDB_CMD_ADD(2, actChannel.VBA, 0, 0, 0, 0, dataStr, null, null);
+                if (ExecDB_CMD_ADD(2, actChannel.VBA, 0, 0, 0, 0, dataStr, null, null) == -1) return;
 
                 if (GS.AdminOperLog)
                 {
@@ -177,7 +187,7 @@ namespace GARROLIA_Term
 
                 // Command darabok összeadása
                 string dataStr = "CLEAR:" + newKP.ToString();
-                ExecDB_CMD_ADD(2, actChannel.VBA, 0, 0, 0, 0, dataStr, null, null);
+                if (ExecDB_CMD_ADD(2, actChannel.VBA, 0, 0, 0, 0, dataStr, null, null) == -1) return;
 
                 if (GS.AdminOperLog)
                 {
@@ -259,7 +269,7 @@ namespace GARROLIA_Term
         {
             try
             {
-                ExecDB_CMD_ADD(2, 0, 0, 0, 0, 0, "GETSTSALL", null, null);
+                if (ExecDB_CMD_ADD(2, 0, 0, 0, 0, 0, "GETSTSALL", null, null) == -1) return;
                 frmMain.GetConfirmation(App.GlbStr.Commandsent, DialogType.tOk, MessageType.tInfo);
             }
             catch (Exception ex)
@@ -330,7 +340,7 @@ namespace GARROLIA_Term
             ChannelList.Clear();
 
             // Delete szerveren
-            ExecDB_CMD_ADD(2, 0, 0, 0, 0, 0, "GETSTS0PURGE", null, null);
+            if (ExecDB_CMD_ADD(2, 0, 0, 0, 0, 0, "GETSTS0PURGE", null, null) == -1) return;
 
             // Loggolás
             if (GS.AdminOperLog)
@@ -347,8 +357,8 @@ namespace GARROLIA_Term
 
             try
             {
-                ExecDB_CMD_ADD(1, actChannel.VBA, actChannel.CHN, 4, 1, GS.DEF_RELE, "", null, null);
-                ExecDB_CMD_ADD(1, actChannel.VBA, actChannel.CHN, 4, 2, GS.DEF_ZLED, "", null, null);
+                if (ExecDB_CMD_ADD(1, actChannel.VBA, actChannel.CHN, 4, 1, GS.DEF_RELE, "", null, null) == -1) return;
+                if (ExecDB_CMD_ADD(1, actChannel.VBA, actChannel.CHN, 4, 2, GS.DEF_ZLED, "", null, null) == -1) return;
 
                 if (GS.AdminOperLog)
                 {
@@ -401,7 +411,7 @@ namespace GARROLIA_Term
             {
                 // Command darabok összeadása
                 string dataStr = "TARA:" + actChannel.CHN.ToString();
-                ExecDB_CMD_ADD(2, actChannel.VBA, 0, 0, 0, 0, dataStr, null, null);
+                if (ExecDB_CMD_ADD(2, actChannel.VBA, 0, 0, 0, 0, dataStr, null, null) == -1) return;
 
                 if (GS.AdminOperLog)
                 {
@@ -582,7 +592,7 @@ namespace GARROLIA_Term
             {
                 // Command darabok összeadása
                 string dataStr = "FIXKEY:" + actChannel.CHN.ToString();
-                ExecDB_CMD_ADD(2, actChannel.VBA, 0, 0, 0, 0, dataStr, null, null);
+                if (ExecDB_CMD_ADD(2, actChannel.VBA, 0, 0, 0, 0, dataStr, null, null) == -1) return;
 
                 if (GS.AdminOperLog)
                 {
@@ -1056,11 +1066,11 @@ namespace GARROLIA_Term
                 P_TBL_RESOURCE_GET_BY_VBA_CHNResult res = DAL.P_TBL_RESOURCE_GET_BY_VBA_CHN(GS.SYSGID, VBA, CHN, 3, "A");
                 if (res != null)
                 {
-                    ActRes = new GARROLIA_Resource(res.GID, res.RID);
-                    if (ActRes != null)
+                    GARROLIA_Resource scaleRes = new GARROLIA_Resource(res.GID, res.RID);
+                    if (scaleRes != null)
                     {
-                        actWeight = ActRes.WEIGHT_VALID;
-                        diff = (int)ActRes.WEIGHT_DIFF_LIMIT;
+                        actWeight = scaleRes.WEIGHT_VALID;
+                        diff = (int)scaleRes.WEIGHT_DIFF_LIMIT;
 
                         if (Weight < GS.Reserved_weight_limit)
                         {
