@@ -1996,7 +1996,7 @@ namespace GARROLIA_Term
 
             // Get new selected reader type
             GARROLIA_CardReader SelectedCR = CRList.Find(r => r.Selected == true);
-            if (SelectedCR.ID != ActReaderType)
+            if (SelectedCR != null && SelectedCR.ID != ActReaderType)
             {
                 ActReaderType = SelectedCR.ID;
                 tbActReader.Text = SelectedCR.Name;

@@ -77,7 +77,7 @@ namespace GARROLIA_Term
 
             GARROLIA_CardReader NewCardreader = Cardreaders.Find(r => r.Selected);
 
-            if (NewCardreader.ID != this.ActReaderType)
+            if (NewCardreader != null && NewCardreader.ID != this.ActReaderType)
             {
                 ActReaderType = NewCardreader.ID;
                 this.tbActReader.Text = NewCardreader.Name;
