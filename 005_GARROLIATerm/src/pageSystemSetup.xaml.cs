@@ -38,6 +38,7 @@ namespace GARROLIA_Term
         int Lockup_Max_Time;
         int Lockup_Def_Time;
         int WebBlockTime;
+        private GARROLIA_SelectOption pendingFilterOption;
 
         #endregion TIMING CONFIGURRATION
 
@@ -897,6 +898,7 @@ namespace GARROLIA_Term
         private void LoadTimeConfig()
         {
             GS.LoadTimeConfig();
+            pendingFilterOption = null;
             tbKeyopentime.Text = GS.Relay_Open_Time.ToString();
             tbMaxopenkeycnt.Text = GS.Max_Open_KeyCnt.ToString();
             tbMaxshowkeycnt.Text = GS.Max_Show_KeyCnt.ToString();
@@ -945,6 +947,10 @@ namespace GARROLIA_Term
                 GS.Door1_Invert = cbxInvertDoor1.IsChecked.Value;
                 GS.Door2_Invert = cbxInvertDoor2.IsChecked.Value;
                 GS.Sabotage_Invert = cbxInvertSabotage.IsChecked.Value;
+                if (pendingFilterOption != null)
+                {
+                    GS.Login_Def_Filter_Option = pendingFilterOption.Value;
+                }
 
                 GS.SaveTimeConfig(App.LoggedUser);
 
@@ -2273,7 +2279,7 @@ namespace GARROLIA_Term
             if (SelResult != null)
             {
                 GARROLIA_SelectOption resultitem = SelResult as GARROLIA_SelectOption;
-                GS.Login_Def_Filter_Option = resultitem.Value;
+                pendingFilterOption = resultitem;
                 tbDefFilterLogin.Text = resultitem.Name;
                 ShowSaveMenu();
             }

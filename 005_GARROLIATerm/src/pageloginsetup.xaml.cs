@@ -19,6 +19,7 @@ namespace GARROLIA_Term
     private string LBR = Environment.NewLine;
 
     private SysStateProps sysprops = new SysStateProps();
+    private GARROLIA_SelectOption pendingFilterOption;
     
     public pageLoginSetup()
     {
@@ -50,6 +51,7 @@ namespace GARROLIA_Term
     private void LoadLoginConfig()
     {
       GS.LoadLoginConfig();
+      pendingFilterOption = null;
       tbKeyopentime.Text = GS.Relay_Open_Time.ToString();
       tbMaxopenkeycnt.Text = GS.Max_Open_KeyCnt.ToString();
       tbRemovableKeysCntPerLogin.Text = GS.Removable_KeyCnt_Per_Login.ToString();
@@ -83,6 +85,10 @@ namespace GARROLIA_Term
         GS.User_Must_Put_Back_Keys_Bef_Pickup = (bool)cbxUserMustReturnPickedUpKeys.IsChecked;
         GS.Login_Keygroups_Auto_Show = (bool)cbxLoginKeyGroupsAutoShow.IsChecked;
         GS.IsKeyDescriptionEnable = dataContext.IsKeyDescriptionEnable;
+        if (pendingFilterOption != null)
+        {
+          GS.Login_Def_Filter_Option = pendingFilterOption.Value;
+        }
         GS.SaveLoginConfig(App.LoggedUser);
         GARROLIA_Obj_Overview after = GS.GetLoginOverview();
         if (GS.AdminOperLog)
@@ -184,7 +190,7 @@ namespace GARROLIA_Term
       if (res != null)
       {
         GARROLIA_SelectOption sel = res as GARROLIA_SelectOption;
-        GS.Login_Def_Filter_Option = sel.Value;
+        pendingFilterOption = sel;
         tbDefFilterLogin.Text = sel.Name;
         ShowSaveMenu();
       }      
