@@ -3,7 +3,7 @@
 --     (AES with a key derived from passphrase + authenticator; a 4-byte key check prefix makes a wrong
 --     passphrase/authenticator return NULL; NULL in -> NULL out). Ciphertext is VARBINARY, the decrypted
 --     value is VARBINARY too (CAST(... AS CHAR) / CONVERT(..., CHAR) to read it as text, like T-SQL CONVERT(varchar, ...)).
---   Mapped composable functions (MainDCDataContext.3.cs): F_SYS_GID, FSYS_GET_PASSKEY, F_SYS_GET_SYNCMODE,
+--   Mapped composable functions (MainDCDataContext.WebAndFunctions.cs): F_SYS_GID, FSYS_GET_PASSKEY, F_SYS_GET_SYNCMODE,
 --     F_SYS_GET_RES_STR, F_SYS_GET_RES_STR2.
 -- Values are read from PRG_PARAMS (PAR_NUM = PRG_PARAMS_Enum value, PROP1 = name):
 --   GID 0 / PROP1 'SYS_GID'  -> PROP3 = system GID

@@ -1,6 +1,6 @@
 -- 40_procs_drasabex.sql : the procedures of the cabinet service 002 DRASABEX (DataClasses1DataContext and its
 -- DataModule calls): program variables (P_VAR_*), queued device commands, cabinet layout, device states
--- (ALLDEVSTS), the service log (LOG_BIN), sync mode and the periodic job. P_TBL_PRG_PARAMS_GET is in 33_procs_3.sql.
+-- (ALLDEVSTS), the service log (LOG_BIN), sync mode and the periodic job. P_TBL_PRG_PARAMS_GET is in 33_procs_web_functions.sql.
 -- Conventions as in 30_procs_main.sql: parameters p_<mapped name>; procedures mapped as returning int end with
 -- OUT p_RETURN_VALUE INT; result columns carry the names of the row classes; rows belong to the system GID
 -- (F_SYS_GID()). ALLDEVSTS points of the service: VBA 0 / CHN 0 = main board (DCT 1 BIT 201 power line,

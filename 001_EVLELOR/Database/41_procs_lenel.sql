@@ -1,7 +1,7 @@
 -- 41_procs_lenel.sql : the procedures of the LENEL service's DataContext
 -- (004_GARROLIALENEL/src/Database/LENELDataClassesDataContext.cs) that 30..40 do not have (P_VAR_SET, P_VAR_D_SET,
--- P_VAR_N_INC: 40_procs_drasabex.sql; P_TBL_PRG_PARAMS_*, P_TBL_PRG_VARS_*: 33_procs_3.sql), and the one
--- EVLELOR procedure the service adds (P_TBL_L_RIGHTS_GET, DAL.7.cs: members of a key group).
+-- P_VAR_N_INC: 40_procs_drasabex.sql; P_TBL_PRG_PARAMS_*, P_TBL_PRG_VARS_*: 33_procs_web_functions.sql), and the one
+-- EVLELOR procedure the service adds (P_TBL_L_RIGHTS_GET, DAL.Lenel.cs: members of a key group).
 -- Conventions as 30..34: parameters are the mapping's names prefixed with p_; procedures whose mapping returns
 -- int end with OUT p_RETURN_VALUE INT; DEL_STAT 'A' = active, 'T' = deleted. System values (PRG_VARS) are kept
 -- under the system GID (F_SYS_GID()).

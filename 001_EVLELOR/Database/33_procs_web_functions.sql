@@ -1,5 +1,5 @@
--- 33_procs_3.sql : stored procedures mapped in 001_EVLELOR/src/DataContexts/MainDCDataContext.3.cs and
--- MainDCDataContext.3.designer.cs (owners, resources, resource groups, program parameters/variables,
+-- 33_procs_web_functions.sql : stored procedures mapped in 001_EVLELOR/src/DataContexts/MainDCDataContext.WebAndFunctions.cs and
+-- MainDCDataContext.OwnersAndParams.designer.cs (owners, resources, resource groups, program parameters/variables,
 -- VFB events, web paging lists and the XML exports of these tables).
 -- The scalar functions mapped there (F_SYS_GID, FSYS_GET_PASSKEY, F_SYS_GET_SYNCMODE, F_SYS_GET_RES_STR,
 -- F_SYS_GET_RES_STR2) live in 20_functions.sql.
@@ -44,7 +44,7 @@ BEGIN
 END//
 
 -- =============================================================================================
--- MainDCDataContext.3.cs
+-- MainDCDataContext.WebAndFunctions.cs
 -- =============================================================================================
 
 -- Key / box -> owners report: one row per resource of the given types (res_types '2,3'), OWNERS lists
@@ -786,7 +786,7 @@ BEGIN
 END//
 
 -- =============================================================================================
--- MainDCDataContext.3.designer.cs
+-- MainDCDataContext.OwnersAndParams.designer.cs
 -- =============================================================================================
 
 -- Biometric template insert / update keyed by GID, OID, TPL_TYPE, TPL_NUM (tpl_num NULL / < 0 = next number). Returns TPL_NUM.

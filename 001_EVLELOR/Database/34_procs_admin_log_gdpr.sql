@@ -1,7 +1,7 @@
--- 34_procs_4.sql : stored procedures mapped in 001_EVLELOR/src/DataContexts/MainDCDataContext.4.cs
+-- 34_procs_admin_log_gdpr.sql : stored procedures mapped in 001_EVLELOR/src/DataContexts/MainDCDataContext.AdminLogAndGdpr.cs
 -- (administrator operation log, GDPR log and GDPR clean-up, owner key states, biometric ids, sync cache /
 -- sync trigger, external ids, event log list, parking places, resource lists, vehicle log, DB events).
--- MainDCDataContext.4.cs maps no scalar (IsComposable) function.
+-- MainDCDataContext.AdminLogAndGdpr.cs maps no scalar (IsComposable) function.
 -- Conventions: parameters are the mapping's names prefixed with p_; procedures whose mapping returns int
 -- end with OUT p_RETURN_VALUE INT; DEL_STAT 'A' = active, 'T' = deleted; a NULL (or '') del_stat
 -- parameter hides deleted rows, any other value selects exactly that DEL_STAT. Paging lists

@@ -1,5 +1,5 @@
--- 32_procs_2.sql : stored procedures mapped in 001_EVLELOR/src/DataContexts/MainDCDataContext.2.cs and
--- MainDCDataContext.2.designer.cs: terminal (P_TRM_*) queries on warnings, time-forbidden resources, logins /
+-- 32_procs_terminal_web.sql : stored procedures mapped in 001_EVLELOR/src/DataContexts/MainDCDataContext.TerminalAndWeb.cs and
+-- MainDCDataContext.LinksAndLog.designer.cs: terminal (P_TRM_*) queries on warnings, time-forbidden resources, logins /
 -- logouts, owner deletion, resource group members and rights, resource states; P_VAR_N_SET; the web paging lists
 -- P_WEB_AC_WITH_OWNERS_GETALL / _ALLDEVSTS_ / _BOOKING_ / _CABINET_STATUS_ / P_WEB_HISTORY; the link tables
 -- L_RES_GRP_OWNER, L_RESOURCE_GRP, L_RIGHTS, L_TREST_OWNER / _RESOURCE / _RESOURCE_GRP; LOG_BIN (P_TBL_LOG_ADD),
@@ -61,7 +61,7 @@ BEGIN
 END//
 
 -- =============================================================================================
--- MainDCDataContext.2.cs
+-- MainDCDataContext.TerminalAndWeb.cs
 -- =============================================================================================
 
 -- Warnings of the cabinet: points DCT 3 BIT 998 with a warning code (STATE <> 0); ERR_MSG = localized text of
@@ -684,7 +684,7 @@ BEGIN
 END//
 
 -- =============================================================================================
--- MainDCDataContext.2.designer.cs
+-- MainDCDataContext.LinksAndLog.designer.cs
 -- =============================================================================================
 
 -- Removes every owner from a resource group (L_RES_GRP_OWNER rows -> 'T'). Returns the RGID.
