@@ -1,6 +1,5 @@
 /*
- * Namespaces the terminal's files import (using) from the product's own parts, of which they use no type. They are
- * declared here so the imports resolve; types go in them when code calls for one.
+ * Namespaces the terminal's files import (using) from the product's own parts, of which they use no type.
  */
 namespace GalveLor.DTO { }
 namespace GalveLor.Recover { }

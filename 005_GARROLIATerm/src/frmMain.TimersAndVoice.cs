@@ -1,6 +1,6 @@
 /*
- * The piece of frmMain that the other six call and no file held: the one-second timer thread and the database
- * event thread StartTimer_Tick starts, the voice feedback (VoiceFeedBack\LANG\FOLDER\NAME.wav, played for the
+ * The piece of frmMain with the one-second timer thread and the database event thread StartTimer_Tick starts,
+ * the voice feedback (VoiceFeedBack\LANG\FOLDER\NAME.wav, played for the
  * VFB_EVENT database event and by the pages), the face-recognition start, the scheduled tasks of the GDPR
  * clean-up and the log-photo deletion, and the fingerprint module's user info and callback types.
  */

@@ -1,4 +1,4 @@
-// The parts of the GARROLIA_Service (QKEY_Service) SOAP client that Reference.cs lacks: the DelBooking
+// The GARROLIA_Service (QKEY_Service) SOAP client's DelBooking
 // response body, the service contract and the client with the operations GARROLIA_Cabinet calls.
 namespace GARROLIA_LENEL.GARROLIA_Reference {
     

@@ -9,7 +9,7 @@ namespace GARROLIA_Term.Common
     /// terminal checks against. The port is opened at construction (9600 8N1) and closed by Finish; IsEnabled
     /// tells whether it is open. The device's own protocol is not known, so this driver assumes one: plain text lines,
     /// it sends "START" (a test) and "COUNT" (the analysis counter) and takes "MODE n" (EBS010_Mode), "RESULT value"
-    /// and "COUNT n" as answers. A device that speaks otherwise is not understood; no stand-in for it is provided.
+    /// and "COUNT n" as answers. A device that speaks otherwise is not understood.
     /// A result above Limit is HIGH.
     /// </summary>
     public class Breathalyzer_EBS010

@@ -36,7 +36,7 @@ namespace GARROLIA_Term.Common
     /// "GET uid", "SET uid admin(0/1) name", "DEL uid" and reads one answer line for each ("USER uid admin
     /// face(0/1) name", "OK", "ERR ..."); it takes "LOGIN uid type yyyyMMddHHmmss" as the device identifying someone
     /// and "CARD id" as a card shown to it, raised as OnLogin / OnCardRead. A device that speaks otherwise is not
-    /// understood; no stand-in for it is provided.
+    /// understood.
     /// </summary>
     public class ZKTech_Face
     {
