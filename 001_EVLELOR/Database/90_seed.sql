@@ -194,7 +194,7 @@ INSERT INTO L_RIGHTS (GID_CID, CID, GID_OID, OID, GID_RGID, RGID, DEL_STAT) VALU
   (1, 1, 1, 1, 1, 2, 'A')
   ON DUPLICATE KEY UPDATE DEL_STAT = 'A';
 
--- the terminal's strings (STR_RESOURCE type TRM) that STRES.Get reads, in English, as DrasaBexonStr holds them
+-- the terminal's strings (STR_RESOURCE type TRM) that STRES.Get reads, in English, as CommonStr holds them
 INSERT INTO STR_RESOURCE (RESID, RESTYPE, EN) VALUES
   ('AccessCode', 'TRM', 'Access Code'),
   ('Accesscodeisused', 'TRM', 'This access code already exists!'),

@@ -13,7 +13,7 @@ namespace GARROLIA_Term
 {
     public partial class App : Application
     {
-        public static DrasaBexonStr GlbStr = new DrasaBexonStr();
+        public static CommonStr GlbStr = new CommonStr();
         /// <summary>
         /// Static initializer, so a single status object exists for the whole application and is
         /// shared by every view bound to it.

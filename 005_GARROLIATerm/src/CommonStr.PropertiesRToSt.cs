@@ -3,7 +3,7 @@ using System.Resources;
 
 namespace GARROLIA_Term
 {
-    public partial class DrasaBexonStr : INotifyPropertyChanged
+    public partial class CommonStr : INotifyPropertyChanged
     {
         public string R_ST_Network { get { return r_st_network; } set { if (r_st_network != value) { r_st_network = value; OnPropertyChanged("R_ST_Network"); } } }
 

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 namespace GARROLIA_Term
 {
-	public partial class DrasaBexonStr : INotifyPropertyChanged
+	public partial class CommonStr : INotifyPropertyChanged
 	{
 		public string CR_CardCodeLeng
 		{

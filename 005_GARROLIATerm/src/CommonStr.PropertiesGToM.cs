@@ -1,12 +1,12 @@
 /*
- * The properties of the string resources whose backing fields are in DrasaBexonStr.7.cs: the ones the terminal's
+ * The properties of the string resources whose backing fields are in CommonStr.Defaults.cs: the ones the terminal's
  * code and this piece's dialogs read (App.GlbStr.X). SetLanguage sets them by name from STR_RESOURCE.
  */
 using System.ComponentModel;
 
 namespace GARROLIA_Term
 {
-    public partial class DrasaBexonStr : INotifyPropertyChanged
+    public partial class CommonStr : INotifyPropertyChanged
     {
         public string GDPR { get { return gdpr; } set { if (gdpr != value) { gdpr = value; OnPropertyChanged("GDPR"); } } }
         public string GDPR_Admin_Log { get { return gdpr_admin_log; } set { if (gdpr_admin_log != value) { gdpr_admin_log = value; OnPropertyChanged("GDPR_Admin_Log"); } } }

@@ -11,7 +11,7 @@ using System.Windows.Controls;
 
 namespace GARROLIA_Term
 {
-    public partial class DrasaBexonStr : INotifyPropertyChanged
+    public partial class CommonStr : INotifyPropertyChanged
     {
         private int menubuttonfontsize = 24;
         private int commandbuttonfontsize = 30;

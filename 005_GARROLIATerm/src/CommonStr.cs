@@ -2,7 +2,7 @@ using System.ComponentModel;
 namespace GARROLIA_Term
 {
     [System.Serializable]
-    public partial class DrasaBexonStr: INotifyPropertyChanged
+    public partial class CommonStr: INotifyPropertyChanged
     {
         public string _Or
         {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 namespace GARROLIA_Term
 {
-  public partial class DrasaBexonStr : INotifyPropertyChanged
+  public partial class CommonStr : INotifyPropertyChanged
   {
     #region props wpf
     public String NameRequired

@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace GARROLIA_Term
 {
-    public partial class DrasaBexonStr : INotifyPropertyChanged
+    public partial class CommonStr : INotifyPropertyChanged
     {
         public string StartDate { get { return startdate; } set { if (startdate != value) { startdate = value; OnPropertyChanged("StartDate"); } } }
         public string Startnum { get { return startnum; } set { if (startnum != value) { startnum = value; OnPropertyChanged("Startnum"); } } }

@@ -12,7 +12,7 @@ using System.Windows;
 
 namespace GARROLIA_Term
 {
-    public partial class DrasaBexonStr : INotifyPropertyChanged
+    public partial class CommonStr : INotifyPropertyChanged
     {
         //Controls the properties that are bound to XAML entries
 
