@@ -26,23 +26,23 @@ namespace DrasabexTests
             Assert.True(DevBOARDs.IsVBACHN(ServiceFixture.KeyVBA, ServiceFixture.KeyPlaces));
             Assert.False(DevBOARDs.IsVBACHN(ServiceFixture.KeyVBA, ServiceFixture.KeyPlaces + 1));
             // the main board's status answer (board version) and a key place's version answer are recorded
-            Assert.True(TestEnv.WaitFor(() => TestEnv.DevData(0, 0, 1, 101) == "0410", 10000), "main board version");
-            Assert.True(TestEnv.WaitFor(() => TestEnv.DevData(ServiceFixture.KeyVBA, 1, 1, 20) == "0100", 15000), "key place version");
+            Assert.True(TestEnv.WaitFor(() => TestEnv.DevData(0, 0, CONST.DCT_MI, CONST.MI_VERS) == "0410", 10000), "main board version");
+            Assert.True(TestEnv.WaitFor(() => TestEnv.DevData(ServiceFixture.KeyVBA, 1, CONST.DCT_MI, CONST.MI_SVER) == "0100", 15000), "key place version");
         }
 
         [Fact]
         public void KeyTakenAndReturnedShowsInAllDevStsAsTheWebApiReadsIt()
         {
             const int chn = 2;
-            Assert.True(TestEnv.WaitFor(() => TestEnv.DevState(ServiceFixture.KeyVBA, chn, 3, 4) == 1, 15000), "key not in place at start");
+            Assert.True(TestEnv.WaitFor(() => TestEnv.DevState(ServiceFixture.KeyVBA, chn, CONST.DCT_EI, CONST.EI_OPTO) == 1, 15000), "key not in place at start");
 
             m_Svc.Board("take " + ServiceFixture.KeyVBA + " " + chn);
-            Assert.True(TestEnv.WaitFor(() => TestEnv.DevState(ServiceFixture.KeyVBA, chn, 3, 4) == 0, 10000), "taken");
-            Assert.Equal(0, TestEnv.DevState(ServiceFixture.KeyVBA, chn, 3, 1));
+            Assert.True(TestEnv.WaitFor(() => TestEnv.DevState(ServiceFixture.KeyVBA, chn, CONST.DCT_EI, CONST.EI_OPTO) == 0, 10000), "taken");
+            Assert.Equal(0, TestEnv.DevState(ServiceFixture.KeyVBA, chn, CONST.DCT_EI, CONST.EI_RELE));
             Assert.Equal(0, ApiKeyState(chn));
 
             m_Svc.Board("return " + ServiceFixture.KeyVBA + " " + chn);
-            Assert.True(TestEnv.WaitFor(() => TestEnv.DevState(ServiceFixture.KeyVBA, chn, 3, 4) == 1, 10000), "returned");
+            Assert.True(TestEnv.WaitFor(() => TestEnv.DevState(ServiceFixture.KeyVBA, chn, CONST.DCT_EI, CONST.EI_OPTO) == 1, 10000), "returned");
             Assert.Equal(1, ApiKeyState(chn));
         }
 
@@ -50,7 +50,7 @@ namespace DrasabexTests
         public void KeyTakenAtTheCabinetIsBookedToTheLoggedInUserUntilReturned()
         {
             const int chn = 3;
-            Assert.True(TestEnv.WaitFor(() => TestEnv.DevState(ServiceFixture.KeyVBA, chn, 3, 4) == 1, 15000), "key not in place at start");
+            Assert.True(TestEnv.WaitFor(() => TestEnv.DevState(ServiceFixture.KeyVBA, chn, CONST.DCT_EI, CONST.EI_OPTO) == 1, 15000), "key not in place at start");
             int rid = NewKey(ServiceFixture.KeyVBA, chn, "");   // made after the place reported it: in the cabinet
             var user = new GARROLIA_User();
             Assert.True(user.Login("1234", GARROLIA_AC_Type.Code));
@@ -81,13 +81,13 @@ namespace DrasabexTests
         {
             // an RFID key sensed in its place for the first time becomes pickable
             int rid = NewKey(72, 1, "4711");
-            Assert.True(DBHelper.DevKEY_StateChanged(72, 1, 3, 4, 1, DateTime.UtcNow, "4711") >= 0);
+            Assert.True(DBHelper.DevKEY_StateChanged(72, 1, CONST.DCT_EI, CONST.EI_OPTO, 1, DateTime.UtcNow, "4711") >= 0);
             Assert.True(CanPickUp(rid));
 
             // pageOpenSelKeyBoxStatus opens it for the user: the command names user, code and key until RESEND_UNTIL
             DAL.P_TBL_USER_COMMAND_ADD(2, 72, 1, 0, 0, 0, "KEYRF:4711", DateTime.UtcNow, 1, 1, 1, 1, DAL.SYSGID, rid,
                 DateTime.UtcNow, DateTime.UtcNow.AddSeconds(GS.Relay_Open_Time), DateTime.UtcNow, 1, 1);
-            DBHelper.DevKEY_StateChanged(72, 1, 3, 4, 0, DateTime.UtcNow, "0");
+            DBHelper.DevKEY_StateChanged(72, 1, CONST.DCT_EI, CONST.EI_OPTO, 0, DateTime.UtcNow, "0");
 
             Assert.Equal(new object[] { 1, 1 }, KeyEvent("KEYEVNT_0", rid));
             Assert.Contains(DAL.P_TBL_OWNER_RES_STATE_GETALL(DAL.SYSGID, rid, 1, 1, 0), s => s.RID == rid);
@@ -99,8 +99,8 @@ namespace DrasabexTests
         public void KeyTakenWithNobodyLoggedInIsBookedToNoOwnerAndLogged()
         {
             int rid = NewKey(72, 2, "");
-            DBHelper.DevKEY_StateChanged(72, 2, 3, 4, 1, DateTime.UtcNow, "0");
-            DBHelper.DevKEY_StateChanged(72, 2, 3, 4, 0, DateTime.UtcNow, "0");
+            DBHelper.DevKEY_StateChanged(72, 2, CONST.DCT_EI, CONST.EI_OPTO, 1, DateTime.UtcNow, "0");
+            DBHelper.DevKEY_StateChanged(72, 2, CONST.DCT_EI, CONST.EI_OPTO, 0, DateTime.UtcNow, "0");
 
             Assert.Equal(new object[] { 0, 0 }, KeyEvent("KEYEVNT_0", rid));
             Assert.Equal(GARROLIA_InStock.No, (GARROLIA_InStock)DAL.P_TBL_OWNER_RES_STATE_GETALL(DAL.SYSGID, rid, 0, 0, null).Single().STATE);
@@ -149,7 +149,7 @@ namespace DrasabexTests
         private static int? ApiKeyState(int pCHN)
         {
             int gid = Convert.ToInt32(TestEnv.Scalar("SELECT F_SYS_GID()"));
-            var rows = EVLELOR.DAL.P_TBL_ALLDEVSTS_GET(gid, ServiceFixture.KeyVBA, pCHN, 3, 4);
+            var rows = EVLELOR.DAL.P_TBL_ALLDEVSTS_GET(gid, ServiceFixture.KeyVBA, pCHN, CONST.DCT_EI, CONST.EI_OPTO);
             return rows.Count > 0 ? rows[0].STATE : (int?)null;
         }
     }

@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using DRASABEX;
 using DRASABEX.Config;
 using GalveLor;
 
@@ -192,7 +193,7 @@ namespace DrasabexTests
         /// <summary>The last read card (ALLDEVSTS 0/101, EI, BIT 1).</summary>
         public static string LastReadCard()
         {
-            return (string)Scalar("SELECT DATA FROM ALLDEVSTS WHERE VBA = 0 AND CHN = 101 AND DCT = 3 AND BIT = 1");
+            return DevData(0, CONST.CHN_CARDRDR, CONST.DCT_EI, CONST.EI_CARDID);
         }
     }
 }

@@ -62,7 +62,7 @@ namespace LenelTests
 
             group.LoadMemberCards("A");
             Assert.Single(group.MemberACs, r => r.OID == owner.OID);
-            group.LoadResources(2);
+            group.LoadResources((int)GARROLIA_Resource_Type.Key);
             Assert.Equal(new[] { 9101, 9102 }, group.Resources.Where(r => r.DEL_STAT == "A" && r.ID > 9100).Select(r => r.ID).OrderBy(r => r));
         }
 

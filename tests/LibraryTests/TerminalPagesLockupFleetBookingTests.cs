@@ -9,9 +9,9 @@ namespace LibraryTests
     /// The rules the terminal's lockup and setup pages rest on, through EVLELOR against the database on
     /// 127.0.0.1:1433 (see DatabaseTests).
     /// </summary>
-    public class TerminalPagesPart2Tests
+    public class TerminalPagesLockupFleetBookingTests
     {
-        static TerminalPagesPart2Tests()
+        static TerminalPagesLockupFleetBookingTests()
         {
             DAL.ConnectionString = "Data Source=127.0.0.1,1433;Initial Catalog=AKCSDBV10;User ID=sa;Password=keycab";
             DAL.SP_EncStr = StrUtil.DecryptSafely(GS.SP_EncStr);

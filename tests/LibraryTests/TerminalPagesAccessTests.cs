@@ -11,9 +11,9 @@ namespace LibraryTests
     /// The rules the terminal's login, user, key group, right group and key pages rest on, through the EVLELOR calls
     /// those pages make, against the database (MariaDB behind the SQL Server stand-in on 127.0.0.1:1433).
     /// </summary>
-    public class TerminalPagesPart1Tests
+    public class TerminalPagesAccessTests
     {
-        static TerminalPagesPart1Tests()
+        static TerminalPagesAccessTests()
         {
             DAL.ConnectionString = "Data Source=127.0.0.1,1433;Initial Catalog=AKCSDBV10;User ID=sa;Password=keycab";
             DAL.SP_EncStr = StrUtil.DecryptSafely(GS.SP_EncStr);
