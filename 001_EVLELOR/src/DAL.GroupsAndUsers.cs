@@ -15,8 +15,7 @@ namespace EVLELOR
         /// </summary>
         public static string GetLastReadCard()
         {
-            P_TBL_ALLDEVSTS_GETResult r = P_TBL_ALLDEVSTS_GET(SYSGID, 0, 101, 3, 1).FirstOrDefault();
-            return r?.DATA ?? "";
+            return P_TBL_ALLDEVSTS_GET(SYSGID, 0, 101, 3, 1).FirstOrDefault()?.DATA ?? "";
         }
 
         /// <summary>Removes every access code from a group (L_RIGHTS rows of the group -> 'T'). Returns the RGID.</summary>

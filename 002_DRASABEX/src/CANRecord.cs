@@ -28,7 +28,7 @@ namespace DRASABEX
         public ushort ToLogAddr { get; set; }
         public byte[] DATA { get; set; } = new byte[8];
 
-        public int SID { get { return (int)((DID & 0x0F) << 7) | (ToCMD & 0x7F); } }
+        public int SID { get { return ((DID & 0x0F) << 7) | (ToCMD & 0x7F); } }
         public int EID { get { return (SubCMD << 10) | (ToLogAddr & 0x3FF); } }
 
         /// <summary>Builds the 21 wire bytes.</summary>

@@ -105,8 +105,7 @@ namespace GARROLIA_LENEL.Database
     {
       try
       {
-        var pp = ReadPrgParam(pParamName);
-        return pp?.PROP2 ?? pDefault;
+        return ReadPrgParam(pParamName)?.PROP2 ?? pDefault;
       }
       catch (Exception ex)
       {
@@ -120,8 +119,7 @@ namespace GARROLIA_LENEL.Database
     {
       try
       {
-        var pp = ReadPrgParam(pParamName);
-        return pp?.PROP3 ?? pDefault;
+        return ReadPrgParam(pParamName)?.PROP3 ?? pDefault;
       }
       catch (Exception ex)
       {
@@ -138,8 +136,7 @@ namespace GARROLIA_LENEL.Database
         using (var DC = new LENELDataClassesDataContext(ConnectionString))
         {
           int sysgid = GetSysGid(DC);
-          var v = DC.P_TBL_PRG_VARS_GET(sysgid, pVarName).FirstOrDefault();
-          return v?.VALI;
+          return DC.P_TBL_PRG_VARS_GET(sysgid, pVarName).FirstOrDefault()?.VALI;
         }
       }
       catch (Exception ex)
