@@ -21,8 +21,6 @@ namespace GARROLIA_Term
 
         SysStateProps sysprops = new SysStateProps();
 
-        bool saveFailed;
-
         public pageGeneralSetup()
         {
             InitializeComponent();
@@ -74,7 +72,7 @@ namespace GARROLIA_Term
 
         }//--LoadSecurityConfig
 
-        private void SaveSecurityConfig()
+        private int SaveSecurityConfig()
         {
             var oldAutoMon = GS.AutoMonitorOffOnMaindoorclose;
             var oldMultiRight = GS.MultiRightWarn;
@@ -83,7 +81,6 @@ namespace GARROLIA_Term
             var oldValSto = GS.ValueStorage_Enabled;
             var oldValStoUnknown = GS.ValueStorage_Accept_Unknown_Card;
             bool persisted = false;
-            saveFailed = false;
             try
             {
 
@@ -118,10 +115,10 @@ namespace GARROLIA_Term
                     GS.TRest_Enabled = oldTRest;
                     GS.ValueStorage_Enabled = oldValSto;
                     GS.ValueStorage_Accept_Unknown_Card = oldValStoUnknown;
-                    saveFailed = true;
                 }
                 frmMain.GetConfirmation(e.Message, DialogType.tOk, MessageType.tError);
             }
+            return persisted ? 1 : 0;
 
         }//--SaveSecurityConfig
 
@@ -143,9 +140,7 @@ namespace GARROLIA_Term
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            int retVal = 1;
-            SaveSecurityConfig();
-            if (saveFailed) retVal = 0;
+            int retVal = SaveSecurityConfig();
 
             if (retVal != 0)
             {

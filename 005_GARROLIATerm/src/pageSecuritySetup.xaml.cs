@@ -30,7 +30,6 @@ namespace GARROLIA_Term
         String LBR = Environment.NewLine;
         int ReservedWeightLimitGram;
         int WebBlockTime;
-        int saveResult;
         GARROLIA_Term.Common.SysStateProps sysprops = new GARROLIA_Term.Common.SysStateProps();
         public pageSecuritySetup()
         {
@@ -96,18 +95,18 @@ namespace GARROLIA_Term
             tbACExpAlertTiming.Text = GS.Access_Code_Exp_Alert_Timing.ToString();
         }
        
-        private void SaveSecurityConfig()
+        private int SaveSecurityConfig()
         {
+            int saveResult = 0;
             try
             {
-                saveResult = 0;
                 GARROLIA_Obj_Overview prebefchange = GS.GetSecurityOverview();
                 int minv = Convert.ToInt32(tbAC_MIN_LEN.Text);
                 int maxv = Convert.ToInt32(tbAC_MAX_LEN.Text);
                 if (maxv < minv)
                 {
                     frmMain.GetConfirmation(App.GlbStr.ACLenMinMaxError, DialogType.tOk, MessageType.tError);
-                    return;
+                    return saveResult;
                 }
                 GS.AccessCodePrefixLength = Convert.ToInt32(tbAC_PFX_LEN.Text);
                 GS.AccessCodeMinLength = Convert.ToInt32(tbAC_MIN_LEN.Text);
@@ -147,12 +146,12 @@ namespace GARROLIA_Term
                     GARROLIA_AOL.Add(prebefchange, changedByThisCnf, App.LoggedUser);
                 }
                 frmMain.InitAlcSensor();
-                return;
+                return saveResult;
             }
             catch (Exception ex)
             {
                 frmMain.GetConfirmation(ex.Message, DialogType.tOk, MessageType.tError);
-                return;
+                return saveResult;
             }
         }
       
@@ -171,8 +170,7 @@ namespace GARROLIA_Term
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            SaveSecurityConfig();
-            int rvSave = saveResult;
+            int rvSave = SaveSecurityConfig();
             if (rvSave != 0)
             {
                 pnlSave.Visibility = Visibility.Collapsed;
