@@ -62,7 +62,6 @@ namespace DRASABEX
                 using (TextWriter TextWriter = new StreamWriter(pFilepath, false))
                 {
                     Serializer.Serialize(TextWriter, m_HWDevices);
-                    TextWriter.Close();
                 }
                 TraceLog.Log.DebugFormat("HWDevices - State file is written. [{0}]", pFilepath);
 
@@ -87,8 +86,6 @@ namespace DRASABEX
                         foreach (HWSerial LocItem in TempObj)
                         {
                         }
-
-                        Stream.Close();
                     }
                 }
                 else

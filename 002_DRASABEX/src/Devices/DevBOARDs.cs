@@ -686,7 +686,6 @@ namespace DRASABEX.Devices
         using (TextWriter writer = new StreamWriter(pFilepath, false))
         {
           ser.Serialize(writer, m_BOARDs);
-          writer.Close();
         }
 
         TraceLog.Log.DebugFormat("BOARD - State file is written. [{0}]", pFilepath);
@@ -713,7 +712,6 @@ namespace DRASABEX.Devices
             {
               var B = DevBOARDs.ByVBA(tB.VBA);
             }
-            reader.Close();
           }
         }
         else

@@ -95,7 +95,6 @@ namespace GARROLIA_LENEL.Config
 						FileShare.ReadWrite ) )
 					{
 						MainConfig = serializer.Deserialize( reader ) as XMLConfig;
-						reader.Close();
 					}
 					isLoaded = true;
 				}
