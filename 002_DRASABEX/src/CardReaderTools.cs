@@ -3002,7 +3002,11 @@ namespace DRASABEX
                     TraceLog.Log.DebugFormat("UDP Sender: {0} - {1}", Sender.Address.ToString(), Sender.Port);
                 }
 
-                if (strdata.StartsWith("CIR:") || strdata.Length == 0)
+                if (!string.IsNullOrEmpty(Global.UDPCardReaderAllowedIP) && Sender.Address.ToString() != Global.UDPCardReaderAllowedIP)
+                {
+                    TraceLog.Log.WarnFormat("UDP Cardreader: datagram from {0} ignored (allowed: {1}).", Sender.Address, Global.UDPCardReaderAllowedIP);
+                }
+                else if (strdata.StartsWith("CIR:") || strdata.Length == 0)
                 {
                     if (TraceLog.LoggingLevel > 6)
                         TraceLog.Log.Debug("Not cardcode.");

@@ -1,3 +1,4 @@
+using System;
 using EtopTcpLib;
 using DorlaVan;
 using GalveLor;
@@ -22,7 +23,11 @@ namespace GARROLIA_LENEL
 
             while (state.AvailableData > 0)
             {
-                if (state.Read(buf, 0, 1024) > 0)
+                // one frame at a time: 144 bytes of header and text slot, then DataLen bytes of data
+                int dataLen = ReadAll(state, buf, 0, 144) ? Math.Max(0, BitConverter.ToInt32(buf, 24)) : -1;
+                if (dataLen > buf.Length - 144)
+                    Array.Resize(ref buf, 144 + dataLen);
+                if (dataLen >= 0 && ReadAll(state, buf, 144, dataLen))
                 {
                     CabinetMessage msg = new CabinetMessage(buf);
                     
@@ -51,6 +56,14 @@ namespace GARROLIA_LENEL
                     state.EndConnection();// Client disconnection.
                 }
             }
+        }
+
+        private static bool ReadAll(ConnectionState state, byte[] buf, int offset, int count)
+        {
+            for (int n; count > 0; offset += n, count -= n)
+                if ((n = state.Read(buf, offset, count)) <= 0)
+                    return false;
+            return true;
         }
 
         public override void OnDropConnection(ConnectionState state)

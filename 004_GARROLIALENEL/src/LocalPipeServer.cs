@@ -15,7 +15,17 @@ namespace GARROLIA_LENEL
         private NamedPipeServerStream pipeServer;
         private IDisposable heartBeat;
 
-        public void Start() => Scheduler.Schedule(sched, () => this._sw = WaitForClients());
+        public void Start() => Scheduler.Schedule(sched, () =>
+        {
+            try
+            {
+                this._sw = WaitForClients();
+            }
+            catch (Exception) when (this.canceller.IsCancellationRequested)
+            {
+                // disposed while waiting for a client
+            }
+        });
 
         private StreamWriter WaitForClients()
         {
@@ -45,6 +55,8 @@ namespace GARROLIA_LENEL
             }
             catch (Exception)
             {
+                // the writes queued behind this one find no writer, so only one new wait is started
+                this._sw = null;
                 this.Start();
             }
         });

@@ -123,6 +123,7 @@ internal class UDPHelper
             {
                 m_ClientSocket.Close();
             }
+            throw;
         }
     }
 

@@ -341,7 +341,7 @@ namespace GARROLIA_Term
 
             if (MainWindow == null) return;
 
-            // With a null or empty history, FrameName stays BackToPrevious and nothing is popped.
+            // With a null or empty history there is nothing to go back to, so the page stays as it is.
             if (FrameName == GARROLIAFrame.BackToPrevious)
             {
                 //Previous page
@@ -351,6 +351,8 @@ namespace GARROLIA_Term
                     FrameName = LastFrames[LastFrames.Count - 1];
                     LastFrames.RemoveAt(LastFrames.Count - 1);
                 }
+                else
+                    return;
             }
             else
             {

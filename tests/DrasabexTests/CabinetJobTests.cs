@@ -31,6 +31,19 @@ namespace DrasabexTests
         }
 
         [Fact]
+        public void FixKeyCommandsReportSuccess()
+        {
+            DevBOARD board = DevBOARDs.ByVBA(ServiceFixture.KeyVBA);
+            Assert.True(board.Executing_Command(Command("FIXKEY2:" + ServiceFixture.KeyPlaces + ",0")));
+            Assert.True(board.Executing_Command(Command("FIXKEY:" + ServiceFixture.KeyPlaces)));
+        }
+
+        private static CMDRecord Command(string pValue)
+        {
+            return new CMDRecord(0, 0, ServiceFixture.KeyVBA, 0, 0, 0, 0, pValue, DateTime.UtcNow, DateTime.UtcNow);
+        }
+
+        [Fact]
         public void KeyTakenAndReturnedShowsInAllDevStsAsTheWebApiReadsIt()
         {
             const int chn = 2;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -28,6 +29,14 @@ namespace DrasabexTests
                 u.Send(b, b.Length, "127.0.0.1", m_Svc.UdpPort);
             }
             Assert.True(TestEnv.WaitFor(() => TestEnv.LastReadCard() == card, 10000), "last read card: " + TestEnv.LastReadCard());
+
+            // the service takes cards from the configured sender (127.0.0.1) only
+            using (var u = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 0)))
+            {
+                byte[] b = Encoding.UTF8.GetBytes(card + "9");
+                u.Send(b, b.Length, "127.0.0.1", m_Svc.UdpPort);
+            }
+            Assert.False(TestEnv.WaitFor(() => TestEnv.LastReadCard() != card, 3000), "last read card: " + TestEnv.LastReadCard());
         }
 
         [Fact]

@@ -78,6 +78,13 @@ namespace LenelTests
             Thread.Sleep(300); // the service reads one frame per read
         }
 
+        /// <summary>Writes the frames in one write, as a peer that sends them at once.</summary>
+        public void SendTogether(params CabinetMessage[] pMessages)
+        {
+            byte[] frames = pMessages.SelectMany(m => m.ToByte()).ToArray();
+            m_Peer.GetStream().Write(frames, 0, frames.Length);
+        }
+
         /// <summary>Waits until a frame the peer received matches.</summary>
         public CabinetMessage WaitFrame(Func<CabinetMessage, bool> pMatch, int pSeconds = 20)
         {

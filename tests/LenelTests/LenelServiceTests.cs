@@ -46,6 +46,15 @@ namespace LenelTests
         }
 
         [Fact]
+        public void FramesSentAtOnce_AreEachRead()
+        {
+            f.SendTogether(new CabinetMessage(CabinetCommand.PC_SetPanelId, 6), new CabinetMessage(CabinetCommand.PC_SetPanelId, 8));
+            f.Wait(() => DBHelper.PRG_Vars_GET("LNL_PANEL_ID") == 8, 10);
+            f.Send(CabinetCommand.PC_SetPanelId, 5);
+            f.Wait(() => DBHelper.PRG_Vars_GET("LNL_PANEL_ID") == 5, 10);
+        }
+
+        [Fact]
         public void DatabaseReady_ImportsOwnersCardsAndLoxtopKeyGroups()
         {
             f.Send(CabinetCommand.PC_SetPanelId, 5);
@@ -124,18 +133,29 @@ namespace LenelTests
         [Fact]
         public void TerminalCommands_ReachTheLnlMessagePipe()
         {
+            var msg = HistoryThroughPipe(4321);
+            Assert.Equal(CabinetCommand.PC_GetHistory, msg.Command);
+            Assert.Equal(4321, msg.Param1);
+
+            // written while no client is there: the server waits once for the next one and keeps it
+            f.SendTogether(new CabinetMessage(CabinetCommand.PC_GetHistory, 1), new CabinetMessage(CabinetCommand.PC_GetHistory, 2), new CabinetMessage(CabinetCommand.PC_GetHistory, 3));
+            System.Threading.Thread.Sleep(1000);
+            Assert.Equal(4322, HistoryThroughPipe(4322).Param1);
+        }
+
+        /// <summary>Connects to the pipe, asks for the history and returns the first line that isn't a HeartBeat.</summary>
+        private CabinetMessage HistoryThroughPipe(int pParam1)
+        {
             using (var pipe = new NamedPipeClientStream(".", "LnlMessage", PipeDirection.In))
             {
                 pipe.Connect(10000);
-                f.Send(CabinetCommand.PC_GetHistory, 4321);
+                f.Send(CabinetCommand.PC_GetHistory, pParam1);
                 var reader = new StreamReader(pipe);
                 string line;
                 while ((line = reader.ReadLine()) == "HeartBeat")
                 {
                 }
-                var msg = CabinetMessage.Deserialize(line);
-                Assert.Equal(CabinetCommand.PC_GetHistory, msg.Command);
-                Assert.Equal(4321, msg.Param1);
+                return CabinetMessage.Deserialize(line);
             }
         }
     }

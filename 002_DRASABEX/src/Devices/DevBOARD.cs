@@ -406,6 +406,7 @@ namespace DRASABEX.Devices
                                     DevBOARDs.ByVBACHN(VBA, TARGET_CHN).SetFixKey(0, false);
                                 else
                                     DevBOARDs.ByVBACHN(VBA, TARGET_CHN).SetFixKey(FIX_KEY_VALUE, true);
+                                executed = true;
                             }
                         }
                     }
@@ -432,6 +433,7 @@ namespace DRASABEX.Devices
                                         DevBOARDs.ByVBACHN(VBA, TARGET_CHN).SetFixKey(0, false);
                                     else
                                         DevBOARDs.ByVBACHN(VBA, TARGET_CHN).SetFixKey(FIX_KEY_VALUE, true);
+                                    executed = true;
                                 }
                             }
                         }
